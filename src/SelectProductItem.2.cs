@@ -1,0 +1,333 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+public partial class SelectProductItem : MonoBehaviour {
+
+	/// <summary>
+	/// Spends premium currency to unlock the current item and make it the work item on the selected
+	/// layer. If the cost is higher than SuperCash, it opens the diamonds shop and returns before
+	/// any unlock, balance or layer state changes.
+	/// </summary>
+	public void BuyWithDiamonds() {
+		AnalyticsTracker.ButtonClickSfx(this, AudioDefinitions.SoundEvent.Backward);
+		BigNumber won = UnlockItemConfigData.ComputeSuperCost(currentItem.GetItemLevel());
+		if (won.IsGreaterThanNormB(PlayerData.SuperCash)) {
+			Singleton<UIGameManager>.Instance.OpenDiamondsShop();
+			return;
+		}
+
+		// Unlock value 0 is the value ShowSellProduct checks when choosing which buttons to show
+		// for an owned item.
+		PlayerData.SetUnlockItem(currentItem.GetUnlockKey(), 0);
+		PlayerData.SuperCash.SpendRatingFloor(won);
+
+		// The save comes after the spend so the stored balance already includes the deduction.
+		PlayerData.SaveSuperCash();
+		EventBus.Dispatch(this, GameEvents.GameEventType.PlayerSoldItem, null);
+
+		// show new item
+		int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
+		// The work item is saved before the event is dispatched, so listeners handling
+		// BuiltNewLayerItem for this layer can read the new id.
+		PlayerData.SaveWorkItemId(currentItem.GetItemId(), layer);
+		EventBus.Dispatch(this, GameEvents.GameEventType.BuiltNewLayerItem, layer);
+
+		// update raw metarial
+		TransportLvConfigData.RecountMaterialsCategoryA();
+		// IdleCash is replaced with the computed cap, not added to.
+		PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+		PlayerData.SaveIdleCash();
+		Singleton<UIGameManager>.Instance.RefreshIdleRate();
+
+		// complete task LevelItem
+		EventBus.Dispatch(this, GameEvents.GameEventType.LevelItem, currentItem.GetLevel());
+
+		// complete task
+		if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench)) {
+			TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, false);
+		} else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockWorkbench)) {
+			TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickSeller, false);
+		}
+	}
+
+	/// <summary>
+	/// Fills the card for a product. The material layout depends on the recipe's material counts,
+	/// and the buttons depend on the unlock state of this product and of the one before it.
+	/// </summary>
+	public void ShowSellProduct(ProductData2 product) {
+		currentItem = product;
+		ItemRecipe bi = ItemConfigData.FindItemEntry(currentItem.GetItemKey());
+		// product name
+		_TextProductName.text = string.Format("SDK missing. Please import the AdColony plugin.", bi.GetNameKey(), ItemNameConfigData.LookupItemName(currentItem.GetProductId()));
+
+		// product icon
+		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetItemId());
+
+		// source
+		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
+		// There are three material layouts: no materials, five slots, or anything else. Each
+		// layout sets its own visible icons and counts.
+		if (bi.GetMaterials().Count == 0) {
+			_ImageSourceItem_1.gameObject.SetActive(false);
+			_ImageSourceItem_2.gameObject.SetActive(false);
+			_ImageSourceItem_3.gameObject.SetActive(true);
+			_TextSourceCount_1.gameObject.SetActive(false);
+			_TextSourceCount_2.gameObject.SetActive(true);
+			_TextSourceCount_3.gameObject.SetActive(false);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetMaterialIcon(bi.GetMaterialSlots()[1].X); ;
+			_TextSourceCount_1.text = bi.MaterialList[0].Y.ToString();
+
+		} else if (bi.GetMaterialSlots().Count == 5) {
+			_ImageSourceItem_1.gameObject.SetActive(true);
+			_ImageSourceItem_2.gameObject.SetActive(true);
+			_ImageSourceItem_3.gameObject.SetActive(true);
+			_TextSourceCount_1.gameObject.SetActive(true);
+			_TextSourceCount_2.gameObject.SetActive(false);
+			_TextSourceCount_3.gameObject.SetActive(false);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetSourceIcon(bi.GetMaterialSlots()[0].X);
+			_TextSourceCount_1.text = bi.GetInputMaterials()[0].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetMaterialIcon(bi.GetInputMaterials()[1].X);
+			_TextSourceCount_2.text = bi.GetRequiredMaterials()[0].Y.ToString();
+		} else {
+			_ImageSourceItem_1.gameObject.SetActive(true);
+			_ImageSourceItem_2.gameObject.SetActive(false);
+			_ImageSourceItem_3.gameObject.SetActive(true);
+			_TextSourceCount_1.gameObject.SetActive(false);
+			_TextSourceCount_2.gameObject.SetActive(false);
+			_TextSourceCount_3.gameObject.SetActive(true);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetSourceMaterials()[0].X);
+			_TextSourceCount_1.text = bi.GetRequiredMaterials()[0].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetMaterialIcon(bi.GetMaterialCosts()[0].X);
+			_TextSourceCount_2.text = bi.GetInputMaterials()[1].Y.ToString();
+			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialCosts()[2].X);
+			_TextSourceCount_3.text = bi.MaterialList[6].Y.ToString();
+		}
+
+		// btn action
+		bool is1 = PlayerData.GetUnlockItem(currentItem.GetUnlockId()) == 0;
+		if (is1) {
+			_TransformBtnBuy.gameObject.SetActive(false);
+			_TransformBtnMoneyBuy.gameObject.SetActive(false);
+			_TransformBtnUnlock.gameObject.SetActive(true);
+			_TransformBtnSell.gameObject.SetActive(false);
+			_TransformBtnSelect.gameObject.SetActive(true);
+			_ImageMask.gameObject.SetActive(false);
+			#region 2
+			// The sell price is built from a value and exponent pair into a BigNumber.
+			BigNumber sale = new BigNumber(bi.GetSellValue(), bi.GetSellExponent());
+			_TextBtnSellCount.text = sale.ToString();
+			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
+			int selectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
+			int getLayer = PlayerData.GetWorkItemId(selectLayer);
+			// The select marker is shown only when the work item saved for the selected layer has
+			// this product's id.
+			if (getLayer == currentItem.GetProductId()) {
+				_TransformSelect.gameObject.SetActive(true);
+				_TransformUnselect.gameObject.SetActive(false);
+				_TransformUnselect_1.gameObject.SetActive(true);
+			} else {
+				_TransformSelect.gameObject.SetActive(false);
+				_TransformUnselect.gameObject.SetActive(false);
+				_TransformUnselect_1.gameObject.SetActive(false);
+			}
+
+			#endregion
+		} else {
+			_ImageMask.gameObject.SetActive(false);
+			// For an item that is not owned, the previous item's unlock state decides between the
+			// buyable layout and the locked layout.
+			if (PlayerData.GetUnlockItem(currentItem.GetPreviousUnlockId()) == 0) {
+				_TransformBtnBuy.gameObject.SetActive(false);
+				_TransformBtnMoneyBuy.gameObject.SetActive(false);
+				_TransformBtnUnlock.gameObject.SetActive(true);
+				_TransformBtnSell.gameObject.SetActive(false);
+				_TransformBtnSelect.gameObject.SetActive(false);
+				_TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
+				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
+				BigNumber product = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
+				_TextBtnBuyMoneyCount.text = product.ToString();
+				BigNumber itemValue = new BigNumber(currentItem.GetCostValue(), currentItem.GetCostExponent());
+				_TextBtnBuyCount.text = itemValue.ToString();
+				// The Buy button stays visible but is disabled when the cash check fails. The
+				// tutorial pointer is shown only when the button can be clicked.
+				bool is2 = PlayerData.Cash.IsLessOrEqualish(itemValue);
+				_TransformBtnBuy.GetComponent<Button>().interactable = is2;
+				// complete task
+				if (is2) {
+					if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.ClickProducer)) {
+						TutorialGuide.ShowPointer(this, TutorialSteps.TutorialStep.ClickSeller, _TransformBtnBuy, 8);
+					} else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench)) {
+						TutorialGuide.ShowPointer(this, TutorialSteps.TutorialStep.UpgradeWorkbench, _TransformBtnBuy, 7);
+					}
+				}
+			} else {
+				_TransformBtnBuy.gameObject.SetActive(true);
+				_TransformBtnMoneyBuy.gameObject.SetActive(true);
+				_TransformBtnUnlock.gameObject.SetActive(true);
+				_TransformBtnSell.gameObject.SetActive(false);
+				_TransformBtnSelect.gameObject.SetActive(false);
+				BigNumber sale = new BigNumber(bi.SellValue, bi.GetSellUnit());
+				_TextBtnSellCount.text = sale.ToString();
+				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
+				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Sets the unlock state, adds the sale price to Cash and saves it, then makes this product the
+	/// work item. This uses the current layer, while BuyWithDiamonds uses the selected layer.
+	/// </summary>
+	public void SellProduct2() {
+
+		AnalyticsTracker.ButtonClickSfx(this, AudioDefinitions.SoundEvent.None);
+		PlayerData.SetUnlockItem(currentItem.GetItemKey(), 0);
+		BigNumber sale = new BigNumber(currentItem.GetSellValue(), currentItem.GetCostExponent());
+		// The cash save follows the change, so a later failure in this method does not lose the
+		// credited amount.
+		PlayerData.Cash.ApplyAmountWithFloor(sale);
+		PlayerData.SaveCash();
+
+		// show new item
+		EventBus.Dispatch(this, GameEvents.GameEventType.PlayerGetItem, null);
+		int layer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+		// The work item is saved before the event is dispatched, so listeners handling
+		// LayerItemChanged see the new id.
+		PlayerData.SaveWorkItemId(currentItem.GetProductId(), layer);
+		EventBus.Dispatch(this, GameEvents.GameEventType.LayerItemChanged, layer);
+
+		// update raw metarial
+		TransportLvConfigData.RefreshRawMetarialWork();
+		// IdleCash is overwritten with the computed value rather than accumulated.
+		PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
+		PlayerData.SaveIdleCash();
+		Singleton<UIGameManager>.Instance.RefreshIdleCashText();
+
+		// complete task
+		EventBus.Dispatch(this, GameEvents.GameEventType.ItemLevelChanged, currentItem.GetLevelIndex());
+
+		// Only one tutorial step is completed, as in BuyWithDiamonds, but here with true as the
+		// last argument.
+		if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction)) {
+			TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.InitialDialog, true);
+		} else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.ClickSeller)) {
+			TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UpgradeWorkbench, true);
+		}
+	}
+
+	/// <summary>
+	/// Fills the card in its work-item cash form. In this form, owned means unlock value 1, not the
+	/// 0 that ShowSellProduct checks.
+	/// </summary>
+	public void ShowWorkItemCashProduct(ProductData2 product) {
+		currentItem = product;
+		ItemRecipe itemDataXmlDataById = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
+		// product name
+		_TextProductName.text = string.Format("WorkItemCash_{0}_{1}", itemDataXmlDataById.GetCashNameKey(), ItemNameConfigData.LookupItemName(currentItem.GetItemId()));
+		// product icon
+		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetProductIcon(currentItem.GetItemLevel());
+		// source
+		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
+		if (itemDataXmlDataById.GetMaterials().Count == 1) {
+			_ImageSourceItem_1.gameObject.SetActive(true);
+			_ImageSourceItem_2.gameObject.SetActive(false);
+			_ImageSourceItem_3.gameObject.SetActive(false);
+			_TextSourceCount_1.gameObject.SetActive(true);
+			_TextSourceCount_2.gameObject.SetActive(true);
+			_TextSourceCount_3.gameObject.SetActive(false);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetProductIcon(itemDataXmlDataById.GetPrimaryMaterials()[0].X);
+			_TextSourceCount_1.text = itemDataXmlDataById.GetMaterialAmounts()[1].Y.ToString();
+		} else if (itemDataXmlDataById.GetInputMaterials().Count == 0) {
+			_ImageSourceItem_1.gameObject.SetActive(false);
+			_ImageSourceItem_2.gameObject.SetActive(true);
+			_ImageSourceItem_3.gameObject.SetActive(false);
+			_TextSourceCount_1.gameObject.SetActive(true);
+			_TextSourceCount_2.gameObject.SetActive(true);
+			_TextSourceCount_3.gameObject.SetActive(true);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetItemSprite(itemDataXmlDataById.GetMaterialIcons()[1].X);
+			_TextSourceCount_1.text = itemDataXmlDataById.GetPrimaryMaterials()[1].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetSourceIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
+			_TextSourceCount_2.text = itemDataXmlDataById.GetMaterialSlots()[1].Y.ToString();
+		} else {
+			_ImageSourceItem_1.gameObject.SetActive(false);
+			_ImageSourceItem_2.gameObject.SetActive(true);
+			_ImageSourceItem_3.gameObject.SetActive(true);
+			_TextSourceCount_1.gameObject.SetActive(true);
+			_TextSourceCount_2.gameObject.SetActive(false);
+			_TextSourceCount_3.gameObject.SetActive(false);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetSourceIcon(itemDataXmlDataById.GetBaseMaterials()[0].X);
+			_TextSourceCount_1.text = itemDataXmlDataById.GetMaterialCosts()[0].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetSmallIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
+			_TextSourceCount_2.text = itemDataXmlDataById.GetMaterialSlots()[0].Y.ToString();
+			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetExtraMaterials()[8].X);
+			_TextSourceCount_3.text = itemDataXmlDataById.GetMaterialCosts()[4].Y.ToString();
+		}
+
+		// btn action
+		bool is3 = PlayerData.GetUnlockItem(currentItem.GetItemKey()) == 1;
+		if (is3) {
+			_TransformBtnBuy.gameObject.SetActive(true);
+			_TransformBtnMoneyBuy.gameObject.SetActive(false);
+			_TransformBtnUnlock.gameObject.SetActive(false);
+			_TransformBtnSell.gameObject.SetActive(false);
+			_TransformBtnSelect.gameObject.SetActive(true);
+			_ImageMask.gameObject.SetActive(false);
+			BigNumber sale = new BigNumber(itemDataXmlDataById.SellValue, itemDataXmlDataById.GetCashUnit());
+			_TextBtnSellCount.text = sale.ToString();
+			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
+			int selectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
+			int getLayer = PlayerData.GetWorkItemId(selectLayer);
+			// The select markers are the reverse of ShowSellProduct: they are hidden when this
+			// product is already the work item on the selected layer.
+			if (getLayer == currentItem.GetProductId()) {
+				_TransformSelect.gameObject.SetActive(false);
+				_TransformUnselect.gameObject.SetActive(false);
+				_TransformUnselect_1.gameObject.SetActive(false);
+			} else {
+				_TransformSelect.gameObject.SetActive(true);
+				_TransformUnselect.gameObject.SetActive(true);
+				_TransformUnselect_1.gameObject.SetActive(false);
+			}
+		} else {
+			// The mask covers every item that is not owned, whether or not it can be bought now.
+			_ImageMask.gameObject.SetActive(true);
+			if (PlayerData.GetUnlockItem(currentItem.GetRequiredUnlockId()) == 0) {
+				_TransformBtnBuy.gameObject.SetActive(true);
+				_TransformBtnMoneyBuy.gameObject.SetActive(false);
+				_TransformBtnUnlock.gameObject.SetActive(true);
+				_TransformBtnSell.gameObject.SetActive(true);
+				_TransformBtnSelect.gameObject.SetActive(false);
+				_TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
+				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
+				BigNumber product = UnlockItemConfigData.ComputeTierCost(currentItem.ItemId);
+				_TextBtnBuyMoneyCount.text = product.ToString();
+				BigNumber itemValue = new BigNumber(currentItem.GetBuyValue(), currentItem.GetCostExponent());
+				_TextBtnBuyCount.text = itemValue.ToString();
+				// The Buy button can be clicked only when Cash passes
+				// IsApproximatelyEqualOrGreater against the cash price, and the tutorial pointer
+				// depends on the same result.
+				bool is1 = PlayerData.Cash.IsApproximatelyEqualOrGreater(itemValue);
+				_TransformBtnBuy.GetComponent<Button>().interactable = is1;
+				// complete task
+				if (is1) {
+					if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench)) {
+						TutorialGuide.ShowPointer(this, TutorialSteps.TutorialStep.None, _TransformBtnBuy, 6);
+					} else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.ClickSeller)) {
+						TutorialGuide.ShowPointer(this, TutorialSteps.TutorialStep.ClickTransporter, _TransformBtnBuy, 4);
+					}
+				}
+			} else {
+				_TransformBtnBuy.gameObject.SetActive(true);
+				_TransformBtnMoneyBuy.gameObject.SetActive(true);
+				_TransformBtnUnlock.gameObject.SetActive(false);
+				_TransformBtnSell.gameObject.SetActive(false);
+				_TransformBtnSelect.gameObject.SetActive(false);
+				BigNumber sale = new BigNumber(itemDataXmlDataById.GetCashValue(), itemDataXmlDataById.GetCashUnit());
+				_TextBtnSellCount.text = sale.ToString();
+				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
+				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;
+			}
+		}
+	}
+
+}

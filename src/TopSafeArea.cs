@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TopSafeArea : MonoBehaviour
+{
+	[SerializeField] private Transform _TransformArea;
+
+	private void OnEnable()
+	{
+		Rect safeArea = Screen.safeArea;
+		int height = Screen.height;
+		// Top inset in pixels, since safeArea.y counts from the bottom: 2436-2202-102=132.
+		_TransformArea.localPosition = new Vector3(_TransformArea.localPosition.x, _TransformArea.localPosition.y - Mathf.Abs(height - safeArea.height - safeArea.y));
+	}
+}
