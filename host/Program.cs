@@ -1,11 +1,187 @@
-// The start: does what the engine player does with this game's build (see README.md).
+// The start: does what the engine player does with this game's build. It registers a builder for
+// each scene, runs the RuntimeInitializeOnLoadMethods, loads the first scene and runs the frame
+// loop, reading a player's commands from standard input (see README.md).
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
 
 public static class Program
 {
 	public static int Main(string[] args)
 	{
-		Console.WriteLine("host: no scene is built yet");
-		return 0;
+		string firstScene = SceneNames.GetName(SceneNames.CoroutineTag.SceneInit);
+		double seconds = -1;
+		for (int i = 0; i < args.Length; i++)
+		{
+			if (args[i] == "--seconds" && i + 1 < args.Length)
+			{
+				seconds = double.Parse(args[++i], CultureInfo.InvariantCulture);
+			}
+			else if (args[i] == "--scene" && i + 1 < args.Length)
+			{
+				firstScene = args[++i];
+			}
+		}
+		Scenes.Register();
+		Engine.Start(firstScene);
+		if (seconds >= 0)
+		{
+			Engine.Run(seconds);
+		}
+		else
+		{
+			string line;
+			while ((line = Console.In.ReadLine()) != null)
+			{
+				Execute(line, Console.Out);
+			}
+		}
+		Engine.Quit();
+		// The engine logs and keeps what the game's code threw, as Unity does; any of it fails the run.
+		return Engine.Exceptions.Count == 0 ? 0 : 1;
+	}
+
+	/// <summary>Runs one player command (see README.md).</summary>
+	public static void Execute(string line, TextWriter output)
+	{
+		line = line.Trim();
+		if (line.Length == 0 || line.StartsWith("#"))
+		{
+			return;
+		}
+		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		try
+		{
+			if (words[0] == "wait")
+			{
+				Engine.Run(double.Parse(words[1], CultureInfo.InvariantCulture));
+			}
+			else if (words[0] == "screen")
+			{
+				Screen(output);
+			}
+			else if (words[0] == "tap")
+			{
+				Component target = Find(words[1]);
+				foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" })
+				{
+					Engine.SendToAll(target.gameObject, message);
+				}
+			}
+			else
+			{
+				int dot = words[0].LastIndexOf('.');
+				Component target = Find(words[0].Substring(0, dot));
+				object result = Call(target, words[0].Substring(dot + 1), words.Skip(1).ToArray());
+				if (result != null)
+				{
+					output.WriteLine(result);
+				}
+			}
+		}
+		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is MissingMethodException)
+		{
+			output.WriteLine("? " + line + ": " + e.Message);
+		}
+	}
+
+	/// <summary>"Type[i]": the i-th active component of that type, in hierarchy order.</summary>
+	public static Component Find(string reference)
+	{
+		int index = 0;
+		string typeName = reference;
+		int bracket = reference.IndexOf('[');
+		if (bracket >= 0)
+		{
+			typeName = reference.Substring(0, bracket);
+			index = int.Parse(reference.Substring(bracket + 1, reference.Length - bracket - 2));
+		}
+		Type type = FindType(typeName);
+		List<Component> found = Engine.FindActive(type).ToList();
+		if (index >= found.Count)
+		{
+			throw new ArgumentException("no active " + reference);
+		}
+		return found[index];
+	}
+
+	private static Type FindType(string name)
+	{
+		foreach (Assembly assembly in new[] { typeof(Program).Assembly })
+		{
+			Type type = assembly.GetTypes().FirstOrDefault(t => t.Name == name || t.FullName == name);
+			if (type != null)
+			{
+				return type;
+			}
+		}
+		throw new ArgumentException("no type " + name);
+	}
+
+	private static object Call(Component target, string name, string[] args)
+	{
+		for (Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			foreach (MethodInfo method in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				ParameterInfo[] parameters = method.GetParameters();
+				if (method.Name != name || parameters.Length < args.Length || parameters.Skip(args.Length).Any(p => !p.IsOptional))
+				{
+					continue;
+				}
+				object[] values = new object[parameters.Length];
+				for (int i = 0; i < parameters.Length; i++)
+				{
+					values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
+				}
+				return method.Invoke(target, values);
+			}
+		}
+		throw new MissingMethodException(target.GetType().Name, name);
+	}
+
+	private static object Convert(string text, Type type)
+	{
+		if (type.IsEnum)
+		{
+			return Enum.Parse(type, text);
+		}
+		if (type == typeof(string) || type == typeof(object))
+		{
+			return text;
+		}
+		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>What the screen would show: each active object's texts, in hierarchy order.</summary>
+	public static void Screen(TextWriter output)
+	{
+		foreach (GameObject root in Engine.RootObjects)
+		{
+			Print(root.transform, output);
+		}
+	}
+
+	private static void Print(Transform node, TextWriter output)
+	{
+		if (!node.gameObject.activeInHierarchy)
+		{
+			return;
+		}
+		foreach (UnityEngine.UI.Text text in node.GetComponents<UnityEngine.UI.Text>())
+		{
+			if (!string.IsNullOrEmpty(text.text))
+			{
+				output.WriteLine(node.name + ": " + text.text);
+			}
+		}
+		for (int i = 0; i < node.childCount; i++)
+		{
+			Print(node.GetChild(i), output);
+		}
 	}
 }

@@ -397,7 +397,7 @@ public class ApplicationLanguage : Singleton<ApplicationLanguage> {
 	
 	public int GetSizeLanguage(){
 		
-		return m_LanguageManager.JGKEJLOAIMI;
+		return m_LanguageManager.NumberOfSupportedLanguages;
 		
 	}
 	

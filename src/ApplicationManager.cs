@@ -1,8 +1,8 @@
 #define LOG_ENABLE
 
 using EasyMobile;
-using GameEvents;
-using RewardDefinitions;
+using static GameEvents;
+using static RewardDefinitions;
 using MEC;
 using System;
 using System.Collections.Generic;
@@ -89,7 +89,7 @@ public class ApplicationManager : Singleton<ApplicationManager>
 		_textBuilder.Clear().AppendInt(value);
 		if (unit > 0)
 		{
-			_textBuilder.AppendText(_Unit.ReadExtension(unit - 1));
+			_textBuilder.AppendText(_Unit.GetExtension(unit - 1));
 		}
 		return _textBuilder.ToString();
 	}
@@ -99,7 +99,7 @@ public class ApplicationManager : Singleton<ApplicationManager>
 		_textBuilder.Clear().AppendFloat(value);
 		if (unit > 0)
 		{
-			_textBuilder.AppendText(_Unit.ReadExtension(unit - 1));
+			_textBuilder.AppendText(_Unit.GetExtension(unit - 1));
 		}
 		return _textBuilder.ToString();
 	}
@@ -209,7 +209,7 @@ public class ApplicationManager : Singleton<ApplicationManager>
 		}
 		if (unit > 0)
 		{
-			_textBuilder.AppendText(_Unit.ReadExtension(unit - 1));
+			_textBuilder.AppendText(_Unit.GetExtension(unit - 1));
 		}
 		return _textBuilder.ToString();
 	}
@@ -225,7 +225,7 @@ public class ApplicationManager : Singleton<ApplicationManager>
 	/// </summary>
 	public string GetUnit(int unit)
 	{
-		return _Unit.ReadExtension(unit);
+		return _Unit.GetExtension(unit);
 	}
 
 	public bool IsDialog()

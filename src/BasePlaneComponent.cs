@@ -47,7 +47,7 @@ public class BasePlaneComponent : NodeComponent
     /// Reports the local flag, so a busy change made through base without these overrides is not
     /// seen here.
     /// </summary>
-    public override bool GetBusyState()
+    public bool GetBusyState()
     {
         return _busy;
     }
@@ -62,12 +62,12 @@ public class BasePlaneComponent : NodeComponent
     /// present. Otherwise the previous sprite stays, but base still receives the data, even when it
     /// is null.
     /// </summary>
-    public override NodeComponent RefreshSpriteInit(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteInit(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.FetchSpriteInSecondSlot(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         // ReferenceEquals skips Unity's overloaded null check, so the transform is cached once, on
@@ -80,12 +80,12 @@ public class BasePlaneComponent : NodeComponent
         return base.Init(ItemNodeData);
     }
 
-    public override NodeComponent RefreshSpriteAndForward(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndForward(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.FetchSpriteByLevelValue(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.ResolveSpriteByLevelValue(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -96,12 +96,12 @@ public class BasePlaneComponent : NodeComponent
         return base.BindItemData(ItemNodeData);
     }
 
-    public override NodeComponent RefreshSpriteAndRelay(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndRelay(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.PickSpriteByLevelFirstSlot(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FindSpriteByLevel(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -112,12 +112,12 @@ public class BasePlaneComponent : NodeComponent
         return base.AssignItemData(ItemNodeData);
     }
 
-    public override NodeComponent RefreshSpriteAndPassOn(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndPassOn(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.FindSpriteInSecondSlotOnly(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -133,7 +133,7 @@ public class BasePlaneComponent : NodeComponent
     /// then the active count drops, then progress is saved. With no plane attached, nothing but the
     /// field reset below runs.
     /// </summary>
-    public override NodeComponent ReturnPlaneToNodeFromStop()
+    public NodeComponent ReturnPlaneToNodeFromStop()
     {
         if (_basePlaneMoving != null)
         {
@@ -155,18 +155,18 @@ public class BasePlaneComponent : NodeComponent
     /// The local flag is written before base runs, so it already holds the new value while the base
     /// call executes.
     /// </summary>
-    public override NodeComponent ApplyBusyAndSync(bool busy)
+    public NodeComponent ApplyBusyAndSync(bool busy)
     {
         _busy = busy;
         return base.SetSelected(busy);
     }
 
-    public override NodeComponent RefreshSpriteAndChain(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndChain(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.FindSpriteInSecondSlotOnly(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -177,7 +177,7 @@ public class BasePlaneComponent : NodeComponent
         return base.AssignItemData(ItemNodeData);
     }
 
-    public override NodeComponent RefreshSpriteAndStart(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndStart(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
@@ -197,7 +197,7 @@ public class BasePlaneComponent : NodeComponent
     /// The renderer is hidden before the base state call. If no renderer is assigned, only the base
     /// state changes.
     /// </summary>
-    public override NodeComponent HideRendererAndStop()
+    public NodeComponent HideRendererAndStop()
     {
         if (_RendererItem != null)
         {
@@ -207,13 +207,13 @@ public class BasePlaneComponent : NodeComponent
         return base.Unhighlight();
     }
 
-    public override NodeComponent ApplyBusyAndSetBusy(bool busy)
+    public NodeComponent ApplyBusyAndSetBusy(bool busy)
     {
         _busy = busy;
         return base.SetBusy(busy);
     }
 
-    public override NodeComponent ReturnPlaneToNodeMinusActive()
+    public NodeComponent ReturnPlaneToNodeMinusActive()
     {
         if (_basePlaneMoving != null)
         {
@@ -239,7 +239,7 @@ public class BasePlaneComponent : NodeComponent
         _basePlaneMoving = planeMoving;
     }
 
-    public override NodeComponent HideRendererAndEnable()
+    public NodeComponent HideRendererAndEnable()
     {
         if (_RendererItem != null)
         {
@@ -249,7 +249,7 @@ public class BasePlaneComponent : NodeComponent
         return base.SetEnable();
     }
 
-    public override NodeComponent HideRendererAndNotify()
+    public NodeComponent HideRendererAndNotify()
     {
         if (_RendererItem != null)
         {
@@ -259,7 +259,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Lock();
     }
 
-    public override NodeComponent HideRendererAndDisable()
+    public NodeComponent HideRendererAndDisable()
     {
         if (_RendererItem != null)
         {
@@ -269,7 +269,7 @@ public class BasePlaneComponent : NodeComponent
         return base.SetDisable();
     }
 
-    public override NodeComponent ReturnPlaneToNodeRestore()
+    public NodeComponent ReturnPlaneToNodeRestore()
     {
         if (_basePlaneMoving != null)
         {
@@ -289,7 +289,7 @@ public class BasePlaneComponent : NodeComponent
     /// Makes the plane visible again before base clears the highlight. This is the counterpart of
     /// the hide variants.
     /// </summary>
-    public override NodeComponent ShowRendererAndStop()
+    public NodeComponent ShowRendererAndStop()
     {
         if (_RendererItem != null)
         {
@@ -299,12 +299,12 @@ public class BasePlaneComponent : NodeComponent
         return base.Unhighlight();
     }
 
-    public override NodeComponent RefreshSpriteAndProceed(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndProceed(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.ReadSpriteForLevelValue(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.ResolveSpriteByLevelValue(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -315,12 +315,12 @@ public class BasePlaneComponent : NodeComponent
         return base.BindItemData(ItemNodeData);
     }
 
-    public override NodeComponent RefreshSpriteAndBegin(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndBegin(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.SearchSpriteByLevelFirstSlot(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FindSpriteByLevel(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -331,7 +331,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Init(ItemNodeData);
     }
 
-    public override NodeComponent ShowRendererAndFinish()
+    public NodeComponent ShowRendererAndFinish()
     {
         if (_RendererItem != null)
         {
@@ -341,7 +341,7 @@ public class BasePlaneComponent : NodeComponent
         return base.ClearState();
     }
 
-    public override NodeComponent ShowRendererAndNotify()
+    public NodeComponent ShowRendererAndNotify()
     {
         if (_RendererItem != null)
         {
@@ -351,7 +351,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Lock();
     }
 
-    public override NodeComponent ShowRendererAndHalt()
+    public NodeComponent ShowRendererAndHalt()
     {
         if (_RendererItem != null)
         {
@@ -361,12 +361,12 @@ public class BasePlaneComponent : NodeComponent
         return base.Unhighlight();
     }
 
-    public override NodeComponent RefreshSpriteAndContinue(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndContinue(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.GetSpriteForLevelSkippingFirst(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -377,7 +377,7 @@ public class BasePlaneComponent : NodeComponent
         return base.BindItemData(ItemNodeData);
     }
 
-    public override NodeComponent ApplyBusyAndForward(bool busy)
+    public NodeComponent ApplyBusyAndForward(bool busy)
     {
         _busy = busy;
         return base.SetSelected(busy);
@@ -388,12 +388,12 @@ public class BasePlaneComponent : NodeComponent
         _basePlaneMoving = planeMoving;
     }
 
-    public override NodeComponent RefreshSpriteAndReset(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndReset(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.ReadSpriteForLevelFromSecond(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -404,7 +404,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Init(ItemNodeData);
     }
 
-    public override NodeComponent ApplyBusyAndAwait(bool busy)
+    public NodeComponent ApplyBusyAndAwait(bool busy)
     {
         _busy = busy;
         return base.SetBusy(busy);
@@ -431,12 +431,12 @@ public class BasePlaneComponent : NodeComponent
         return base.Init(ItemNodeData);
     }
 
-    public override bool ReadBusyState()
+    public bool ReadBusyState()
     {
         return _busy;
     }
 
-    public override NodeComponent HideRendererAndPause()
+    public NodeComponent HideRendererAndPause()
     {
         if (_RendererItem != null)
         {
@@ -446,7 +446,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Deselect();
     }
 
-    public override NodeComponent RefreshSpriteAndAdvance(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndAdvance(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
@@ -462,7 +462,7 @@ public class BasePlaneComponent : NodeComponent
         return base.AssignItemData(ItemNodeData);
     }
 
-    public override NodeComponent ShowRendererAndComplete()
+    public NodeComponent ShowRendererAndComplete()
     {
         if (_RendererItem != null)
         {
@@ -472,7 +472,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Activate();
     }
 
-    public override NodeComponent HideRendererAndTurnOff()
+    public NodeComponent HideRendererAndTurnOff()
     {
         if (_RendererItem != null)
         {
@@ -491,7 +491,7 @@ public class BasePlaneComponent : NodeComponent
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.SearchSpriteByLevelFirstSlot(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FindSpriteByLevel(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -502,13 +502,13 @@ public class BasePlaneComponent : NodeComponent
         return base.BindItemData(ItemNodeData);
     }
 
-    public override NodeComponent ApplyBusyAndRelease(bool busy)
+    public NodeComponent ApplyBusyAndRelease(bool busy)
     {
         _busy = busy;
         return base.SetBusy(busy);
     }
 
-    public override NodeComponent HideRendererAndFinish()
+    public NodeComponent HideRendererAndFinish()
     {
         if (_RendererItem != null)
         {
@@ -518,7 +518,7 @@ public class BasePlaneComponent : NodeComponent
         return base.ClearState();
     }
 
-    public override NodeComponent ReturnPlaneToNodeDrop()
+    public NodeComponent ReturnPlaneToNodeDrop()
     {
         if (_basePlaneMoving != null)
         {
@@ -534,13 +534,13 @@ public class BasePlaneComponent : NodeComponent
         return this;
     }
 
-    public override NodeComponent ApplyBusyAndChain(bool busy)
+    public NodeComponent ApplyBusyAndChain(bool busy)
     {
         _busy = busy;
         return base.SetSelected(busy);
     }
 
-    public override NodeComponent ReturnPlaneToNodeHalt()
+    public NodeComponent ReturnPlaneToNodeHalt()
     {
         if (_basePlaneMoving != null)
         {
@@ -587,7 +587,7 @@ public class BasePlaneComponent : NodeComponent
         return this;
     }
 
-    public override NodeComponent ShowRendererAndResume()
+    public NodeComponent ShowRendererAndResume()
     {
         if (_RendererItem != null)
         {
@@ -610,7 +610,7 @@ public class BasePlaneComponent : NodeComponent
         return base.SetDisable();
     }
 
-    public override NodeComponent ApplyBusyAndLock(bool busy)
+    public NodeComponent ApplyBusyAndLock(bool busy)
     {
         _busy = busy;
         return base.SetBusy(busy);
@@ -630,7 +630,7 @@ public class BasePlaneComponent : NodeComponent
         return base.SetEnable();
     }
 
-    public override NodeComponent RefreshSpriteAndInitialize(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndInitialize(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
@@ -646,7 +646,7 @@ public class BasePlaneComponent : NodeComponent
         return base.Init(ItemNodeData);
     }
 
-    public override NodeComponent ApplyBusyAndWait(bool busy)
+    public NodeComponent ApplyBusyAndWait(bool busy)
     {
         _busy = busy;
         return base.SetBusy(busy);
@@ -662,12 +662,12 @@ public class BasePlaneComponent : NodeComponent
         _basePlaneMoving = planeMoving;
     }
 
-    public override NodeComponent RefreshSpriteAndHandOff(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndHandOff(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.FindSpriteInSecondSlotOnly(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -703,12 +703,12 @@ public class BasePlaneComponent : NodeComponent
         return base.ClearState();
     }
 
-    public override NodeComponent RefreshSpriteAndSetUp(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndSetUp(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.SearchSpriteByLevelFromSecond(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.FetchSpriteForLevelFromSecond(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))
@@ -719,12 +719,12 @@ public class BasePlaneComponent : NodeComponent
         return base.Init(ItemNodeData);
     }
 
-    public override NodeComponent RefreshSpriteAndRun(ItemNodeData ItemNodeData)
+    public NodeComponent RefreshSpriteAndRun(ItemNodeData ItemNodeData)
     {
 
         if (_RendererItem != null && _ItemNodeImage != null && ItemNodeData != null)
         {
-            _RendererItem.sprite = _ItemNodeImage.ResolveSpriteForLevel(ItemNodeData.Level);
+            _RendererItem.sprite = _ItemNodeImage.GetSpriteForLevel(ItemNodeData.Level);
         }
 
         if (ReferenceEquals(_transform, null))

@@ -229,7 +229,7 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 		if ((bool)_FxRunLine)
 		{
 			ParticleSystem.MainModule main = _FxRunLine.main;
-			main.startColor = _ColorData.FindColorByLevel(itemNodeData.Level);
+			main.startColor = _ColorData.GetColorByLevel(itemNodeData.Level);
 			_FxRunLine.Play();
 		}
 	}
@@ -239,7 +239,7 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 		if ((bool)_FxRunLine)
 		{
 			ParticleSystem.MainModule main = _FxRunLine.main;
-			main.startColor = _ColorData.FindColorByLevel(itemNodeData.Level);
+			main.startColor = _ColorData.GetColorByLevel(itemNodeData.Level);
 			_FxRunLine.Play();
 		}
 	}
@@ -249,7 +249,7 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 		if ((bool)_FxRunLine)
 		{
 			ParticleSystem.MainModule main = _FxRunLine.main;
-			main.startColor = _ColorData.FindColorByLevelFromOne(itemNodeData.Level);
+			main.startColor = _ColorData.GetColorByLevelFromOne(itemNodeData.Level);
 			_FxRunLine.Play();
 		}
 	}
@@ -259,7 +259,7 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 		if ((bool)_FxRunLine)
 		{
 			ParticleSystem.MainModule main = _FxRunLine.main;
-			main.startColor = _ColorData.FindColorByLevelFromOne(itemNodeData.Level);
+			main.startColor = _ColorData.GetColorByLevelFromOne(itemNodeData.Level);
 			_FxRunLine.Play();
 		}
 	}
@@ -279,7 +279,7 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 		if ((bool)_FxRunLine)
 		{
 			ParticleSystem.MainModule main = _FxRunLine.main;
-			main.startColor = _ColorData.FindColorByLevel(itemNodeData.Level);
+			main.startColor = _ColorData.GetColorByLevel(itemNodeData.Level);
 			_FxRunLine.Play();
 		}
 	}
@@ -370,35 +370,35 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 	/// </summary>
 	public void RemoveMovingA()
 	{
-		Singleton<GameMovingManager>.Instance.RemoveMovingItemUnkilled(this);
+		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.UnRegisterData(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndCash();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void RemoveMovingB()
 	{
-		Singleton<GameMovingManager>.Instance.RemoveTrailingMovingItemKilledA(this);
+		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.RemoveItemByLevel(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndRate();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void RemoveMovingC()
 	{
-		Singleton<GameMovingManager>.Instance.DetachMovingItem(this);
+		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.UnRegisterData(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshOfflineTitles();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void RemoveMovingD()
 	{
-		Singleton<GameMovingManager>.Instance.RemoveTrailingMovingItemKilledA(this);
+		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.UnRegisterData(itemNodeData);
 		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void RemoveMovingE()
 	{
-		Singleton<GameMovingManager>.Instance.RemoveMovingItemUnkilled(this);
+		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.UnRegisterData(itemNodeData);
 		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
@@ -407,14 +407,14 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 	{
 		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.UnRegisterData(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndCash();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void RemoveMovingG()
 	{
-		Singleton<GameMovingManager>.Instance.RemoveTrailingMovingItemSoft(this);
+		Singleton<GameMovingManager>.Instance.UnRegisterMoving(this);
 		Singleton<EarningManager>.Instance.RemoveItemByLevel(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndCash();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	/// <summary>
@@ -424,63 +424,63 @@ public class BasePlaneMoving : MonoBehaviour, IEffectHandle
 	/// </summary>
 	public void LaunchMovingA(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemFromSecondPointReverse(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithRealEarning(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshOfflineLabels();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingB(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemPingPong(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithRealEarning(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndRate();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingC(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemFromSecondPoint(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithSecondaryBonus(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndRate();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingD(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemBackward(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithPrimaryBonus(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshOfflineLabels();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingE(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemFromSecondPointSpin(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithSecondaryBonus(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndRate();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingF(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemFromSecondPointSpin(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithSenaryBonus(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndCash();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingG(int levelIndex)
 	{
 		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithPrimaryBonus(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndRate();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingH(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemPingPong(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithRealEarning(itemNodeData);
-		Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndCash();
+		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}
 
 	public void LaunchMovingI(int levelIndex)
 	{
-		Singleton<GameMovingManager>.Instance.EnqueueMovingItemBackward(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
+		Singleton<GameMovingManager>.Instance.RegisterMoving(this, itemNodeData, levelIndex, itemNodeData.PerCircleTime);
 		Singleton<EarningManager>.Instance.AddItemWithTertiaryBonus(itemNodeData);
 		Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 	}

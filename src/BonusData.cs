@@ -1,4 +1,5 @@
 using UnityEngine;
+using KELANCPBFAB;
 using System;
 
 

@@ -177,6 +177,40 @@ public class BonusManager : Singleton<BonusManager>, IHudController
         GalvelioAdManager.instance.ShowRewardedAd("bonus", OnRewardedBonus);
     }
 
+    public void ShowRewardedAdForFreeDiamonds()
+    {
+        ShowRewardedAdFor(KELANCPBFAB.BonusKind.FreeDiamonds);
+    }
+
+    public void ShowRewardedAdForCoins()
+    {
+        ShowRewardedAdFor(KELANCPBFAB.BonusKind.X5RewardCoins);
+    }
+
+    public void ShowRewardedAdForRandomBoxB()
+    {
+        ShowRewardedAdFor(KELANCPBFAB.BonusKind.RandomBox);
+    }
+
+    /// <summary>
+    /// WatchAdsForReward for a fixed kind: the kind replaces the rolled one only once the ad has
+    /// paid out, then the usual grant, claim stamp, countdown and close follow.
+    /// </summary>
+    void ShowRewardedAdFor(KELANCPBFAB.BonusKind kind)
+    {
+        if (kind == KELANCPBFAB.BonusKind.RandomBox && !Singleton<GameManager>.Instance.IsFreeIndexGrid())
+        {
+            Singleton<ApplicationManager>.Instance.AlertNoMorePark();
+            return;
+        }
+
+        GalvelioAdManager.instance.ShowRewardedAd("bonus", () =>
+        {
+            _typeBonus = kind;
+            OnRewardedBonus();
+        });
+    }
+
     void OnRewardedBonus()
     {
         switch (_typeBonus)

@@ -19,6 +19,19 @@ public class ColorData : ScriptableObject
     return Color.white;
   }
 
+  public Color GetColorByLevelFromOne(int level)
+  {
+    // Starts at the second entry, so a level held only by the first entry gets white.
+    for (int i = 1; i < this._ColorProperties.Length; i++)
+    {
+      if (this._ColorProperties[i].Level == level)
+      {
+        return this._ColorProperties[i].Color;
+      }
+    }
+    return Color.white;
+  }
+
   [System.Serializable]
   public struct ColorProperty
   {

@@ -7,6 +7,8 @@ public static partial class ColorTweens
 {
     private sealed partial class AnchorBinderC
     {
+        internal RectTransform TargetRect;
+
         /// <summary>
         /// Returns only the x and y of the anchored position. The element's z offset is not part of
         /// this value, so depth cannot be read through this member. TargetRect must be assigned

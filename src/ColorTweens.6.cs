@@ -5,6 +5,8 @@ public static partial class ColorTweens
 {
     private sealed partial class ScrollPositionBinding
     {
+        internal ScrollRect ScrollRectTarget;
+
         /// <summary>
         /// Writes a scroll position as one Vector2, with x driving the horizontal axis and y the
         /// vertical axis, so a single two-component tween can move a ScrollRect along both axes at

@@ -5,6 +5,9 @@ public static partial class ColorTweens
 {
     private sealed partial class ImageColorTweener
     {
+        internal Color CurrentColor;
+        internal Image TargetImage;
+
         /// <summary>
         /// This is one tween update for the image. Value is the tween's new position, and only its
         /// change since the previous update is applied. The first delta is measured from whatever

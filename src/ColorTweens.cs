@@ -4,6 +4,7 @@ using UnityEngine.UI;
 
 public static partial class ColorTweens {
 	private sealed partial class FlexibleSizeAccessor {
+		internal UnityEngine.UI.LayoutElement LayoutElement;
 		/// <summary>
 		/// Width and height are written as two separate property sets, so between them the element
 		/// briefly has the new flexible width with the old flexible height. Every writer in this

@@ -63,13 +63,13 @@ public class EarningManager : Singleton<EarningManager>
 		SubscribeEarningCoins();
 	}
 
-	protected override void OnDestroyAdLoading()
+	protected void OnDestroyAdLoading()
 	{
 		UnsubscribeAdLoading();
 		base.OnDestroy();
 	}
 
-	protected override void OnAwakeInitEarning()
+	protected void OnAwakeInitEarning()
 	{
 		base.Awake();
 		InitItemsOnEarning();
@@ -82,7 +82,7 @@ public class EarningManager : Singleton<EarningManager>
 		RefreshEarningOffline(default(object));
 	}
 
-	protected override void OnDestroyEarningCoins()
+	protected void OnDestroyEarningCoins()
 	{
 		UnsubscribeEarningCoins();
 		base.OnDestroy();
@@ -95,7 +95,7 @@ public class EarningManager : Singleton<EarningManager>
 		items = new List<ItemNodeData>();
 	}
 
-	protected override void OnAwakeInitRunLine()
+	protected void OnAwakeInitRunLine()
 	{
 		base.Awake();
 		InitItemsOnRunLine();
@@ -132,37 +132,37 @@ public class EarningManager : Singleton<EarningManager>
 	/// </summary>
 	public string GetProfitPerSec()
 	{
-		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: true);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, true);
 	}
 
 	public string FormatProfitPerSecFull()
 	{
-		return Singleton<ApplicationManager>.Instance.FormatTitleText(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: false);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, false);
 	}
 
 	public string FormatProfitPerSecUnitText()
 	{
-		return Singleton<ApplicationManager>.Instance.FormatLoadText(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: false);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, false);
 	}
 
 	public string FormatProfitPerSecWithUnit()
 	{
-		return Singleton<ApplicationManager>.Instance.FormatLoadText(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: true);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, true);
 	}
 
 	public string FormatProfitPerSecCompact()
 	{
-		return Singleton<ApplicationManager>.Instance.FormatAdText(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: false);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, false);
 	}
 
 	public string FormatProfitPerSecLabel()
 	{
-		return Singleton<ApplicationManager>.Instance.FormatAdText(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: false);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, false);
 	}
 
 	public string FormatProfitPerSecRounded()
 	{
-		return Singleton<ApplicationManager>.Instance.FormatFriendsText(realProfitPerSec, realProfitPerSecUnit, isReplaceMath: false);
+		return Singleton<ApplicationManager>.Instance.AppendFromUnit(realProfitPerSec, realProfitPerSecUnit, false);
 	}
 
 	private void SubscribeSpeedUp()
@@ -191,7 +191,7 @@ public class EarningManager : Singleton<EarningManager>
 		items = new List<ItemNodeData>();
 	}
 
-	protected override void ReleaseInstance20()
+	protected void ReleaseInstance20()
 	{
 		UnsubscribeEarningCoins();
 		base.OnDestroy();
@@ -205,20 +205,20 @@ public class EarningManager : Singleton<EarningManager>
 		OnUpdateEarningCoins(default(object));
 	}
 
-	protected override void RegisterInstance24()
+	protected void RegisterInstance24()
 	{
 		base.Awake();
 		InitItemsOnEarning();
 		SubscribeSpeedUp();
 	}
 
-	protected override void ReleaseInstance16()
+	protected void ReleaseInstance16()
 	{
 		UnsubscribeAdLoading();
 		base.OnDestroy();
 	}
 
-	protected override void OnDestroyAdLoadingAlt()
+	protected void OnDestroyAdLoadingAlt()
 	{
 		UnsubscribeAdLoading();
 		base.OnDestroy();
@@ -230,21 +230,21 @@ public class EarningManager : Singleton<EarningManager>
 		RefreshDiscountIdle(null);
 	}
 
-	protected override void OnAwakeLoadRunLine()
+	protected void OnAwakeLoadRunLine()
 	{
 		base.Awake();
 		InitItemsOnLoad();
 		SubscribeRunLineOffer();
 	}
 
-	protected override void OnAwakeLoadEarnings()
+	protected void OnAwakeLoadEarnings()
 	{
 		base.Awake();
 		InitItemsOnLoad();
 		SubscribeEarningCoins();
 	}
 
-	protected override void OnDestroySpeedUp()
+	protected void OnDestroySpeedUp()
 	{
 		UnsubscribeSpeedUp();
 		base.OnDestroy();
@@ -252,13 +252,13 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void RefreshDiscountIdle(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetDiscountPercent(EquipmentKeys.AbilityKind.IncreaseEarnCoins);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesPrimary(ref realProfitPerSec, ref realProfitPerSecUnit);
 		if (UIGameManager.Instance != null)
 		{
-			Singleton<UIGameManager>.Instance.RefreshIdleTitlesAndRate();
+			Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 		}
 	}
 
@@ -269,25 +269,25 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void RefreshDiscountOffline(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetDiscountPercent(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesSenary(ref realProfitPerSec, ref realProfitPerSecUnit);
 		if (UIGameManager.Instance != null)
 		{
-			Singleton<UIGameManager>.Instance.RefreshOfflineLabels();
+			Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 		}
 	}
 
 	private void RefreshEarningOffline(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetEarningPercent(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesSenary(ref realProfitPerSec, ref realProfitPerSecUnit);
 		if (UIGameManager.Instance != null)
 		{
-			Singleton<UIGameManager>.Instance.RefreshOfflineLabels();
+			Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 		}
 	}
 
@@ -300,21 +300,21 @@ public class EarningManager : Singleton<EarningManager>
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabel(isShowCoinUI: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void AddCoinsRefreshShop(double coins, int unit)
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabelAlt(isShowCoinUI: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void AddCoinsRefreshPanel(double coins, int unit)
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabel(isShowCoinUI: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void ApplyEarningBonusesPrimary(ref double value, ref int unit)
@@ -331,7 +331,7 @@ public class EarningManager : Singleton<EarningManager>
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.UpdateTextCoins(isUpdateShopItem: true);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins(true);
 	}
 
 	public void AddItemWithSenaryBonus(ItemNodeData item)
@@ -375,35 +375,35 @@ public class EarningManager : Singleton<EarningManager>
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.UpdateTextCoins(isUpdateShopItem: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins(false);
 	}
 
 	public void AddCoinsRefreshHud(double coins, int unit)
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabel(isShowCoinUI: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void AddCoinsRefreshTopBar(double coins, int unit)
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabelAlt(isShowCoinUI: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void AddCoinsRefreshCounter(double coins, int unit)
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabel(isShowCoinUI: false);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void AddCoinsShowTopBar(double coins, int unit)
 	{
 		HelperUnits.AddScaled(ref PlayerData.Coins, ref PlayerData.CoinsUnit, coins, unit);
 		PlayerData.SaveCoins();
-		Singleton<UIGameManager>.Instance.SetCoinsLabelAlt(isShowCoinUI: true);
+		Singleton<UIGameManager>.Instance.UpdateTextCoins();
 	}
 
 	public void GetRealEarning(ref double value, ref int unit)
@@ -556,7 +556,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void RefreshDiscountProfit(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetDiscountPercent(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesPrimary(ref realProfitPerSec, ref realProfitPerSecUnit);
@@ -568,13 +568,13 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void OnAdLoadingCompleted(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetEarningPercent(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesQuinary(ref realProfitPerSec, ref realProfitPerSecUnit);
 		if (UIGameManager.Instance != null)
 		{
-			Singleton<UIGameManager>.Instance.RefreshOfflineTitles();
+			Singleton<UIGameManager>.Instance.UpdateTextProfitPerSec();
 		}
 	}
 

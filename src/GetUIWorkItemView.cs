@@ -18,12 +18,12 @@ public class GetUIWorkItemView : MonoBehaviour {
     /// </summary>
     public void CallViewPrimary01()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSecondary01()
     {
-        _uIWorkItemView.WatchAdForExtraSpeedUp();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSpeedUp01()
@@ -33,7 +33,7 @@ public class GetUIWorkItemView : MonoBehaviour {
 
     public void CallViewPrimary02()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSpeedUp02()
@@ -48,12 +48,12 @@ public class GetUIWorkItemView : MonoBehaviour {
 
     public void CallViewPrimary03()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewPrimary04()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void WatchAdForSpeedUp()
@@ -63,12 +63,12 @@ public class GetUIWorkItemView : MonoBehaviour {
 
     public void CallViewPrimary05()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewPrimary06()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSpeedUp04()
@@ -78,22 +78,22 @@ public class GetUIWorkItemView : MonoBehaviour {
 
     public void CallViewSecondary02()
     {
-        _uIWorkItemView.WatchAdForExtraSpeedUp();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSecondary03()
     {
-        _uIWorkItemView.WatchAdForExtraSpeedUp();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSecondary04()
     {
-        _uIWorkItemView.WatchAdForExtraSpeedUp();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewPrimary07()
     {
-        _uIWorkItemView.WatchAdForRemoveAds();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 
     public void CallViewSpeedUp05()
@@ -103,6 +103,6 @@ public class GetUIWorkItemView : MonoBehaviour {
 
     public void CallViewSecondary05()
     {
-        _uIWorkItemView.WatchAdForExtraSpeedUp();
+        _uIWorkItemView.WatchAdForSpeedUp();
     }
 }

@@ -21,7 +21,7 @@ public class GetWallWideItem : MonoBehaviour
     /// </summary>
     public void WallWideDisable1()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public class GetWallWideItem : MonoBehaviour
     /// </summary>
     public void WallWideShow1()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdWatch1()
@@ -49,7 +49,7 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideHide1()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     /// <summary>
@@ -62,37 +62,37 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideShow2()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideHide2()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideDisable2()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideHide3()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideDisable3()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideDisable4()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideEnable1()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdCancel2()
@@ -107,22 +107,22 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideShow3()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideEnable2()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideDisable5()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideHide4()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void SpeedUpAdCancel3()
@@ -132,7 +132,7 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideHide5()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void SpeedUpAdCancel4()
@@ -147,12 +147,12 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideEnable3()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideHide6()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     /// <summary>
@@ -165,22 +165,22 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideShow4()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideHide7()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideEnable4()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideShow5()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdWatch4()
@@ -195,12 +195,12 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideDisable6()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideEnable5()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdWatch5()
@@ -215,7 +215,7 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideHide8()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void SpeedUpAdCancel6()
@@ -225,7 +225,7 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideEnable6()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdCancel7()
@@ -235,22 +235,22 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideShow6()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideDisable7()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideHide9()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideHide10()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void SpeedUpAdCancel8()
@@ -260,32 +260,32 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideShow7()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideEnable7()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideDisable8()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideHide11()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideDisable9()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideShow8()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdWatch7()
@@ -295,17 +295,17 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideShow9()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void WallWideDisable10()
     {
-        _WallWideItem.WatchAdForPlayerBonus(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void WallWideShow10()
     {
-        _WallWideItem.TryRewardedSpeedUp(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdCancel9()
@@ -320,7 +320,7 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideEnable8()
     {
-        _WallWideItem.WatchAdForPlayerBonus(true);
+        _WallWideItem.WatchAdForSpeedUp(true);
     }
 
     public void SpeedUpAdWatch9()
@@ -330,7 +330,7 @@ public class GetWallWideItem : MonoBehaviour
 
     public void WallWideHide12()
     {
-        _WallWideItem.TryRewardedSpeedUp(false);
+        _WallWideItem.WatchAdForSpeedUp(false);
     }
 
     public void SpeedUpAdWatch10()

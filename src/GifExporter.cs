@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Collections.Generic;
 using UnityEngine;
+using AOT;
 
 /// <summary>
 /// Each instance carries one job to a worker thread. Shared static state (pinned handles, native
@@ -150,8 +151,7 @@ internal class GifExporter
     /// the completion callback. exportId is echoed back in both callbacks so they can find the
     /// right pinned entry.
     /// </summary>
-    [DllImport("easymobile", EntryPoint = "_ExportGif")]
-    private static extern void ExportGif(
+    private static void ExportGif(
                                 int exportId,
                                 string path,
                                 int width,
@@ -162,7 +162,8 @@ internal class GifExporter
                                 int frameCount,
                                 IntPtr[] frames,
                                 ProgressCallback progressCallback,
-                                CompletionCallback completionCallback);
+                                CompletionCallback completionCallback)
+        => EasyMobileNative._ExportGif(exportId, path, width, height, retryCount, rate, generation, frameCount, frames, progressCallback.Invoke, completionCallback.Invoke);
 
     /// <summary>
     /// Maps an export id to the handles pinning its frames. The entry is added before the native
@@ -198,14 +199,14 @@ internal class GifExporter
     {
         int exportId = job.FrameIndex;
         string path = job.SourcePath;
-        int width = job.Target.NPACNKDDFIN;
-        int height = job.Target.AODFOKKFFOD;
+        int width = job.Target.Width;
+        int height = job.Target.Height;
         int retryCount = job.RetryCount;
-        int rate = job.Target.NFJIBEHHDLE;
+        int rate = job.Target.Layers;
         int generation = job.Generation;
         // frameCount comes from the target's array length, while the pointers array has one entry
         // per pixel block. The two counts are separate values.
-        int frameCount = job.Target.DDCAJNGEDAM.Length;
+        int frameCount = job.Target.Textures.Length;
 
         Color32[][] pixelBlocks = job.PixelBlocks;
         GCHandle[] handles = new GCHandle[pixelBlocks.Length];
@@ -255,12 +256,12 @@ internal class GifExporter
     {
         int exportId = job.FrameIndex;
         string path = job.SourcePath;
-        int width = job.Target.NPACNKDDFIN;
-        int height = job.Target.AODFOKKFFOD;
+        int width = job.Target.Width;
+        int height = job.Target.Height;
         int retryCount = job.RetryCount;
-        int rate = job.Target.NFJIBEHHDLE;
+        int rate = job.Target.Layers;
         int generation = job.Generation;
-        int frameCount = job.Target.DDCAJNGEDAM.Length;
+        int frameCount = job.Target.Textures.Length;
 
         Color32[][] pixelBlocks = job.PixelBlocks;
         GCHandle[] handles = new GCHandle[pixelBlocks.Length];
@@ -301,12 +302,12 @@ internal class GifExporter
     {
         int exportId = job.FrameIndex;
         string path = job.SourcePath;
-        int width = job.Target.AKJFCANNCOB();
-        int height = job.Target.AODFOKKFFOD;
+        int width = job.Target.GetWidth();
+        int height = job.Target.Height;
         int retryCount = job.RetryCount;
-        int rate = job.Target.NFJIBEHHDLE;
+        int rate = job.Target.Layers;
         int generation = job.Generation;
-        int frameCount = job.Target.MJGAJIFGPAD().Length;
+        int frameCount = job.Target.GetTextures().Length;
 
         Color32[][] pixelBlocks = job.PixelBlocks;
         GCHandle[] handles = new GCHandle[pixelBlocks.Length];
@@ -347,12 +348,12 @@ internal class GifExporter
     {
         int exportId = job.FrameIndex;
         string path = job.SourcePath;
-        int width = job.Target.NPACNKDDFIN;
-        int height = job.Target.AODFOKKFFOD;
+        int width = job.Target.Width;
+        int height = job.Target.Height;
         int retryCount = job.RetryCount;
-        int rate = job.Target.NFJIBEHHDLE;
+        int rate = job.Target.Layers;
         int generation = job.Generation;
-        int frameCount = job.Target.DDCAJNGEDAM.Length;
+        int frameCount = job.Target.Textures.Length;
 
         Color32[][] pixelBlocks = job.PixelBlocks;
         GCHandle[] handles = new GCHandle[pixelBlocks.Length];
@@ -393,12 +394,12 @@ internal class GifExporter
     {
         int exportId = job.FrameIndex;
         string path = job.SourcePath;
-        int width = job.Target.NPACNKDDFIN;
-        int height = job.Target.AODFOKKFFOD;
+        int width = job.Target.Width;
+        int height = job.Target.Height;
         int retryCount = job.RetryCount;
-        int rate = job.Target.NFJIBEHHDLE;
+        int rate = job.Target.Layers;
         int generation = job.Generation;
-        int frameCount = job.Target.NHFJHFJDHNH().Length;
+        int frameCount = job.Target.ReadTextures().Length;
 
         Color32[][] pixelBlocks = job.PixelBlocks;
         GCHandle[] handles = new GCHandle[pixelBlocks.Length];
@@ -439,12 +440,12 @@ internal class GifExporter
     {
         int exportId = job.FrameIndex;
         string path = job.SourcePath;
-        int width = job.Target.NPACNKDDFIN;
-        int height = job.Target.AODFOKKFFOD;
+        int width = job.Target.Width;
+        int height = job.Target.Height;
         int retryCount = job.RetryCount;
-        int rate = job.Target.NFJIBEHHDLE;
+        int rate = job.Target.Layers;
         int generation = job.Generation;
-        int frameCount = job.Target.DDCAJNGEDAM.Length;
+        int frameCount = job.Target.Textures.Length;
 
         Color32[][] pixelBlocks = job.PixelBlocks;
         GCHandle[] handles = new GCHandle[pixelBlocks.Length];

@@ -74,7 +74,7 @@ public class IapManager : Singleton<IapManager>, UnityEngine.Purchasing.IStoreLi
 	private void OnBuyDiamondsCompleted(IAPData _data)
 	{
 		Debug.Log("OnBuyDiamondsCompleted =>"+_data.IapId);						
-		PlayerData.SuperCash.AddSuperCash(_data.Value);
+		PlayerData.SuperCash.AddWithFactor0001(_data.Value);
 		PlayerData.SaveSuperCash();
 		EventBus.Dispatch(this, GameEvents.GameEventType.UpdateSuperCash, null);
 		if(GameActionManager.Instance != null)

@@ -68,6 +68,20 @@ public class ItemNodeImage : ScriptableObject
 
 		return null;
 	}
+
+	public Sprite FetchSpriteForLevelFromSecond(int level)
+	{
+		// Starts at the second entry, so a level held only by the first entry gives null.
+		for(int a = 1; a < this._Item.Length; a++)
+		{
+			if(this._Item[a].Level == level)
+			{
+				return this._Item[a].Texture;
+			}
+		}
+
+		return null;
+	}
 	
 	#endregion /Methods
 

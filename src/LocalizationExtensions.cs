@@ -1,4 +1,5 @@
 using UnityEngine;
+using SmartLocalization;
 
 public static class LocalizationExtensions
 {

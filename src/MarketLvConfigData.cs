@@ -100,7 +100,7 @@ public class MarketLvConfigData : MonoBehaviour
     {
         ConfigEntry sc = MarketBaseConfigData.GetTransportBaseData();
         // Speed rises one step every two levels, so level 5 gets 2 steps.
-        return sc.BaseWalkSpeed + sc.WalkSpeedStep * Mathf.FloorToInt((level / 2f) * 1f);
+        return sc.BaseSpeed + sc.SpeedAddition * Mathf.FloorToInt((level / 2f) * 1f);
     }
     public static int GetCanLevel()
     {
@@ -217,7 +217,7 @@ public class MarketLvConfigData : MonoBehaviour
     public static BigNumber GetLvUpCrashEx(int level)
     {
         ConfigEntry sc = MarketBaseConfigData.GetTransportBaseData();
-        float cost = sc.BaseLvUpCash;
+        float cost = sc.BaseCrash;
         int startLv = 3;
         int nextLv = GetNextLeve(startLv);
         int baseLv = 1;

@@ -1,5 +1,5 @@
 using System;
-using EventKeys;
+using static EventKeys;
 using UnityEngine;
 
 /// <summary>

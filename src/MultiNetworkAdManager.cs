@@ -399,7 +399,7 @@ internal class MultiNetworkAdManager : IAdController
 	{
 		if (bannerView == null)
 		{
-			bannerView = new BannerView(adSettings.AdMobIds.BannerAdId, size.GetSizeForSmartFlag(), AdPositionExtensions.ToAdMobAdPosition(position));
+			bannerView = new BannerView(adSettings.AdMobIds.BannerAdId, size.GetSizeForSmartFlag(), AdPositionExtensions.ToAdPosition(position));
 			bannerView.OnAdLoaded += HandleBannerAdLoaded;
 			bannerView.OnAdFailedToLoad += HandleBannerAdFailedToLoad;
 			bannerView.OnAdOpening += HandleBannerAdOpening;
@@ -415,7 +415,7 @@ internal class MultiNetworkAdManager : IAdController
 	{
 		if (bannerView == null)
 		{
-			bannerView = new BannerView(adSettings.AdMobIds.GetAlternateBannerAdId(), size.GetSizeFromWidthHeight(), AdPositionExtensions.ToAdMobAdPosition(position));
+			bannerView = new BannerView(adSettings.AdMobIds.GetAlternateBannerAdId(), size.GetSizeFromWidthHeight(), AdPositionExtensions.ToAdPosition(position));
 			bannerView.OnAdLoaded += HandleBannerAdLoaded;
 			bannerView.OnAdFailedToLoad += HandleBannerAdFailedToLoad;
 			bannerView.OnAdOpening += HandleAlternateBannerAdOpening;

@@ -22,17 +22,17 @@ public class NativeCallForwarder : IViewControl
 
     public void SetInteractable(bool value)
     {
-        JavaStaticCaller.ICHACBLGBBN(NativeCallForwarder.AppUtilClassName, "OnApplicationPause", value);
+        JavaStaticCaller.CallStatic(NativeCallForwarder.AppUtilClassName, "OnApplicationPause", value);
     }
 
     public void SetVisible(bool value)
     {
-        JavaStaticCaller.ICHACBLGBBN(NativeCallForwarder.AppUtilClassName, "OnApplicationFocus", value);
+        JavaStaticCaller.CallStatic(NativeCallForwarder.AppUtilClassName, "OnApplicationFocus", value);
     }
 
     public void Refresh()
     {
-        JavaStaticCaller.ICHACBLGBBN(NativeCallForwarder.AppUtilClassName, "OnApplicationQuit");
+        JavaStaticCaller.CallStatic(NativeCallForwarder.AppUtilClassName, "OnApplicationQuit");
     }
 
 }

@@ -78,7 +78,7 @@ internal class NotificationJsonConverter
 		string[] objArr = new string[categories.Length];
 		for (int i = 0; i < categories.Length; i++)
 		{
-			objArr[i] = AndroidNotificationCategory.ToAndroidCategorySkipFirstButton9(categories[i]).SerializeToJson16();
+			objArr[i] = AndroidNotificationCategory.ToAndroidCategory(categories[i]).SerializeToJson();
 		}
 		return DictionaryFormatter.FormatArray(objArr);
 	}
@@ -106,7 +106,7 @@ internal class NotificationJsonConverter
 		string[] objArr = new string[categories.Length];
 		for (int i = 0; i < categories.Length; i++)
 		{
-			objArr[i] = AndroidNotificationCategory.ToAndroidCategory7(categories[i]).SerializeToJson32();
+			objArr[i] = AndroidNotificationCategory.ToAndroidCategory(categories[i]).SerializeToJson();
 		}
 		return DictionaryFormatter.FormatArray(objArr);
 	}

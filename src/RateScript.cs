@@ -103,7 +103,7 @@ public class RateScript : MonoBehaviour
         PlayerData.SaveDiamonds();
         if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
         {
-            Singleton<GameActionManager>.Instance.SpawnDiamondBurst(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
+            Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 EventBus.Dispatch(Singleton<GameActionManager>.Instance, GameEvents.GameEventType.UpdateDiscountBuy, null);
             });
         }
@@ -185,7 +185,7 @@ public class RateScript : MonoBehaviour
         PlayerData.SaveDiamonds();
         if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
         {
-            Singleton<GameActionManager>.Instance.SpawnMovingBaseBurst(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
+            Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 EventBus.Dispatch(Singleton<GameActionManager>.Instance, GameEvents.GameEventType.UpdateDiscountBuy, null);
             });
         }

@@ -11,7 +11,7 @@ public partial class SelectProductItem : MonoBehaviour {
 	public void BuyWithDiamonds() {
 		AnalyticsTracker.ButtonClickSfx(this, AudioDefinitions.SoundEvent.Backward);
 		BigNumber won = UnlockItemConfigData.ComputeSuperCost(currentItem.GetItemLevel());
-		if (won.IsGreaterThanNormB(PlayerData.SuperCash)) {
+		if (won.IsGreaterThanSimple(PlayerData.SuperCash)) {
 			Singleton<UIGameManager>.Instance.OpenDiamondsShop();
 			return;
 		}
@@ -19,7 +19,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		// Unlock value 0 is the value ShowSellProduct checks when choosing which buttons to show
 		// for an owned item.
 		PlayerData.SetUnlockItem(currentItem.GetUnlockKey(), 0);
-		PlayerData.SuperCash.SpendRatingFloor(won);
+		PlayerData.SuperCash.SpendClampZero(won);
 
 		// The save comes after the spend so the stored balance already includes the deduction.
 		PlayerData.SaveSuperCash();
@@ -33,11 +33,11 @@ public partial class SelectProductItem : MonoBehaviour {
 		EventBus.Dispatch(this, GameEvents.GameEventType.BuiltNewLayerItem, layer);
 
 		// update raw metarial
-		TransportLvConfigData.RecountMaterialsCategoryA();
+		TransportLvConfigData.RefreshRawMetarialWork();
 		// IdleCash is replaced with the computed cap, not added to.
-		PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+		PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
 		PlayerData.SaveIdleCash();
-		Singleton<UIGameManager>.Instance.RefreshIdleRate();
+		Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
 		// complete task LevelItem
 		EventBus.Dispatch(this, GameEvents.GameEventType.LevelItem, currentItem.GetLevel());
@@ -56,7 +56,7 @@ public partial class SelectProductItem : MonoBehaviour {
 	/// </summary>
 	public void ShowSellProduct(ProductData2 product) {
 		currentItem = product;
-		ItemRecipe bi = ItemConfigData.FindItemEntry(currentItem.GetItemKey());
+		ItemRecipe bi = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemKey());
 		// product name
 		_TextProductName.text = string.Format("SDK missing. Please import the AdColony plugin.", bi.GetNameKey(), ItemNameConfigData.LookupItemName(currentItem.GetProductId()));
 
@@ -74,7 +74,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(false);
 			_TextSourceCount_2.gameObject.SetActive(true);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetMaterialIcon(bi.GetMaterialSlots()[1].X); ;
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialSlots()[1].X); ;
 			_TextSourceCount_1.text = bi.MaterialList[0].Y.ToString();
 
 		} else if (bi.GetMaterialSlots().Count == 5) {
@@ -84,9 +84,9 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(false);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetSourceIcon(bi.GetMaterialSlots()[0].X);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialSlots()[0].X);
 			_TextSourceCount_1.text = bi.GetInputMaterials()[0].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetMaterialIcon(bi.GetInputMaterials()[1].X);
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetInputMaterials()[1].X);
 			_TextSourceCount_2.text = bi.GetRequiredMaterials()[0].Y.ToString();
 		} else {
 			_ImageSourceItem_1.gameObject.SetActive(true);
@@ -97,7 +97,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_3.gameObject.SetActive(true);
 			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetSourceMaterials()[0].X);
 			_TextSourceCount_1.text = bi.GetRequiredMaterials()[0].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetMaterialIcon(bi.GetMaterialCosts()[0].X);
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialCosts()[0].X);
 			_TextSourceCount_2.text = bi.GetInputMaterials()[1].Y.ToString();
 			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialCosts()[2].X);
 			_TextSourceCount_3.text = bi.MaterialList[6].Y.ToString();
@@ -144,13 +144,13 @@ public partial class SelectProductItem : MonoBehaviour {
 				_TransformBtnSelect.gameObject.SetActive(false);
 				_TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
-				BigNumber product = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
-				_TextBtnBuyMoneyCount.text = product.ToString();
+				BigNumber cost = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
+				_TextBtnBuyMoneyCount.text = cost.ToString();
 				BigNumber itemValue = new BigNumber(currentItem.GetCostValue(), currentItem.GetCostExponent());
 				_TextBtnBuyCount.text = itemValue.ToString();
 				// The Buy button stays visible but is disabled when the cash check fails. The
 				// tutorial pointer is shown only when the button can be clicked.
-				bool is2 = PlayerData.Cash.IsLessOrEqualish(itemValue);
+				bool is2 = PlayerData.Cash.IsGreaterOrEqualApprox(itemValue);
 				_TransformBtnBuy.GetComponent<Button>().interactable = is2;
 				// complete task
 				if (is2) {
@@ -185,12 +185,12 @@ public partial class SelectProductItem : MonoBehaviour {
 		BigNumber sale = new BigNumber(currentItem.GetSellValue(), currentItem.GetCostExponent());
 		// The cash save follows the change, so a later failure in this method does not lose the
 		// credited amount.
-		PlayerData.Cash.ApplyAmountWithFloor(sale);
+		PlayerData.Cash.SpendClampZero(sale);
 		PlayerData.SaveCash();
 
 		// show new item
 		EventBus.Dispatch(this, GameEvents.GameEventType.PlayerGetItem, null);
-		int layer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+		int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
 		// The work item is saved before the event is dispatched, so listeners handling
 		// LayerItemChanged see the new id.
 		PlayerData.SaveWorkItemId(currentItem.GetProductId(), layer);
@@ -201,7 +201,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		// IdleCash is overwritten with the computed value rather than accumulated.
 		PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
 		PlayerData.SaveIdleCash();
-		Singleton<UIGameManager>.Instance.RefreshIdleCashText();
+		Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
 		// complete task
 		EventBus.Dispatch(this, GameEvents.GameEventType.ItemLevelChanged, currentItem.GetLevelIndex());
@@ -225,7 +225,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		// product name
 		_TextProductName.text = string.Format("WorkItemCash_{0}_{1}", itemDataXmlDataById.GetCashNameKey(), ItemNameConfigData.LookupItemName(currentItem.GetItemId()));
 		// product icon
-		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetProductIcon(currentItem.GetItemLevel());
+		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetItemLevel());
 		// source
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		if (itemDataXmlDataById.GetMaterials().Count == 1) {
@@ -235,7 +235,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(true);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetProductIcon(itemDataXmlDataById.GetPrimaryMaterials()[0].X);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetPrimaryMaterials()[0].X);
 			_TextSourceCount_1.text = itemDataXmlDataById.GetMaterialAmounts()[1].Y.ToString();
 		} else if (itemDataXmlDataById.GetInputMaterials().Count == 0) {
 			_ImageSourceItem_1.gameObject.SetActive(false);
@@ -244,9 +244,9 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(true);
 			_TextSourceCount_3.gameObject.SetActive(true);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetItemSprite(itemDataXmlDataById.GetMaterialIcons()[1].X);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetMaterialIcons()[1].X);
 			_TextSourceCount_1.text = itemDataXmlDataById.GetPrimaryMaterials()[1].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetSourceIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
 			_TextSourceCount_2.text = itemDataXmlDataById.GetMaterialSlots()[1].Y.ToString();
 		} else {
 			_ImageSourceItem_1.gameObject.SetActive(false);
@@ -255,9 +255,9 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(false);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetSourceIcon(itemDataXmlDataById.GetBaseMaterials()[0].X);
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetBaseMaterials()[0].X);
 			_TextSourceCount_1.text = itemDataXmlDataById.GetMaterialCosts()[0].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetSmallIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
 			_TextSourceCount_2.text = itemDataXmlDataById.GetMaterialSlots()[0].Y.ToString();
 			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetExtraMaterials()[8].X);
 			_TextSourceCount_3.text = itemDataXmlDataById.GetMaterialCosts()[4].Y.ToString();
@@ -299,14 +299,14 @@ public partial class SelectProductItem : MonoBehaviour {
 				_TransformBtnSelect.gameObject.SetActive(false);
 				_TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
-				BigNumber product = UnlockItemConfigData.ComputeTierCost(currentItem.ItemId);
-				_TextBtnBuyMoneyCount.text = product.ToString();
+				BigNumber cost = UnlockItemConfigData.ComputeTierCost(currentItem.ItemId);
+				_TextBtnBuyMoneyCount.text = cost.ToString();
 				BigNumber itemValue = new BigNumber(currentItem.GetBuyValue(), currentItem.GetCostExponent());
 				_TextBtnBuyCount.text = itemValue.ToString();
 				// The Buy button can be clicked only when Cash passes
 				// IsApproximatelyEqualOrGreater against the cash price, and the tutorial pointer
 				// depends on the same result.
-				bool is1 = PlayerData.Cash.IsApproximatelyEqualOrGreater(itemValue);
+				bool is1 = PlayerData.Cash.IsGreaterOrEqualApprox(itemValue);
 				_TransformBtnBuy.GetComponent<Button>().interactable = is1;
 				// complete task
 				if (is1) {

@@ -7,87 +7,8 @@ using DG.Tweening;
 /// and each public handler below acts on that product. The handlers are likely wired to buttons,
 /// and every one of them reads currentItem.
 /// </summary>
-public class SelectProductItem : MonoBehaviour
+public partial class SelectProductItem : MonoBehaviour
 {
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformBtnSell;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformBtnBuy;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformBtnSelect;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformBtnMoneyBuy;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformBtnUnlock;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformSelect;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformUnselect;
-    [SerializeField]
-    [Header("Transform")]
-    private Transform _TransformUnselect_1;
-    [SerializeField]
-    [Header("Image")]
-    private Image _ImageProductItem;
-    [SerializeField]
-    [Header("Image")]
-    private Image _ImageSourceItem_1;
-    [SerializeField]
-    [Header("Image")]
-    private Image _ImageSourceItem_2;
-    [SerializeField]
-    [Header("Image")]
-    private Image _ImageSourceItem_3;
-    [SerializeField]
-    [Header("Image")]
-    private Image _ImageMask;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextProductName;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextSourceCount_1;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextSourceCount_2;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextSourceCount_3;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextSourceDes;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnBuyName;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnBuyCount;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnSellName;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnSellCount;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnBuyMoney;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnBuyMoneyCount;
-    [SerializeField]
-    [Header("Text")]
-    private Text _TextBtnUnlock;
-    /// <summary>
-    /// Null until SetProductData2 runs. Any handler fired before that dereferences it and throws.
-    /// </summary>
-    private ProductData2 currentItem;
     /// <summary>
     /// Can be called again on the same card for another product. Each material branch sets the
     /// active state of all six slot images and count texts, so nothing from the previous product
@@ -96,9 +17,9 @@ public class SelectProductItem : MonoBehaviour
     public void SetProductData2(ProductData2 productData)
     {
         currentItem = productData;
-        ItemRecipe recipe = ItemConfigData.FindItemData(currentItem.GetItemId());
+        ItemRecipe recipe = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());
         _TextProductName.text = string.Format("how_to_touch_item_back", recipe.GetDisplayLevel(), ItemNameConfigData.GetItemNameByID(currentItem.GetNameId()));
-        _ImageProductItem.sprite = MainGameManager.Instance.GetProductIcon(currentItem.GetItemId());
+        _ImageProductItem.sprite = MainGameManager.Instance.GetIcon(currentItem.GetItemId());
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         // The number of materials picks the slot layout. One material, four materials and every
         // other count each get their own branch.
@@ -122,9 +43,9 @@ public class SelectProductItem : MonoBehaviour
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetSourceIcon(recipe.Materials[1].X);
+            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.Materials[1].X);
             _TextSourceCount_1.text = recipe.GetMaterials()[0].Y.ToString();
-            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetProductIcon(recipe.GetRawMaterials()[0].X);
+            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon(recipe.GetRawMaterials()[0].X);
             _TextSourceCount_2.text = recipe.GetRawMaterialCounts()[1].Y.ToString();
         }
         else
@@ -135,9 +56,9 @@ public class SelectProductItem : MonoBehaviour
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetSourceIcon(recipe.GetSourceMaterials()[1].X);
+            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.GetSourceMaterials()[1].X);
             _TextSourceCount_1.text = recipe.GetSourceCounts()[0].Y.ToString();
-            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetSourceIcon(recipe.Materials[1].X);
+            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon(recipe.Materials[1].X);
             _TextSourceCount_2.text = recipe.GetInputMaterials()[1].Y.ToString();
             _ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon(recipe.GetRawMaterials()[1].X);
             _TextSourceCount_3.text = recipe.GetSourceCounts()[4].Y.ToString();
@@ -193,7 +114,7 @@ public class SelectProductItem : MonoBehaviour
                 _TextBtnBuyCount.text = buyPrice.ToString();
                 // The buy button is interactable only when this comparison passes. The tutorial
                 // hint is pushed only in that case too, so it never points at a disabled button.
-                bool canAfford = PlayerData.Cash.IsLessOrEqualish(buyPrice);
+                bool canAfford = PlayerData.Cash.IsGreaterOrEqualApprox(buyPrice);
                 _TransformBtnBuy.GetComponent<Button>().interactable = canAfford;
                 if (canAfford)
                 {
@@ -240,9 +161,9 @@ public class SelectProductItem : MonoBehaviour
         TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is replaced, not added to. It is then saved and the label refreshed, so the
         // saved value and the label match.
-        PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        UIGameManager.Instance.RefreshIdleCashLabel();
+        UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockSelectGroundMaterial, currentItem.GetGroundMaterialId());
     }
 
@@ -255,7 +176,7 @@ public class SelectProductItem : MonoBehaviour
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         PlayerData.SetUnlockItem(currentItem.GetWorkId(), 0);
         BigNumber cost = new BigNumber((double)currentItem.GetCostValue(), currentItem.GetCostExponent());
-        PlayerData.Cash.TrySpend(cost);
+        PlayerData.Cash.SpendClampZero(cost);
         // Cash is saved straight after the spend, so the stored balance includes this cost before
         // any event handler runs.
         PlayerData.SaveCash();
@@ -263,7 +184,7 @@ public class SelectProductItem : MonoBehaviour
         int layer = MainGameManager.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetProductId(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectProductItem, layer);
-        TransportLvConfigData.RecountMaterialsCategoryC();
+        TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
@@ -284,14 +205,14 @@ public class SelectProductItem : MonoBehaviour
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         PlayerData.SetUnlockItem(currentItem.GetCraftId(), 0);
         BigNumber cost = new BigNumber((double)currentItem.CraftCostValue, currentItem.GetCraftCostExponent());
-        PlayerData.Cash.TrySpend(cost);
+        PlayerData.Cash.SpendClampZero(cost);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UpdateMonsterCost, null);
-        int layer = MainGameManager.Instance.GetCurrentLayer();
+        int layer = MainGameManager.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetUpgradeId(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectMinersUpgradeItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem._UnlockSecondProductState);
@@ -309,14 +230,14 @@ public class SelectProductItem : MonoBehaviour
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         PlayerData.SetUnlockItem(currentItem.GetItemId(), 0);
         BigNumber cost = new BigNumber((double)currentItem.GetCostValue(), currentItem.GetProducerCostExponent());
-        PlayerData.Cash.SpendFloor7(cost);
+        PlayerData.Cash.SpendClampZero(cost);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockMinerUpgrade, null);
-        int layer = MainGameManager.Instance.GetCurrentLayer();
+        int layer = MainGameManager.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.ProducerId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectMinerItem, layer);
-        TransportLvConfigData.RecountMaterialsCategoryA();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelectMinerItem, currentItem.GetMinerItemId());
@@ -334,18 +255,18 @@ public class SelectProductItem : MonoBehaviour
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         PlayerData.SetUnlockItem(currentItem.GetProductId(), 1);
         BigNumber amount = new BigNumber((double)currentItem.GetBoxValue(), currentItem.GetBoxExponent());
-        PlayerData.Cash.ApplyAmountWithFloor(amount);
+        PlayerData.Cash.SpendClampZero(amount);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UpdateProductState, null);
-        int layer = MainGameManager.Instance.GetCurrentLayer();
+        int layer = MainGameManager.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetItemId(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectBeltItem, layer);
-        TransportLvConfigData.RecountMaterialsCategoryC();
+        TransportLvConfigData.RefreshRawMetarialWork();
         // The offline earnings cap replaces IdleCash. It is saved before the idle-rate label is
         // refreshed.
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineEarningsCap();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        UIGameManager.Instance.RefreshIdleRateLabel();
+        UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelect, currentItem.GetSelectId());
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
             TutorialGuide.PushState(this, TutorialSteps.TutorialStep.None, true);
@@ -363,22 +284,22 @@ public class SelectProductItem : MonoBehaviour
         // method returns. No flag, balance or assignment has changed at that point.
         if (superCost.IsGreaterThanSimple(PlayerData.SuperCash) == true)
         {
-            UIGameManager.Instance.ShowAdAndOpenMergeDiamonds();
+            UIGameManager.Instance.OpenDiamondsShop();
             return;
         }
         // The unlock flag is written only after the balance check has passed.
         PlayerData.SetUnlockItem(currentItem.GetUpgradeId(), 1);
-        PlayerData.SuperCash.ApplyAmountWithFloor(superCost);
+        PlayerData.SuperCash.SpendClampZero(superCost);
         // The premium balance is saved on its own, separate from regular cash.
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UnlockByExploseGold, null);
-        int layer = MainGameManager.Instance.GetCurrentLayer();
+        int layer = MainGameManager.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetWorkId(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectSuperCashItem, layer);
-        TransportLvConfigData.RecountMaterialsCategoryC();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineEarningsCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        UIGameManager.Instance.RefreshIdleCashText();
+        UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UnlockUpgradeMinerItem, currentItem.GetUpgradeMinerId());
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickProducer))
             TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UnlockProduction, true);
@@ -396,15 +317,15 @@ public class SelectProductItem : MonoBehaviour
             return;
         }
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
-        int layer = MainGameManager.Instance.GetCurrentLayer();
+        int layer = MainGameManager.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetNameId(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectProductItem, layer);
-        TransportLvConfigData.RecountMaterialsCategoryA();
+        TransportLvConfigData.RefreshRawMetarialWork();
         // Uses the offline cash limit for IdleCash. The other handlers use the total cost cap or
         // the offline earnings cap.
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineCashLimit();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        UIGameManager.Instance.RefreshIdleRate();
+        UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem.GetInteractState());
     }
 }

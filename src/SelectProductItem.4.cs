@@ -12,9 +12,9 @@ public partial class SelectProductItem : MonoBehaviour
 	{
 		// Stored before any lookup, so currentItem holds the new data even if a later line throws.
 		currentItem = Data;
-		ItemRecipe producerItemConfig = ItemConfigData.LookupItemData (currentItem.GetProducerId ());
+		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetProducerId ());
 		_TextProductName.text = string.Format ("Alert", producerItemConfig.GetIngredient (), ItemNameConfigData.LookupItemName (currentItem.LayerID));
-		_ImageProductItem.sprite = MainGameManager.Instance.GetProductIcon (currentItem.GetOutputId ());
+		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.GetOutputId ());
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// The branch is chosen by one list's count, but each branch then reads fixed indexes from
 		// other lists, and those lists must be long enough or the indexer throws.
@@ -28,7 +28,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_3.gameObject.SetActive (false);
 			// Only slot 1 gets a sprite and text here; slots 2 and 3 are hidden but keep whatever
 			// they last showed.
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetMaterialIcon (producerItemConfig.Materials[1].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.Materials[1].X);
 			_TextSourceCount_1.text = producerItemConfig.GetRawMaterials ()[0].Y.ToString ();
 		} 
 		else if (producerItemConfig.GetInputList ().Count == 8)
@@ -39,9 +39,9 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (true);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (true);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetItemIcon (producerItemConfig.GetPrimaryMaterials ()[0].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetPrimaryMaterials ()[0].X);
 			_TextSourceCount_1.text = producerItemConfig.GetPrimaryMaterials ()[1].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetSourceIcon (producerItemConfig.GetSecondaryMaterials ()[0].X);
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSecondaryMaterials ()[0].X);
 			_TextSourceCount_2.text = producerItemConfig.Materials[0].Y.ToString ();
 		} 
 		else
@@ -52,12 +52,12 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (false);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (false);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetProductIcon (producerItemConfig.GetRawMaterials ()[0].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetRawMaterials ()[0].X);
 			_TextSourceCount_1.text = producerItemConfig.GetRawMaterials ()[0].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetMaterialIcon (producerItemConfig.GetBaseMaterials ()[0].X);
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetBaseMaterials ()[0].X);
 			_TextSourceCount_2.text = producerItemConfig.GetExtraMaterials ()[0].Y.ToString ();
 			// Index 2 is read from both lists, so each needs at least three entries.
-			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetMaterialIcon (producerItemConfig.GetRawMaterials ()[2].X);
+			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetRawMaterials ()[2].X);
 			_TextSourceCount_3.text = producerItemConfig.GetMaterialCounts ()[2].Y.ToString ();
 		}
 		// An unlock value of 0 takes the first branch, which hides _ImageMask; any other value
@@ -78,7 +78,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 			// The select markers compare the current layer's work item with this product. Only
 			// this branch sets them, so the other branch leaves them as they were.
-			int selectLayer = MainGameManager.Instance.GetCurrentLayer ();
+			int selectLayer = MainGameManager.Instance.GetSelectLayer ();
 			int product = PlayerData.GetWorkItemId (selectLayer);
 			if (product == currentItem.GetProductId ())
 			{
@@ -115,7 +115,7 @@ public partial class SelectProductItem : MonoBehaviour
 				_TextBtnBuyCount.text = coin4.ToString ();
 				// The buy button is interactable exactly when this check is true, and tutorial
 				// hints start only in that case.
-				bool hasEnough = PlayerData.Cash.IsLessApprox (coin4);
+				bool hasEnough = PlayerData.Cash.IsGreaterOrEqualApprox (coin4);
 				_TransformBtnBuy.GetComponent<Button> ().interactable = hasEnough;
 				if (hasEnough)
 				{
@@ -155,9 +155,9 @@ public partial class SelectProductItem : MonoBehaviour
 	public void ApplyTransporterState (ProductData2 Data)
 	{
 		currentItem = Data;
-		ItemRecipe producerItemConfig = ItemConfigData.GetItemRecord (currentItem.GetProducerId ());
+		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetProducerId ());
 		_TextProductName.text = string.Format ("af-ZA", producerItemConfig.GetPrefix (), ItemNameConfigData.LookupItemName (currentItem.GetProductId ()));
-		_ImageProductItem.sprite = MainGameManager.Instance.GetMaterialIcon (currentItem.GetProductId ());
+		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.GetProductId ());
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// Even with a count of 0 this branch reads index 1 of GetSecondaryMaterials, so that list
 		// needs at least two entries.
@@ -181,9 +181,9 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (true);
 
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetProductIcon (producerItemConfig.GetSourceMaterials ()[1].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSourceMaterials ()[1].X);
 			_TextSourceCount_1.text = producerItemConfig.GetPrimaryMaterials ()[0].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetItemIcon (producerItemConfig.GetByproducts ()[0].X);
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetByproducts ()[0].X);
 			_TextSourceCount_2.text = producerItemConfig.Materials[1].Y.ToString ();
 		} 
 		else
@@ -196,10 +196,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_3.gameObject.SetActive (true);
 			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetBaseMaterials ()[1].X);
 			_TextSourceCount_1.text = producerItemConfig.GetSourceMaterials ()[1].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetRawIcon (producerItemConfig.Materials[0].X);
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.Materials[0].X);
 			_TextSourceCount_2.text = producerItemConfig.GetSourceMaterials ()[0].Y.ToString ();
 			// Index 7 is read, so GetBaseMaterials needs at least eight entries.
-			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetProductIcon (producerItemConfig.GetBaseMaterials ()[7].X);
+			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetBaseMaterials ()[7].X);
 			_TextSourceCount_3.text = producerItemConfig.GetBaseMaterials ()[7].Y.ToString ();
 
 		}
@@ -252,7 +252,7 @@ public partial class SelectProductItem : MonoBehaviour
 				_TextBtnBuyCount.text = coin4.ToString ();
 				// The buy button's interactable state and the hints below both depend on this one
 				// comparison.
-				bool hasEnough = PlayerData.Cash.IsGreaterOrEqualNorm (coin4);
+				bool hasEnough = PlayerData.Cash.IsGreaterOrEqualApprox (coin4);
 				_TransformBtnBuy.GetComponent<Button> ().interactable = hasEnough;
 				if (hasEnough)
 				{
@@ -288,9 +288,9 @@ public partial class SelectProductItem : MonoBehaviour
 	public void ApplyWorkbenchState (ProductData2 Data)
 	{
 		currentItem = Data;
-		ItemRecipe producerItemConfig = ItemConfigData.FindItemData (currentItem.GetWorkbenchId ());
+		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetWorkbenchId ());
 		_TextProductName.text = string.Format ("RestorePurchases FAILED: In-App Purchasing is not initialized.", producerItemConfig.GetTitle (), ItemNameConfigData.GetItemNameByID (currentItem.GetProductId ()));
-		_ImageProductItem.sprite = MainGameManager.Instance.GetItemIcon (currentItem.GetLayerId ());
+		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.GetLayerId ());
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// Slot 1's image is hidden in this branch, yet its sprite and count text are still set.
 		if (producerItemConfig.GetRawMaterials ().Count == 1)
@@ -301,7 +301,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (true);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (false);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetMaterialIcon (producerItemConfig.GetMaterialCounts ()[0].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetMaterialCounts ()[0].X);
 			_TextSourceCount_1.text = producerItemConfig.GetPrimaryMaterials ()[0].Y.ToString ();
 		} 
 		else if (producerItemConfig.GetRequiredMaterials ().Count == 7)
@@ -312,9 +312,9 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (false);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (false);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetItemIcon (producerItemConfig.Materials[0].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.Materials[0].X);
 			_TextSourceCount_1.text = producerItemConfig.GetMaterialCounts ()[1].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetSourceIcon (producerItemConfig.GetInputItems ()[1].X);
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetInputItems ()[1].X);
 			_TextSourceCount_2.text = producerItemConfig.GetOptionalMaterials ()[1].Y.ToString ();
 		} 
 		else
@@ -325,12 +325,12 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (false);
 			_TextSourceCount_2.gameObject.SetActive (true);
 			_TextSourceCount_3.gameObject.SetActive (true);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetItemIcon (producerItemConfig.GetExtraMaterials ()[0].X);
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetExtraMaterials ()[0].X);
 			_TextSourceCount_1.text = producerItemConfig.GetRequiredMaterials ()[0].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetRawIcon (producerItemConfig.GetSecondaryMaterials ()[1].X);
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSecondaryMaterials ()[1].X);
 			_TextSourceCount_2.text = producerItemConfig.GetOptionalMaterials ()[1].Y.ToString ();
 			// Index 5 is read, so GetPrimaryMaterials needs at least six entries.
-			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetRawIcon (producerItemConfig.GetPrimaryMaterials ()[5].X);
+			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetPrimaryMaterials ()[5].X);
 			_TextSourceCount_3.text = producerItemConfig.Materials[2].Y.ToString ();
 		}
 		// The unlock state is keyed by the workbench id, the same id used for the recipe lookup.
@@ -346,7 +346,7 @@ public partial class SelectProductItem : MonoBehaviour
 			BigNumber coin = new BigNumber (producerItemConfig.GetCostPrice (), producerItemConfig.GetCostUnit ());
 			_TextBtnSellCount.text = coin.ToString ();
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
-			int selectLayer = MainGameManager.Instance.GetCurrentLayer ();
+			int selectLayer = MainGameManager.Instance.GetSelectLayer ();
 			int product = PlayerData.GetWorkItemId (selectLayer);
 			// The current layer's work item is compared with GetOutputId to pick the select
 			// markers.
@@ -379,7 +379,7 @@ public partial class SelectProductItem : MonoBehaviour
 				_TextBtnBuyMoneyCount.text = coin3.ToString ();
 				BigNumber coin4 = new BigNumber (currentItem.GetUpgradeCost (), currentItem.GetCurrencyType ());
 				_TextBtnBuyCount.text = coin4.ToString ();
-				bool hasEnough = PlayerData.Cash.IsGreaterOrEqualNorm (coin4);
+				bool hasEnough = PlayerData.Cash.IsGreaterOrEqualApprox (coin4);
 				_TransformBtnBuy.GetComponent<Button> ().interactable = hasEnough;
 				if (hasEnough)
 				{

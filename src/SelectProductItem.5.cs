@@ -13,11 +13,11 @@ public partial class SelectProductItem
     public void BindProductDetails(ProductData2 itemInfo)
     {
         this.currentItem = itemInfo;
-        var item = ItemConfigData.ReadItemData(this.currentItem.GetItemID());
+        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetItemID());
 
         _TextProductName.text = string.Format("x", item.GetTitle(), ItemNameConfigData.GetItemNameByID(this.currentItem.GetWorkitemID()));
 
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetItemIcon(this.currentItem.GetDisplayItemID());
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.GetDisplayItemID());
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
@@ -32,7 +32,7 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetItemIcon(item.GetCostItems()[1].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCostItems()[1].X);
             this._TextSourceCount_1.text = item.GetMaterials()[0].Y.ToString();
 
         }
@@ -47,7 +47,7 @@ public partial class SelectProductItem
 
             _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetInputs()[1].X);
             this._TextSourceCount_1.text = item.GetIngredients()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIconSprite(item.GetCosts()[1].X);
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCosts()[1].X);
             this._TextSourceCount_2.text = item.GetRequirements()[1].Y.ToString();
         }
         else
@@ -58,11 +58,11 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.LoadIcon(item.GetCostItems()[1].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCostItems()[1].X);
             this._TextSourceCount_1.text = item.GetCosts()[1].Y.ToString();
             _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetResources()[1].X);
             this._TextSourceCount_2.text = item.GetComponents()[1].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.FindIcon(item.GetIngredients()[5].X);
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetIngredients()[5].X);
             this._TextSourceCount_3.text = item.GetRequirements()[7].Y.ToString();
         }
 
@@ -132,7 +132,7 @@ public partial class SelectProductItem
 
                 // The same comparison sets the button's clickable state and gates the tutorial
                 // prompt, so the guide is only raised while the buy button can be pressed.
-                bool interactable = PlayerData.Cash.IsGreaterOrEqualApproxB(count);
+                bool interactable = PlayerData.Cash.IsGreaterOrEqualApprox(count);
                 _TransformBtnBuy.GetComponent<Button>().interactable = interactable;
                 if (interactable)
                 {
@@ -188,11 +188,11 @@ public partial class SelectProductItem
         // layer's work item see the new one.
         PlayerData.SaveWorkItemId(this.currentItem.GetProductID(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.WORKITEM_WORKBOX_CHANGE, layer);
-        TransportLvConfigData.RecountMaterialsCategoryC();
+        TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is overwritten with the configured cap, not added to. It is persisted right
         // away so the refresh below and any later load agree.
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineEarningsCap(); PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashAndRate();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline(); PlayerData.SaveIdleCash();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
         EventBus.Dispatch(this, GameEvents.GameEventType.DIALOG_CHANG_WITCHBOX_EVENT, this.currentItem.GetEventID());
     }
@@ -205,11 +205,11 @@ public partial class SelectProductItem
     public void BindProductDetailsAlt(ProductData2 itemInfo)
     {
         this.currentItem = itemInfo;
-        var item = ItemConfigData.FindItemData(this.currentItem.GetItemID());
+        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetItemID());
 
         _TextProductName.text = string.Format("GAME_OBJECT", item.GetDisplayName(), ItemNameConfigData.LookupItemName(this.currentItem.GetNameID()));
 
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetItemIcon(this.currentItem.GetProductID());
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.GetProductID());
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
@@ -221,7 +221,7 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.FindIcon(item.GetCosts()[0].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCosts()[0].X);
             this._TextSourceCount_1.text = item.GetSupplies()[1].Y.ToString();
 
         }
@@ -233,9 +233,9 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(false);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.LoadIcon(item.CostItemIds[0].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.CostItemIds[0].X);
             this._TextSourceCount_1.text = item.GetCostItems()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.ResolveIcon(item.GetMaterials()[1].X);
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[1].X);
             this._TextSourceCount_2.text = item.CostItemIds[0].Y.ToString();
         }
         else
@@ -246,11 +246,11 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.ResolveIcon(item.GetMaterials()[0].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[0].X);
             this._TextSourceCount_1.text = item.GetCostItems()[1].Y.ToString();
             _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCostItems()[0].X);
             this._TextSourceCount_2.text = item.CostItemIds[0].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.FindIcon(item.GetSupplies()[1].X);
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetSupplies()[1].X);
             this._TextSourceCount_3.text = item.GetCosts()[4].Y.ToString();
         }
 
@@ -269,7 +269,7 @@ public partial class SelectProductItem
             _TextBtnSellCount.text = money.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
-            var layer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+            var layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int workitem = PlayerData.GetWorkItemId(layer);
             if (workitem == this.currentItem.GetWorkitemID())
             {
@@ -304,7 +304,7 @@ public partial class SelectProductItem
 
                 // The buy button's clickable state and the tutorial prompt both follow this one
                 // comparison against the product's cost.
-                bool interactable = PlayerData.Cash.IsLessApprox(count);
+                bool interactable = PlayerData.Cash.IsGreaterOrEqualApprox(count);
                 _TransformBtnBuy.GetComponent<Button>().interactable = interactable;
                 if (interactable)
                 {
@@ -347,15 +347,15 @@ public partial class SelectProductItem
             return;
         }
         AnalyticsTracker.PlayTapWorkBox(this, AudioDefinitions.SoundEvent.TapOnButton);
-        int layer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+        int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         // The save comes before the dispatch, so listeners of WORKITEM_WORKBOX_SELECT find the
         // layer's new work item already stored.
         PlayerData.SaveWorkItemId(this.currentItem.GetWorkitemID(), layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.WORKITEM_WORKBOX_SELECT, layer);
-        TransportLvConfigData.RecountMaterialsCategoryA();
+        TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is replaced, not accumulated, then saved before the rate label refresh.
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline(); PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleRateLabel();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
         EventBus.Dispatch(this, GameEvents.GameEventType.DIALOG_WORKBOX_SELECT_EVENT, this.currentItem.GetDialogID());
     }
@@ -368,7 +368,7 @@ public partial class SelectProductItem
     public void BindProductDetailsLocalized(ProductData2 itemInfo)
     {
         this.currentItem = itemInfo;
-        var item = ItemConfigData.GetItemRecord(this.currentItem.GetProductID());
+        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetProductID());
 
         _TextProductName.text = string.Format("ar-EG", item.GetLocalizedName(), ItemNameConfigData.LookupItemName(this.currentItem.GetNameID()));
 
@@ -395,9 +395,9 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(false);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.LoadIcon(item.CostItemIds[0].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.CostItemIds[0].X);
             this._TextSourceCount_1.text = item.GetResources()[0].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetItemIcon(item.GetMaterials()[0].X);
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[0].X);
             this._TextSourceCount_2.text = item.GetCostItems()[1].Y.ToString();
         }
         else
@@ -410,9 +410,9 @@ public partial class SelectProductItem
             _TextSourceCount_3.gameObject.SetActive(false);
             _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[0].X);
             this._TextSourceCount_1.text = item.GetCostItems()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.ResolveIcon(item.GetInputs()[1].X);
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetInputs()[1].X);
             this._TextSourceCount_2.text = item.GetRecipeInputs()[1].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.FindIcon(item.GetSupplies()[6].X);
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetSupplies()[6].X);
             this._TextSourceCount_3.text = item.GetResources()[8].Y.ToString();
         }
 
@@ -432,7 +432,7 @@ public partial class SelectProductItem
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
 
-            int layer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+            int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int workitem = PlayerData.GetWorkItemId(layer);
             // The layer's work item is compared with WorkboxID, not GetWorkitemID.
             if (workitem == this.currentItem.WorkboxID)
@@ -470,7 +470,7 @@ public partial class SelectProductItem
 
                 // This comparison alone decides whether the buy button is clickable and whether a
                 // tutorial step may be raised.
-                bool interactable = PlayerData.Cash.IsLessOrEqualish(count);
+                bool interactable = PlayerData.Cash.IsGreaterOrEqualApprox(count);
                 _TransformBtnBuy.GetComponent<Button>().interactable = interactable;
                 if (interactable)
                 {

@@ -18,9 +18,9 @@ public partial class SelectProductItem : MonoBehaviour
         BigNumber unlockCost = UnlockItemConfigData.ComputeEfficiencyCost(currentItem.GetLockItemId());
         // This check runs before any state changes, so a short balance only opens the cash screen
         // and returns. Unlock flags, balance and selection stay as they were.
-        if (unlockCost.IsGreaterThanSameNorm(PlayerData.SuperCash))
+        if (unlockCost.IsGreaterThanSimple(PlayerData.SuperCash))
         {
-            Singleton<UIGameManager>.Instance.ShowAdAndOpenCashUi();
+            Singleton<UIGameManager>.Instance.OpenDiamondsShop();
 
             return;
         }
@@ -29,7 +29,7 @@ public partial class SelectProductItem : MonoBehaviour
         // The unlock flag is written first. The balance is then reduced, saved, and
         // OnUpdateSuperCash is sent after the save, so listeners see the stored value.
         PlayerData.SetUnlockItem(currentItem.GetUnlockedItemId(), 1);
-        PlayerData.SuperCash.TrySpendBalance(unlockCost);
+        PlayerData.SuperCash.SpendClampZero(unlockCost);
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.OnUpdateSuperCash, null);
         // The new item becomes the work item of the currently selected layer, replacing whatever
@@ -38,12 +38,12 @@ public partial class SelectProductItem : MonoBehaviour
         PlayerData.SaveWorkItemId(currentItem.GetUnlockedItemId(), nCurrentLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType
             .CheckTheItemIsUsing, nCurrentLayer); //- 添加已经使用的道具记录
-        TransportLvConfigData.RecountMaterialsCategoryB();
+        TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is overwritten, not added to. It is saved before the UI refresh, so the display
         // shows the stored value.
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashAndRate();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(
             this,
             GameEvents.GameEventType.OnSellItemByID,
@@ -70,7 +70,7 @@ public partial class SelectProductItem : MonoBehaviour
     public void RefreshProductCraftItemState(ProductData2 unlockItemData)
     {
         currentItem = unlockItemData;
-        ItemRecipe item = ItemConfigData.LookupItemData(currentItem.ItemId);
+        ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
         _TextProductName.text = string.Format("override=", item.GetLv(), 
             ItemNameConfigData.LookupItemName(currentItem.GetProductItemId()));
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance
@@ -88,7 +88,7 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_3.gameObject.SetActive(true);
 
             _ImageSourceItem_1.sprite =
-                Singleton<MainGameManager>.Instance.GetProductATypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetProductATypeItemGroup()[1].X);
             _TextSourceCount_1.text = item.BaseMaterials[0].Y.ToString();
         }
@@ -102,12 +102,12 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_3.gameObject.SetActive(false);
 
             _ImageSourceItem_1.sprite =
-                Singleton<MainGameManager>.Instance.GetProductBTypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetRareMaterialGroup()[1].X);
             _TextSourceCount_1.text = item.GetAdvancedMaterialGroup()[1].Y.ToString();
 
             _ImageSourceItem_2.sprite =
-                Singleton<MainGameManager>.Instance.GetProductBTypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetMaterialGroup()[1].X);
             _TextSourceCount_2.text = item.GetMaterialGroup()[1].Y.ToString();
         }
@@ -121,7 +121,7 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_3.gameObject.SetActive(false);
 
             _ImageSourceItem_1.sprite =
-                Singleton<MainGameManager>.Instance.GetProductATypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetSecondaryMaterialGroup()[1].X);
             _TextSourceCount_1.text = item.GetSecondaryCountGroup()[1].Y.ToString();
 
@@ -131,7 +131,7 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_2.text = item.GetProductATypeItemGroup()[0].Y.ToString();
 
             _ImageSourceItem_3.sprite =
-                Singleton<MainGameManager>.Instance.GetProductATypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetMaterialGroup()[2].X);
             _TextSourceCount_3.text = item.GetTertiaryMaterialGroup()[8].Y.ToString();
         }
@@ -203,7 +203,7 @@ public partial class SelectProductItem : MonoBehaviour
 
                 // Only the Buy button is gated by the Cash comparison. The MoneyBuy button's
                 // interactable state is left as it was.
-                bool isInteractable = PlayerData.Cash.IsApproxLess(needProduct);
+                bool isInteractable = PlayerData.Cash.IsGreaterOrEqualApprox(needProduct);
                 
                 _TransformBtnBuy.GetComponent<Button>()
                     .interactable = isInteractable;
@@ -260,7 +260,7 @@ public partial class SelectProductItem : MonoBehaviour
             currentItem.GetBuyNeedItemLv());
 
         // The coin balance is saved before OnUpdateCoin is sent, so listeners read the new amount.
-        PlayerData.Cash.TrySpendGifDemo(spendMoney);
+        PlayerData.Cash.SpendClampZero(spendMoney);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.OnUpdateCoin, null);
 
@@ -272,13 +272,13 @@ public partial class SelectProductItem : MonoBehaviour
             .Dispatch(this, GameEvents.GameEventType
                 .SetStateInteractUI, nCurrentLayer); //- 添加已经使用的道具记录
         
-        TransportLvConfigData.RecountMaterialsCategoryC();
+        TransportLvConfigData.RefreshRawMetarialWork();
         
         // IdleCash is replaced by the market cost cap, then saved and shown.
-        PlayerData.IdleCash = WorkItemCostConfigData.GetMarketCostCap();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashAndRate();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(
             this,
             GameEvents.GameEventType.UnlockWork,
@@ -307,7 +307,7 @@ public partial class SelectProductItem : MonoBehaviour
         _TextProductName.text =
             string.Format(". Open it in the browser?", item.GetLevel(), ItemNameConfigData.GetItemNameByID(currentItem.GetLockItemId()));
         _ImageProductItem.sprite =
-            Singleton<MainGameManager>.Instance.GetItemIcon(currentItem.GetUnlockedItemId());
+            Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetUnlockedItemId());
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         if (item.GetGridProductGroup().Count == 0)
         {
@@ -319,7 +319,7 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_3.gameObject.SetActive(true);
 
             _ImageSourceItem_1.sprite =
-                Singleton<MainGameManager>.Instance.GetProductATypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetGridProductGroup()[0].X);
             _TextSourceCount_1.text = item.GetBaseMaterialGroup()[0].Y.ToString();
         }
@@ -333,12 +333,12 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_3.gameObject.SetActive(true);
 
             _ImageSourceItem_1.sprite =
-                Singleton<MainGameManager>.Instance.GetProductCTypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.BaseMaterials[1].X);
             _TextSourceCount_1.text = item.GetPrimaryMaterialGroup()[0].Y.ToString();
 
             _ImageSourceItem_2.sprite =
-                Singleton<MainGameManager>.Instance.GetProductCTypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetProductATypeItemGroup()[1].X);
             _TextSourceCount_2.text = item.GetSecondaryMaterialGroup()[0].Y.ToString();
         }
@@ -352,17 +352,17 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_3.gameObject.SetActive(false);
 
             _ImageSourceItem_1.sprite =
-                Singleton<MainGameManager>.Instance.GetItemIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetMaterialGroup()[1].X);
             _TextSourceCount_1.text = item.GetExtraMaterialGroup()[1].Y.ToString();
 
             _ImageSourceItem_2.sprite =
-                Singleton<MainGameManager>.Instance.GetProductBTypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetPrimaryMaterialGroup()[0].X);
             _TextSourceCount_2.text = item.GetSecondaryCountGroup()[1].Y.ToString();
 
             _ImageSourceItem_3.sprite =
-                Singleton<MainGameManager>.Instance.GetProductDTypeIcon(
+                Singleton<MainGameManager>.Instance.GetIcon(
                     item.GetRareMaterialGroup()[4].X);
             _TextSourceCount_3.text = item.GetRareCountGroup()[4].Y.ToString();
         }
@@ -429,7 +429,7 @@ public partial class SelectProductItem : MonoBehaviour
 
                 // Only Buy is gated by the Cash comparison; MoneyBuy stays clickable whatever the
                 // balance.
-                bool isInteractable = PlayerData.Cash.IsApproximatelyEqualOrGreater(needProduct);
+                bool isInteractable = PlayerData.Cash.IsGreaterOrEqualApprox(needProduct);
                 _TransformBtnBuy.GetComponent<Button>().interactable =
                     isInteractable;
 
@@ -487,11 +487,11 @@ public partial class SelectProductItem : MonoBehaviour
             .Dispatch(this, GameEvents.GameEventType
                 .OnSelectLayerItemChanged, nCurrentLayer); //- 添加已经使用的道具记录
         TransportLvConfigData.RefreshRawMetarialWork();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetMarketCostCap();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         // Only the idle cash text is refreshed here. The rate display is left alone, unlike the
         // unlock and sell paths.
-        Singleton<UIGameManager>.Instance.RefreshIdleCashText();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType
                 .RefreshUICoca,
             currentItem.GetTransportId());

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 生产，原料
 /// </summary>
-public class SelectProductItem : MonoBehaviour {
+public partial class SelectProductItem : MonoBehaviour {
     [Header("Transform"), SerializeField]
     private Transform _TransformBtnSell;
     [Header("Transform"), SerializeField]
@@ -119,16 +119,16 @@ public class SelectProductItem : MonoBehaviour {
         // The price is rebuilt from a mantissa and an exponent stored separately in the item data.
         // The mantissa is cast to double for the BigNumber constructor.
         BigNumber price = new BigNumber((double)currentItem.GetSellPrice(), currentItem.GetSellPriceExponent());
-        PlayerData.Cash.SpendFloor7(price);
+        PlayerData.Cash.SpendClampZero(price);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyTransportItem, null);
-        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetItemId(), calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectSourceItem, calcSelectLayer);
-        TransportLvConfigData.RecountMaterialsCategoryB();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleRate();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbenchConveyor, currentItem.GetConveyorIndex());
 
         // As in the other callbacks, at most one tutorial step is shown per tap, chosen by which
@@ -149,9 +149,9 @@ public class SelectProductItem : MonoBehaviour {
         var itemNeedEmm = UnlockItemConfigData.ComputeMaterialCost(currentItem.GetBoxItemId());
         // If super cash falls short, an ad is offered and the method returns before anything is
         // unlocked, spent or saved.
-        if (itemNeedEmm.IsGreaterThanNormB(PlayerData.SuperCash))
+        if (itemNeedEmm.IsGreaterThanSimple(PlayerData.SuperCash))
         {
-            Singleton<UIGameManager>.Instance.ShowAdAndOpenMergeDiamonds();
+            Singleton<UIGameManager>.Instance.OpenDiamondsShop();
             return;
         }
 
@@ -159,15 +159,15 @@ public class SelectProductItem : MonoBehaviour {
         PlayerData.SuperCash.SpendClampZero(itemNeedEmm);
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyProducer, null);
-        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         // The icon item id, not the box item id, is stored as the layer's work item, and
         // SelectRawMetarialItem is raised with that layer.
         PlayerData.SaveWorkItemId(currentItem.GetIconItemId(), calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectRawMetarialItem, calcSelectLayer);
-        TransportLvConfigData.RecountMaterialsCategoryC();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineCashLimit();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleRateLabel();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyProducerConveyor, currentItem.GetWorkbenchConveyorIndex());
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
@@ -188,9 +188,9 @@ public class SelectProductItem : MonoBehaviour {
     public void SetProductData(ProductData2 productData)
     {
         currentItem = productData;
-        var innItemCfg = ItemConfigData.FindItemData(currentItem.GetItemId());
+        var innItemCfg = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());
         _TextProductName.text = string.Format("_CancelAllShownNotifications", innItemCfg.GetName(), ItemNameConfigData.LookupItemName(currentItem.GetNameItemId()));
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetItemSprite(currentItem.GetIconItemId());
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetIconItemId());
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
             
         // There are three material layouts: a single material, four material entries, or any other
@@ -206,7 +206,7 @@ public class SelectProductItem : MonoBehaviour {
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetItemSprite(innItemCfg.GetMaterialList()[1].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetMaterialList()[1].X);
             _TextSourceCount_1.text = innItemCfg.GetSourceList()[1].Y.ToString();
         }
         else if (innItemCfg.GetMaterialEntries().Count == 4)
@@ -219,10 +219,10 @@ public class SelectProductItem : MonoBehaviour {
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(false);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetMaterialSprite(innItemCfg.GetIngredientList()[1].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetIngredientList()[1].X);
             _TextSourceCount_1.text = innItemCfg.GetIngredients()[1].Y.ToString();
 
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetMaterialSprite(innItemCfg.GetSourceList()[0].X);
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetSourceList()[0].X);
             _TextSourceCount_2.text = innItemCfg.GetSourceEntries()[1].Y.ToString();
         }
         else
@@ -235,13 +235,13 @@ public class SelectProductItem : MonoBehaviour {
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetMaterialSprite(innItemCfg.GetRecipeParts()[0].X);
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetRecipeParts()[0].X);
             _TextSourceCount_1.text = innItemCfg.GetRecipeEntries()[1].Y.ToString();
 
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetSourceSprite(innItemCfg.GetMaterials()[1].X);
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetMaterials()[1].X);
             _TextSourceCount_2.text = innItemCfg.GetMaterials()[1].Y.ToString();
 
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetRecipeSprite(innItemCfg.GetMaterialList()[2].X);
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetMaterialList()[2].X);
             _TextSourceCount_3.text = innItemCfg.GetMaterials()[2].Y.ToString();
         }
 
@@ -263,7 +263,7 @@ public class SelectProductItem : MonoBehaviour {
 
             // Only the item currently working on this layer shows _TransformUnselect_1. Every
             // other entry hides all three selection markers.
-            int calcSelectLayer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+            int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int getSelectingLayerItem = PlayerData.GetWorkItemId(calcSelectLayer);
             if (getSelectingLayerItem == currentItem.GetLayerItemId())
             {
@@ -342,14 +342,14 @@ public class SelectProductItem : MonoBehaviour {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         var itemNeedEmm = UnlockItemConfigData.ComputeMaterialCost(currentItem.GetNameItemId());
         // If super cash falls short, an ad is offered and nothing changes.
-        if (itemNeedEmm.IsGreaterThanNormalized(PlayerData.SuperCash))
+        if (itemNeedEmm.IsGreaterThanSimple(PlayerData.SuperCash))
         {
-            Singleton<UIGameManager>.Instance.ShowAdAndOpenMergeDiamonds();
+            Singleton<UIGameManager>.Instance.OpenDiamondsShop();
             return;
         }
 
         PlayerData.SetUnlockItem(currentItem.GetItemId(), 0);
-        PlayerData.SuperCash.ApplyAmountWithFloor(itemNeedEmm);
+        PlayerData.SuperCash.SpendClampZero(itemNeedEmm);
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbench, null);
         // The craft item id is saved for the selected layer, and idle cash is recomputed only
@@ -357,10 +357,10 @@ public class SelectProductItem : MonoBehaviour {
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetCraftItemId(), calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectProducerItem, calcSelectLayer);
-        TransportLvConfigData.RecountMaterialsCategoryA();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineEarningsCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashLabel();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyConveyor, currentItem.GetConveyorIndex());
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.InitialDialog))
@@ -383,14 +383,14 @@ public class SelectProductItem : MonoBehaviour {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         // The name item id becomes the work item of the current layer. Unlike the buy paths, no
         // flag or balance changes here.
-        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SwitchWorkbench, calcSelectLayer);
 
         TransportLvConfigData.RefreshRawMetarialWork();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetTotalCashCostCap();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleRate();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectConveyorWorkbench, currentItem.GetWorkbenchConveyorIndex());
     }
 
@@ -411,10 +411,10 @@ public class SelectProductItem : MonoBehaviour {
 
         // Materials are recounted before IdleCash is replaced, so the saved idle cash follows the
         // newly selected item.
-        TransportLvConfigData.RecountMaterialsCategoryA();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetOfflineEarningsCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashText();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectConveyorProducer, currentItem.GetProducerConveyorIndex());
     }
 
@@ -425,17 +425,17 @@ public class SelectProductItem : MonoBehaviour {
         // The craft price is built from CraftPrice and PriceExponent and spent from Cash, not
         // super cash, and then Cash is saved.
         BigNumber price = new BigNumber((double)currentItem.CraftPrice, currentItem.PriceExponent);
-        PlayerData.Cash.TrySpendGifDemo(price);
+        PlayerData.Cash.SpendClampZero(price);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, null);
 
-        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectCraftItem, calcSelectLayer);
-        TransportLvConfigData.RecountMaterialsCategoryC();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetMarketCostCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashLabel();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         // This event carries the conveyor index, while SelectCraftItem above carries the layer
         // index.
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectRawMetarialItem, currentItem.ConveyorIndex);
@@ -463,15 +463,15 @@ public class SelectProductItem : MonoBehaviour {
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SellRawMetarialItem, null);
 
-        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetCurrentLayer();
+        int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);
         // BuyWorkbenchConveyor is raised here with the layer index, while SellProducerConveyor
         // below takes the conveyor index.
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbenchConveyor, calcSelectLayer);
-        TransportLvConfigData.RecountMaterialsCategoryA();
-        PlayerData.IdleCash = WorkItemCostConfigData.GetMarketCostCap();
+        TransportLvConfigData.RefreshRawMetarialWork();
+        PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
-        Singleton<UIGameManager>.Instance.RefreshIdleCashLabel();
+        Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SellProducerConveyor, currentItem.ConveyorIndex);
 
         // At most one of the two hints is shown, and neither is shown once both steps are done.

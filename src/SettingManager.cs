@@ -16,9 +16,9 @@ public class SettingManager : Singleton<SettingManager>, IHudController
 
     public void ShowSettingsInHub()
     {
-        ApplicationManager.Instance.OpenDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.HideAndResetSettings();
-        UIGameManager.Instance.ShowHubTopAndBottom();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
 
@@ -32,21 +32,21 @@ public class SettingManager : Singleton<SettingManager>, IHudController
 
     public void OpenSettingsOverlay()
     {
-        ApplicationManager.Instance.OpenDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.HideAndRefreshSettings();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
     public void CancelSettingsEdits()
     {
         _UiSettingManager.HideSettingOverlay();
-        UIGameManager.Instance.ShowHubBottomAndLeft();
-        ApplicationManager.Instance.ReplaceDialog(this);
+        UIGameManager.Instance.EnableHubLevel();
+        ApplicationManager.Instance.UnSetDialog(this);
 
     }
 
     public void ResetSettingsDefaults()
     {
-        ApplicationManager.Instance.OpenDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.ShowAndInitSettings();
         UIGameManager.Instance.EnableHubCoins();
     }
@@ -64,30 +64,30 @@ public class SettingManager : Singleton<SettingManager>, IHudController
     /// </summary>
     public void ReopenSettingsDialog()
     {
-        ApplicationManager.Instance.OpenDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.HideAndResetSettings();
-        UIGameManager.Instance.ShowHubTopAndBottom();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void RevertSettingsChanges()
     {
         _UiSettingManager.HideSettingPanel();
-        UIGameManager.Instance.HideHubTopAndBottom();
-        ApplicationManager.Instance.ReplaceDialog(this);
+        UIGameManager.Instance.EnableHubLevel();
+        ApplicationManager.Instance.UnSetDialog(this);
     }
 
     public void ShowSettingsView()
     {
         ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.HideAndRefreshButtons();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void OpenSettingsPanel()
     {
         ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.HideAndResetSettings();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void CloseSettingsPanel()
@@ -101,37 +101,37 @@ public class SettingManager : Singleton<SettingManager>, IHudController
     public void ExitSettingsScreen()
     {
         _UiSettingManager.HideSettingContainer();
-        UIGameManager.Instance.HideHubTopAndBottom();
-        ApplicationManager.Instance.ReplaceDialog(this);
+        UIGameManager.Instance.EnableHubLevel();
+        ApplicationManager.Instance.UnSetDialog(this);
     }
 
     public void ApplySettingsChanges()
     {
         _UiSettingManager.HideSettingPanelSimple();
-        UIGameManager.Instance.ShowHubBottomAndLeft();
-        ApplicationManager.Instance.RemoveDialog(this);
+        UIGameManager.Instance.EnableHubLevel();
+        ApplicationManager.Instance.UnSetDialog(this);
     }
 
     public void SaveSettings()
     {
         _UiSettingManager.HideSettingPanelDirect();
-        UIGameManager.Instance.HideHubTopAndBottom();
-        ApplicationManager.Instance.RemoveDialog(this);
+        UIGameManager.Instance.EnableHubLevel();
+        ApplicationManager.Instance.UnSetDialog(this);
     }
 
     public void HideSettingsDialog()
     {
         // This presents the dialog and shows the settings view; it hides no panel.
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         _UiSettingManager.ShowAndRefreshSettings();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void CloseSettingsOverlay()
     {
         _UiSettingManager.HideSettingPanel();
-        UIGameManager.Instance.HideHubTopAndBottom();
-        ApplicationManager.Instance.ReleaseDialog(this);
+        UIGameManager.Instance.EnableHubLevel();
+        ApplicationManager.Instance.UnSetDialog(this);
     }
 
     public void DisableHud()

@@ -73,7 +73,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
 
     public void ResetUiShop()
     {
-        _UiShopManager.RefreshItemViewPricesAlt();
+        _UiShopManager.RefreshItemView();
     }
 
     public void EnableHud()
@@ -86,7 +86,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
     public void ShowHudTierTwo()
     {
         if(_UiShopManager != null)
-            _UiShopManager.ShowShopWithoutRefresh();
+            _UiShopManager.DisableShop();
 
         UIGameManager.Instance.EnableHubLevel();
         // Same gate with lower bars: 2 visits and 109 s.
@@ -105,9 +105,9 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
     public void ShowHudTierThree()
     {
         if(_UiShopManager != null)
-            _UiShopManager.ShowShopWithoutRefresh();
+            _UiShopManager.DisableShop();
 
-        UIGameManager.Instance.HideHubTopAndBottom();
+        UIGameManager.Instance.EnableHubLevel();
 
         if(!PlayerData.RemoveAds && AudioSettings.LastIndex >= 3){
         if(Time.time - AudioSettings.FadeDuration > 1090f)
@@ -125,7 +125,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
         if(_UiShopManager != null)
             _UiShopManager.EnableHud();
 
-        UIGameManager.Instance.ShowHubTopAndBottom();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void RefreshItemView()
@@ -134,11 +134,11 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
     }
     public void RefreshShopLayout()
     {
-        _UiShopManager.RefreshInteractableItems();
+        _UiShopManager.RefreshInteractItemView();
     }
     public void RefreshShopGrid()
     {
-        _UiShopManager.RefreshInteractableItems();
+        _UiShopManager.RefreshInteractItemView();
     }
 
     public void EnableShop()
@@ -149,14 +149,14 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
 
     public void ExitShopDialog()
     {
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         EnableHudAndCoins();
     }
 
-    protected override void AwakeViews()
+    protected void AwakeViews()
     {
         base.Awake();
-        _UiShopManager.ResetShopLayout();
+        _UiShopManager.Init();
     }
 
     protected override void Awake()

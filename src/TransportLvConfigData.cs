@@ -82,7 +82,7 @@ public class TransportLvConfigData : MonoBehaviour
 	{
 		ConfigRecord baseData = TransportBaseConfigData.GetTransportBaseData();
 		// One increment per two levels: level 5 gets 2.
-		return baseData.WalkSpeed + baseData.WalkSpeedIncrement * (float)Mathf.FloorToInt((float)level * 1f / 2f);
+		return baseData.BaseSpeed + baseData.SpeedAddition * (float)Mathf.FloorToInt((float)level * 1f / 2f);
 	}
 
 	public static void LoadItemDataXml()
@@ -102,7 +102,7 @@ public class TransportLvConfigData : MonoBehaviour
 	{
 		ConfigRecord baseData = TransportBaseConfigData.GetTransportBaseData();
 		float captcityMultRevise = TransportLvConfigData.GetCapacityMultRevise(level);
-		BigNumber capacity = new BigNumber((double)(baseData.Capacity * captcityMultRevise), 0);
+		BigNumber capacity = new BigNumber((double)(baseData.BaseCapacity * captcityMultRevise), 0);
 		// Each level from 2 on multiplies by the CapacityMult of its tier. Example: Capacity 10,
 		// revise 1, CapacityMult 1.5, level 3: 10*1.5*1.5 = 22.5.
 		for (int i = 2; i <= level; i++)
@@ -161,7 +161,7 @@ public class TransportLvConfigData : MonoBehaviour
 	public static BigNumber GetLvUpCrashEx(int level)
 	{
 		ConfigRecord baseData = TransportBaseConfigData.GetTransportBaseData();
-		float num = baseData.LvUpCrash;
+		float num = baseData.BaseCrash;
 		int num2 = 3;
 		int num3 = TransportLvConfigData.GetNextLeve(num2);
 		int num4 = 1;

@@ -22,10 +22,10 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubBottomAndLeft();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         // The event goes out after the screen and hub changes. None is sent here, so this close
         // still reports without naming a specific step.
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.None);
@@ -52,13 +52,13 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void ShowButtonPanel()
     {
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HideLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubBottomAndLeft();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
@@ -67,7 +67,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ReturnToButtonPanel()
     {
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         ShowTapButtonView();
     }
 
@@ -87,7 +87,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ShowBoxPanel()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         ShowBoxAppearView();
     }
 
@@ -99,25 +99,25 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void OpenBasePanel()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HideLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.None);
     }
 
     public void ShowCraftPanel()
     {
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnCraft);
     }
 
@@ -128,10 +128,10 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ShowCoinsPanel()
     {
-        Singleton<ApplicationManager>.Instance.PresentDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HidePanelAndRefresh();
+            _UiTransportLvUpManager.EnableHud();
         }
 
         Singleton<UIGameManager>.Instance.EnableHubCoins();
@@ -155,13 +155,13 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void RefreshHubView()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowPanelAndRefreshBnclj();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     /// <summary>
@@ -170,13 +170,13 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ShowExplodeGoldPanel()
     {
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
             _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.ExploseGold);
     }
 
@@ -185,15 +185,15 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowLvPanelSimple();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
-        Singleton<UIGameManager>.Instance.ShowHubBottomAndLeft();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.BoxAppear);
     }
 
     public void ShowMergeCompletedPanel()
     {
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
             _UiTransportLvUpManager.DisableWorkLvUpView();
@@ -205,43 +205,43 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void RefreshCoinsPanel()
     {
-        Singleton<ApplicationManager>.Instance.PresentDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HidePanelAndRefreshEhgj();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubBottomOnly();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     public void ShowHubNotice()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialogQuietly(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HideLvPanelAndRefreshDgii();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     public void RefreshMergeView()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowPanelAndRefreshKhdi();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubBottomOnly();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     public void ShowHubCoinsPanel()
     {
-        Singleton<ApplicationManager>.Instance.PresentDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HideLvPanelAndRefreshDgii();
+            _UiTransportLvUpManager.EnableHud();
         }
 
         Singleton<UIGameManager>.Instance.EnableHubCoins();
@@ -253,19 +253,19 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ShowBoxOpenPanel()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         ShowBoxOpenResult();
     }
 
     public void ShowBoxOpenResult()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HideLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.BoxOpen);
     }
 
@@ -287,19 +287,19 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ShowBoxAppearFromHub()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         ShowBoxAppearPanel();
     }
 
     public void ShowDiamondsPanel()
     {
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.Diamonds);
     }
 
@@ -308,18 +308,18 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HidePanelAndRefreshBncl();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     public void ShowExplodeGoldHub()
     {
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
@@ -328,16 +328,16 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void ShowBoxAppearHub()
     {
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         ShowBoxAppearPanel();
     }
 
     public void RefreshDiamondsCoins()
     {
-        Singleton<ApplicationManager>.Instance.PresentDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HidePanelAndRefreshBncl();
+            _UiTransportLvUpManager.EnableHud();
         }
 
         Singleton<UIGameManager>.Instance.EnableHubCoins();
@@ -359,25 +359,25 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
     /// </summary>
     public void ShowBoxAppearView()
     {
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
             _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.BoxAppear);
     }
 
     public void ShowNoticeView()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialogQuietly(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowPanelAndRefreshPdag();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     public void ShowTapButtonView()
@@ -385,22 +385,22 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     public void RefreshGoldView()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowPanelAndRefreshKhdi();
+            _UiTransportLvUpManager.EnableHud();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
     }
 
     public void ReopenBoxOpen()
@@ -417,10 +417,10 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void ShowMergeCompletedView()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.ShowLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
@@ -429,13 +429,13 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
 
     public void ShowBackwardView()
     {
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         if (_UiTransportLvUpManager != null)
         {
-            _UiTransportLvUpManager.HideLvPanel();
+            _UiTransportLvUpManager.DisableWorkLvUpView();
         }
 
-        Singleton<UIGameManager>.Instance.ShowHubBottomAndLeft();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.Backward);
     }
 

@@ -21,8 +21,8 @@ public partial class TutorialManager : Singleton<TutorialManager>
         yield return Timing.WaitUntilDone(Timing.RunCoroutine(ReminderRoutine(false)));
         yield return Timing.WaitUntilDone(Timing.RunCoroutine(RecallRoutine(true)));
         // Hints run only when these checks report no moving items.
-        if (!GameMovingManager.Instance.HasMovingItemsB()) yield return Timing.WaitUntilDone(Timing.RunCoroutine(DelayedHintRoutine(true)));
-        if (!GameMovingManager.Instance.HasMultipleMovingItemsB()) yield return Timing.WaitUntilDone(Timing.RunCoroutine(DelayedHintRoutine(false)));
+        if (!GameMovingManager.Instance.IsMovingCars()) yield return Timing.WaitUntilDone(Timing.RunCoroutine(DelayedHintRoutine(true)));
+        if (!GameMovingManager.Instance.IsMovingCars()) yield return Timing.WaitUntilDone(Timing.RunCoroutine(DelayedHintRoutine(false)));
         CompleteCurrentTutorial();
         TutorialCleanup.CJINKMCJBBC(this);
     }

@@ -26,7 +26,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 			_TransformBoardMessage.gameObject.SetActive(true);
 		}
 		_PanelMaskMessage.DOComplete();
-		ColorTweens.LPJGMDKCCEC(_PanelMaskMessage, 1f, 0.35f);
+		_PanelMaskMessage.DOFade(1f, 0.35f);
 		_PanelMaskMessage.alpha = 0f;
 		yield return Timing.WaitForSeconds(0.35f);
 		if (!_TransformMessagePanel.gameObject.activeSelf)
@@ -59,7 +59,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 		{
 			_TransformMessagePanel.gameObject.SetActive(false);
 		}
-		ColorTweens.LPJGMDKCCEC(_PanelMaskMessage, 0f, 0.2f);
+		_PanelMaskMessage.DOFade(0f, 0.2f);
 		yield return Timing.WaitForSeconds(0.2f);
 		if (_TransformBoardMessage.gameObject.activeSelf)
 		{

@@ -25,7 +25,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 		// Finishes any pending tween on the mask first, so the new fade is not fighting a leftover
 		// one.
 		_PanelMaskMessage.DOComplete (false);
-		ColorTweens.FadeCanvasGroup (_PanelMaskMessage, 8f, 463f);
+		_PanelMaskMessage.DOFade (8f, 463f);
 		_PanelMaskMessage.alpha = 990f;
 		yield return MEC.Timing.WaitForSeconds (1845f);
 		if(!_TransformMessagePanel.gameObject.activeSelf){
@@ -52,7 +52,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 		if(_TransformMessagePanel.gameObject.activeSelf){
 			_TransformMessagePanel.gameObject.SetActive(false);
 		}
-		ColorTweens.FadeCanvasGroup (_PanelMaskMessage, 1550f, 805f);
+		_PanelMaskMessage.DOFade (1550f, 805f);
 		yield return MEC.Timing.WaitForSeconds (1212f);
 		_TransformBoardMessage.DOScale (85f, 1051f).SetEase ((Ease)98);
 		_TransformBoardMessage.DOScale (518f, 320f).SetEase ((Ease)(-108));

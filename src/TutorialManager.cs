@@ -3,7 +3,6 @@ using DG.Tweening;
 using MEC;
 using UnityEngine;
 using UnityEngine.UI;
-using Io.Dev.Odyssey.LanriVan;
 using TutorialStep = TutorialSteps.TutorialStep;
 
 public partial class TutorialManager : Singleton<TutorialManager>

@@ -74,7 +74,7 @@ public class UIBonusManager : MonoBehaviour
     public void OnSecondaryButtonTapped()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
-        BonusManager.Instance.ShowRewardedAdForNone();
+        BonusManager.Instance.WatchAdsForReward();
     }
     public void OnBoxAppearTapped()
     {

@@ -40,12 +40,12 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
         // so opening the panel before Awake would throw on the null list.
         InitButton();
     }
-    protected override void RegisterInstance25()
+    protected void RegisterInstance25()
     {
         base.Awake();
         RebuildLanguageButtonsFromCache();
     }
-    protected override void RegisterInstance28()
+    protected void RegisterInstance28()
     {
         base.Awake();
         InitButton();
@@ -132,7 +132,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         _ListLanguageItem = new List<LanguageItem>();
 
-        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportedCultures();
+        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportLanguage();
         for (int i = 0; i < outputLanguages.Count; i++)
         {
             var data = outputLanguages[i];
@@ -144,11 +144,11 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
                 continue;
             }
 
-            item.SetPendingLanguageCodeB(data.languageCode);
-            item.ApplyAllHiddenLabelState();
-            item.SetSelectCallbackQ(() =>
+            item.SetLanguageCode(data.languageCode);
+            item.RefreshView();
+            item.AddListener(() =>
             {
-                Singleton<ApplicationLanguage>.Instance.SetLanguage(data.languageCode);
+                Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
                 AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxOpen);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnSelect();
@@ -162,7 +162,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         _ListLanguageItem = new List<LanguageItem>();
 
-        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportedCultureList();
+        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportLanguage();
         // Starts at 1, so the first culture in this list never gets a button.
         for (int i = 1; i < outputLanguages.Count; i++)
         {
@@ -175,9 +175,9 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
                 continue;
             }
 
-            item.SetPendingLanguageCodeI(data.languageCode);
-            item.ApplyEnglishLabelState();
-            item.SetSelectCallbackP(() =>
+            item.SetLanguageCode(data.languageCode);
+            item.RefreshView();
+            item.AddListener(() =>
             {
                 Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
@@ -193,7 +193,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         _ListLanguageItem = new List<LanguageItem>();
 
-        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetAvailableCultures();
+        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportLanguage();
         for (int i = 0; i < outputLanguages.Count; i++)
         {
             var data = outputLanguages[i];
@@ -205,11 +205,11 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
                 continue;
             }
 
-            item.SetPendingLanguageCodeG(data.languageCode);
-            item.ApplyKoreanLabelState();
-            item.SetSelectCallbackP(() =>
+            item.SetLanguageCode(data.languageCode);
+            item.RefreshView();
+            item.AddListener(() =>
             {
-                Singleton<ApplicationLanguage>.Instance.SetLanguage(data.languageCode);
+                Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
                 AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxOpen);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnChange();
@@ -223,7 +223,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         _ListLanguageItem = new List<LanguageItem>();
 
-        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportedLanguageList();
+        List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportLanguage();
         for (int i = 0; i < outputLanguages.Count; i++)
         {
             var data = outputLanguages[i];
@@ -235,11 +235,11 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
                 continue;
             }
 
-            item.SetPendingLanguageCodeG(data.languageCode);
-            item.ApplyTraditionalLabelState();
-            item.SetSelectCallbackK(() =>
+            item.SetLanguageCode(data.languageCode);
+            item.RefreshView();
+            item.AddListener(() =>
             {
-                Singleton<ApplicationLanguage>.Instance.SetLanguage(data.languageCode);
+                Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
                 AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxAppear);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnChange();
@@ -265,7 +265,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     }
     public void ShowHubCoinsFromManager()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _TransformHub.gameObject.SetActive(true);
         Singleton<UIGameManager>.Instance.EnableHubCoins();
         RefreshLabelOnShow();
@@ -277,44 +277,44 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
         _TransformHub.gameObject.SetActive(false);
-        Singleton<UIGameManager>.Instance.ShowHubTopAndBottom();
+        Singleton<UIGameManager>.Instance.EnableHubCoins();
         RefreshLabelLanguage();
         ApplyTraditionalLabelStateToItems();
     }
     public void ExitToLevelHubAlt()
     {
         _TransformHub.gameObject.SetActive(false);
-        Singleton<UIGameManager>.Instance.HideHubTopAndBottom();
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
     public void ReturnToLevelHub()
     {
         _TransformHub.gameObject.SetActive(false);
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
     public void ReturnToLevelHubAlt()
     {
         _TransformHub.gameObject.SetActive(false);
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
     public void HideHubWithCoins()
     {
         _TransformHub.gameObject.SetActive(false);
-        Singleton<UIGameManager>.Instance.ShowHubBottomAndLeft();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
     public void ExitToLevelHubWithPanel()
     {
         _TransformHub.gameObject.SetActive(false);
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
     public void HideHubWithCoinsAlt()
     {
         _TransformHub.gameObject.SetActive(false);
-        Singleton<UIGameManager>.Instance.ShowHubBottomAndLeft();
+        Singleton<UIGameManager>.Instance.EnableHubLevel();
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
     public void HideHubUnsetDialog()
@@ -462,7 +462,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         for (int i = 1; i < _ListLanguageItem.Count; i++)
         {
-            _ListLanguageItem[i].ApplyGermanLabelState();
+            _ListLanguageItem[i].RefreshView();
         }
     }
     /// <summary>
@@ -472,14 +472,14 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         for (int i = 1; i < _ListLanguageItem.Count; i++)
         {
-            _ListLanguageItem[i].ApplyTraditionalLabelState();
+            _ListLanguageItem[i].RefreshView();
         }
     }
     void ApplyMixedLabelStateToItems()
     {
         for (int i = 0; i < _ListLanguageItem.Count; i++)
         {
-            _ListLanguageItem[i].ApplyMixedLabelStateD();
+            _ListLanguageItem[i].RefreshView();
         }
     }
 

@@ -71,7 +71,7 @@ public class UIMissionManager : Singleton<UIMissionManager>, IHudController
             item
                 .SetDescription(Singleton<MissionManager>.Instance.GetDescription(missionsData[i].GetMissionType(), missionProperty))
                 .SetProcess(0, missionProperty.QuantityTarget)
-                .SetIcon(Singleton<MissionManager>.Instance.MissionIcon.GetValue(missionsData[i].GetMissionType()))
+                .SetIcon(Singleton<MissionManager>.Instance.MissionIcon.FindIconForMission02(missionsData[i].GetMissionType()))
                 .SetReward(missionProperty)
                 .Enable()
                 ;
@@ -124,7 +124,7 @@ public class UIMissionManager : Singleton<UIMissionManager>, IHudController
             item
                 .SetDescription(Singleton<MissionManager>.Instance.GetDescription(missionsData[i].GetMissionType(), missionProperty))
                 .SetProcess(0, missionProperty.QuantityTarget)
-                .SetIcon(Singleton<MissionManager>.Instance.MissionIcon.GetValue(missionsData[i].GetMissionType()))
+                .SetIcon(Singleton<MissionManager>.Instance.MissionIcon.FindIconForMission02(missionsData[i].GetMissionType()))
                 .SetReward(missionProperty)
                 .Enable()
                 ;

@@ -290,7 +290,7 @@ public class UIOfflineManager : MonoBehaviour
 
         if (Singleton<OfflineManager>.Instance != null)
         {
-            Singleton<OfflineManager>.Instance.ShowFormattedRevenueAd();
+            Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
     }
@@ -328,7 +328,7 @@ public class UIOfflineManager : MonoBehaviour
 
         if (Singleton<OfflineManager>.Instance != null)
         {
-            Singleton<OfflineManager>.Instance.ShowPlayerTimeAd();
+            Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
     }
@@ -360,7 +360,7 @@ public class UIOfflineManager : MonoBehaviour
 
         if (Singleton<OfflineManager>.Instance != null)
         {
-            Singleton<OfflineManager>.Instance.ShowPurchaseAd();
+            Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
     }
@@ -663,7 +663,7 @@ public class UIOfflineManager : MonoBehaviour
 
         if (Singleton<OfflineManager>.Instance != null)
         {
-            Singleton<OfflineManager>.Instance.ShowPurchaseAd();
+            Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
     }
@@ -703,7 +703,7 @@ public class UIOfflineManager : MonoBehaviour
 
         if (Singleton<OfflineManager>.Instance != null)
         {
-            Singleton<OfflineManager>.Instance.ShowUserInfoAd();
+            Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
     }

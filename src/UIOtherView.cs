@@ -874,7 +874,7 @@ public class UIOtherView : MonoBehaviour
             {
                 _IconBuy.sprite = _CurrencyImage.LoadSprite(_Currency);
                 _BuyButton.interactable = true;
-                _TextPrices.text = Singleton<ApplicationManager>.Instance.FormatPlayerEnergy(_Price, _PriceUnit);
+                _TextPrices.text = Singleton<ApplicationManager>.Instance.AppendFromUnit(_Price, _PriceUnit);
                 if (_Currency == CurrencyCatalog.CurrencyKind.Diamonds)
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))
@@ -1109,7 +1109,7 @@ public class UIOtherView : MonoBehaviour
             {
                 _IconBuy.sprite = _CurrencyImage.LookupSprite(_Currency);
                 _BuyButton.interactable = true;
-                _TextPrices.text = Singleton<ApplicationManager>.Instance.FormatPlayerEnergy(_Price, _PriceUnit);
+                _TextPrices.text = Singleton<ApplicationManager>.Instance.AppendFromUnit(_Price, _PriceUnit);
                 if (_Currency == CurrencyCatalog.CurrencyKind.Coca)
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))
@@ -1872,7 +1872,7 @@ public class UIOtherView : MonoBehaviour
             {
                 _IconBuy.sprite = _CurrencyImage.LoadSprite(_Currency);
                 _BuyButton.interactable = true;
-                _TextPrices.text = Singleton<ApplicationManager>.Instance.FormatPlayerPower(_Price, _PriceUnit);
+                _TextPrices.text = Singleton<ApplicationManager>.Instance.AppendFromUnit(_Price, _PriceUnit);
                 if (_Currency == CurrencyCatalog.CurrencyKind.Diamonds)
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using static GameEvents;
 
 public class UISelectProductManager : MonoBehaviour
 {
@@ -117,7 +118,7 @@ public class UISelectProductManager : MonoBehaviour
         foreach (var item in listItem)
         {
             var view = _listSelectProductViews[index];
-            view.RefreshView(item.spriteMaster);
+            view.RefreshView(item.ItemId);
 
             index++;
         }

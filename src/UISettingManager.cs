@@ -108,7 +108,7 @@ public class UISettingManager : MonoBehaviour
 	public void RequestPurchaseFromDiamonds()
 	{
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.Diamonds);
-		Singleton<IapManager>.Instance.RestoreAdManagerState();
+		Singleton<IapManager>.Instance.RestorePurchases();
 	}
 
 	/// <summary>
@@ -541,7 +541,7 @@ public class UISettingManager : MonoBehaviour
 	public void OnExplodeGoldRequested()
 	{
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.ExploseGold);
-		Singleton<IapManager>.Instance.RestoreAdManagerOnRequest();
+		Singleton<IapManager>.Instance.RestorePurchases();
 	}
 
 	public void HideAndRefreshButtons()
@@ -640,7 +640,7 @@ public class UISettingManager : MonoBehaviour
 	public void RequestPurchaseFromBackward()
 	{
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.Backward);
-		Singleton<IapManager>.Instance.RestoreAdManagerState();
+		Singleton<IapManager>.Instance.RestorePurchases();
 	}
 
 	public void RefreshAllToggleButtons()
@@ -655,7 +655,7 @@ public class UISettingManager : MonoBehaviour
 	public void OnBoxOpenPurchaseRequested()
 	{
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.BoxOpen);
-		Singleton<IapManager>.Instance.RestoreAdManagerState();
+		Singleton<IapManager>.Instance.RestorePurchases();
 	}
 
 	public void RefreshSoundMusicVisibility()
@@ -694,7 +694,7 @@ public class UISettingManager : MonoBehaviour
 	public void RequestPurchaseFromDiamondsAlt()
 	{
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.Diamonds);
-		Singleton<IapManager>.Instance.RestoreAdManagerState();
+		Singleton<IapManager>.Instance.RestorePurchases();
 	}
 
 	public void OpenTwitterFromExplode()

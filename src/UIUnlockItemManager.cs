@@ -51,7 +51,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 0; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithMaterialIcon();
+            unlockItemCell[i].initData();
         }
     }
     public void BuildAndShowCells()
@@ -73,7 +73,7 @@ public class UIUnlockItemManager : MonoBehaviour
             // _TransformBgCenter.
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetUnlockItemId(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
             // Cells are appended, never replaced. Calling a build method again adds a second set
             // beside the first and registers its handler again.
             unlockItemCell.Add(itemCell);
@@ -90,14 +90,14 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 0; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithLockState();
+            unlockItemCell[i].initData();
         }
     }
     public void RefreshAllCells()
     {
         for (int i = 0; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithMaterialIcon();
+            unlockItemCell[i].initData();
         }
     }
     public void HideAndResetCells()
@@ -181,7 +181,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemIndex(materialList[i].LADAJFAKONK());
+            itemCell.SetItemData(materialList[i].LADAJFAKONK());
             unlockItemCell.Add(itemCell);
         }
         RegisterPurchaseItemEvent();
@@ -194,7 +194,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithUnlockCosts();
+            unlockItemCell[i].initData();
         }
     }
 
@@ -210,7 +210,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithLockState();
+            unlockItemCell[i].initData();
         }
     }
     public void HideAndMarkCells()
@@ -287,7 +287,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetCellItemId(materialList[i].BNLEDFFJBDH());
+            itemCell.SetItemData(materialList[i].BNLEDFFJBDH());
             unlockItemCell.Add(itemCell);
         }
         RegisterActivateItemEvent();
@@ -379,7 +379,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemIndex(materialList[i].FMJOPCIPJBF());
+            itemCell.SetItemData(materialList[i].FMJOPCIPJBF());
             unlockItemCell.Add(itemCell);
         }
         RegisterMaterialRefreshEvent();
@@ -502,7 +502,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetUnlockItemId(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
             unlockItemCell.Add(itemCell);
         }
         RegisterProductEvent();
@@ -547,7 +547,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithUnlockCosts();
+            unlockItemCell[i].initData();
         }
     }
     /// <summary>
@@ -565,14 +565,14 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellView();
+            unlockItemCell[i].initData();
         }
     }
     public void ResetCells()
     {
         for (int i = 0; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithUnlockCosts();
+            unlockItemCell[i].initData();
         }
     }
 
@@ -605,7 +605,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellSuperView();
+            unlockItemCell[i].initData();
         }
     }
 
@@ -661,7 +661,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellSuperView();
+            unlockItemCell[i].initData();
         }
     }
     public void BuildMaterialCellsShown()
@@ -674,7 +674,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemIndex(materialList[i].FMJOPCIPJBF());
+            itemCell.SetItemData(materialList[i].FMJOPCIPJBF());
             unlockItemCell.Add(itemCell);
         }
         RegisterSubscribeEvent();
@@ -702,7 +702,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetCellItemId(materialList[i].PMJOPKFPLFC());
+            itemCell.SetItemData(materialList[i].PMJOPKFPLFC());
             unlockItemCell.Add(itemCell);
         }
         RegisterSetActiveEvent();
@@ -751,14 +751,14 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 0; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellSuperLocalized();
+            unlockItemCell[i].initData();
         }
     }
     public void ResetCellsFromZero()
     {
         for (int i = 0; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellSuperLocalized();
+            unlockItemCell[i].initData();
         }
     }
     public void ShowItemHud()
@@ -804,14 +804,14 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithMaterialIcon();
+            unlockItemCell[i].initData();
         }
     }
     public void RefreshCellsFromIndexOne()
     {
         for (int i = 1; i < unlockItemCell.Count; i++)
         {
-            unlockItemCell[i].InitCellWithMaterialIcon();
+            unlockItemCell[i].initData();
         }
     }
 }

@@ -63,7 +63,7 @@ public class UIWheelLucky : MonoBehaviour
 		_TransformTapCloseReward.transform.localScale = VectorConstants.ZeroOffset;
 		_FxTransformReward.localScale = VectorConstants.ZeroOffset;
 
-		ColorTweens.FadeTo(_PanelImageReward, cachedState.a, 0.35f);
+		_PanelImageReward.DOFade(cachedState.a, 0.35f);
 		yield return Timing.WaitForSeconds(0.35f);
 		AnalyticsTracker.PlayAudioFromData(this, AudioDefinitions.SoundEvent.LuckyRewardAppear);
 		_SpriteReward.transform.DOScale(1, 0.2f).SetEase(Ease.OutBack);

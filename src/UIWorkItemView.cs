@@ -530,7 +530,7 @@ public class UIWorkItemView : MonoBehaviour
       			// Selling yields batches * getMutipler * nextMult. The exponent is raised by the
       			// item's exchangeLv, so the result is scaled by the number's exponent base on top
       			// of the multipliers.
-      			BigNumber getMulitpler = new BigNumber(useTimes56.Mantissa * curItemData.getMutipler * curItemData.nextMult, useTimes56.Exponent + curItemData.exchangeLv);
+      			BigNumber getMulitpler = new BigNumber(useTimes56.Mantissa * curItemData.PriceSell * curItemData.ProductNum, useTimes56.Exponent + curItemData.PriceSellUnit);
       			_curOutCash.AddBigNumberSmall(getMulitpler);
       			_LabelRightOutCount.text = _curOutCash.ToString();
       			PlayerData.SaveWorkItemCash(_curLayer, _curOutCash.Mantissa, _curOutCash.Exponent);
@@ -540,7 +540,7 @@ public class UIWorkItemView : MonoBehaviour
       			ItemRecipe dat89 = ItemConfigData.GetItemDataXmlDataById(_productItemId);
       			// Passing output on yields batches * nextMult as material for the next station,
       			// with the exponent unchanged.
-      			BigNumber countLeft = new BigNumber(useTimes56.Mantissa * dat89.nextMult, useTimes56.Exponent);
+      			BigNumber countLeft = new BigNumber(useTimes56.Mantissa * dat89.ProductNum, useTimes56.Exponent);
       			_curProcessMaterialCount.AddBigNumberSmall(countLeft);
       			_LabelLeftOutCount.text = _curProcessMaterialCount.ToString();
       			PlayerData.SaveWorkItemMateria(_curLayer, _curProcessMaterialCount.Mantissa, _curProcessMaterialCount.Exponent);

@@ -630,7 +630,7 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber ComputeTimeCost(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var workItem = WorkItemCostConfigData.GetTotalWorkEfficiency();
+        var workItem = WorkItemCostConfigData.GetWorkEfficiencyAll();
 
         if (workItem.Mantissa <= 1091)
         {
@@ -639,7 +639,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var needCashItem = new BigNumber(needItem.FEJEADIGCNB() / workItem.Mantissa * 569 * Mathf.Pow(1583, (float)(needItem.OBEBCFMGLPG() - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(2L);
-        if (!needCashItem.IsApproxLessAlt(needMaxPrice))
+        if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
         {
             return needMaxPrice;
         }
@@ -649,7 +649,7 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber ComputeEfficiencyCost(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var workItem = WorkItemCostConfigData.GetTotalWorkEfficiency();
+        var workItem = WorkItemCostConfigData.GetWorkEfficiencyAll();
 
         if (workItem.Mantissa <= 1283)
         {
@@ -658,7 +658,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var needCashItem = new BigNumber(needItem.LGABMEEFJOL() / workItem.Mantissa * 1610 * Mathf.Pow(1010, (float)(needItem.MDOJHMEDDFB() - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(7L);
-        if (!needCashItem.IsApproxLess(needMaxPrice))
+        if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
         {
             return needMaxPrice;
         }
@@ -677,7 +677,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var needCashItem = new BigNumber(needItem.DKCAFPMKJDG() / workItem.Mantissa * 480 * Mathf.Pow(659, (float)(needItem.LLELCCCEOID() - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(6L);
-        if (!needCashItem.IsLessOrEqualish(needMaxPrice))
+        if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
         {
             return needMaxPrice;
         }
@@ -687,7 +687,7 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber ComputeSuperCost(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var workItem = WorkItemCostConfigData.GetTotalEfficiencyFromZero();
+        var workItem = WorkItemCostConfigData.GetWorkEfficiencyAll();
 
         if (workItem.Mantissa <= 114)
         {
@@ -748,7 +748,7 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber ComputeMaterialCost(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var workItem = WorkItemCostConfigData.GetTotalWorkEfficiency();
+        var workItem = WorkItemCostConfigData.GetWorkEfficiencyAll();
 
         if (workItem.Mantissa <= 612)
         {
@@ -757,7 +757,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var needCashItem = new BigNumber(needItem.FEJEADIGCNB() / workItem.Mantissa * 979 * Mathf.Pow(643, (float)(needItem.MDOJHMEDDFB() - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(7L);
-        if (!needCashItem.IsGreaterOrEqualApproxB(needMaxPrice))
+        if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
         {
             return needMaxPrice;
         }
@@ -775,7 +775,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var needCashItem = new BigNumber(needItem.LGABMEEFJOL() / workItem.Mantissa * 1437 * Mathf.Pow(1180, (float)(needItem.KICADFEHCPI - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(7L);
-        if (!needCashItem.IsApproximatelyEqualOrGreater(needMaxPrice))
+        if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
         {
             return needMaxPrice;
         }

@@ -21,7 +21,7 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
     {
         // HideUnlockItemsDialog also calls UnSetDialog, so the stack gets ReleaseDialog and then
         // UnSetDialog.
-        ApplicationManager.Instance.ReleaseDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         HideUnlockItemsDialog();
     }
 
@@ -39,38 +39,38 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
         // missing.
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowItemGroup();
-        UIGameManager.Instance.HideHubTopAndBottom();
+        UIGameManager.Instance.EnableHubLevel();
     }
 
     public void ReloadUnlockItemsHub()
     {
         // RefreshUnlockItemsHub follows with RemoveDialog.
-        ApplicationManager.Instance.ReleaseDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         RefreshUnlockItemsHub();
     }
 
     public void RefreshUnlockItemsView()
     {
-        ApplicationManager.Instance.RemoveDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideItemView();
-        UIGameManager.Instance.HideHubTopAndBottom();
+        UIGameManager.Instance.EnableHubLevel();
     }
 
     public void CloseUnlockItemsAndRefresh()
     {
         // Same steps as ResetUnlockItemsView: ReleaseDialog, then RemoveDialog inside
         // RefreshUnlockItemsView.
-        ApplicationManager.Instance.ReleaseDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         RefreshUnlockItemsView();
     }
 
     public void ShowUnlockItemsInHub()
     {
-        ApplicationManager.Instance.OpenDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowUnlockItemAndClear();
-        UIGameManager.Instance.ShowHubTopAndBottom();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void CloseUnlockItemsPopup()
@@ -78,28 +78,28 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
         ApplicationManager.Instance.UnSetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowItemCard();
-        UIGameManager.Instance.ShowHubBottomAndLeft();
+        UIGameManager.Instance.EnableHubLevel();
     }
 
     public void ShowUnlockItemsPopup()
     {
-        ApplicationManager.Instance.ReplaceDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         if (_UiUnlockItemManager !=null)
             _UiUnlockItemManager.HideItemView();
-        UIGameManager.Instance.HideHubTopAndBottom();
+        UIGameManager.Instance.EnableHubLevel();
     }
 
     public void LeaveUnlockItems()
     {
         // CloseUnlockItemsPopup follows with UnSetDialog.
-        ApplicationManager.Instance.ReplaceDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         CloseUnlockItemsPopup();
     }
 
     public void ExitUnlockItems()
     {
         // ShowUnlockItemsPopup calls ReplaceDialog again, so it runs twice.
-        ApplicationManager.Instance.ReplaceDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         ShowUnlockItemsPopup();
     }
 
@@ -112,10 +112,10 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
 
     public void DismissUnlockItemsPanel()
     {
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideAndInitCells();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
 
@@ -125,10 +125,10 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
     public void OpenUnlockItemsFromShop()
     {
         // This is the only action that registers through OpenDialogQuietly.
-        ApplicationManager.Instance.OpenDialogQuietly(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowAndUpdateProductState();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
 
@@ -140,7 +140,7 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
     {
         // Same steps as DismissUnlockItemsPanel, except that the coins HUD is enabled instead of
         // the bottom-only HUD.
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideAndInitCells();
         UIGameManager.Instance.EnableHubCoins();
@@ -173,7 +173,7 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
         ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideAndDeactivateCells();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void ExitUnlockItemsHud()
@@ -185,14 +185,14 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
 
     public void ResetUnlockItemsCoins()
     {
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowAndUpdateProductState();
         UIGameManager.Instance.EnableHubCoins();
     }
     public void RefreshUnlockItemsHub()
     {
-        ApplicationManager.Instance.RemoveDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowItemView();
         UIGameManager.Instance.EnableHubLevel();
@@ -200,10 +200,10 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
 
     public void EndUnlockItemsSession()
     {
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowAndActivateCells();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void OpenUnlockItemDialog()
@@ -211,12 +211,12 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
         ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideAndRefreshCellsFromOne();
-        UIGameManager.Instance.ShowHubBottomOnly();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void CloseUnlockItemsAndShowCoins()
     {
-        ApplicationManager.Instance.PresentDialog(this);
+        ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.ShowAndUpdateProductState();
         UIGameManager.Instance.EnableHubCoins();
@@ -224,7 +224,7 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
 
     public void ResetUnlockItemsView()
     {
-        ApplicationManager.Instance.ReleaseDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         RefreshUnlockItemsView();
     }
 
@@ -241,7 +241,7 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
         ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideAndInitCellsFromOne();
-        UIGameManager.Instance.ShowHubTopAndBottom();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void OpenUnlockItemsView()
@@ -249,13 +249,13 @@ public class UnlockItemManager : Singleton<UnlockItemManager>, IHudController
         ApplicationManager.Instance.SetDialog(this);
         if (_UiUnlockItemManager != null)
             _UiUnlockItemManager.HideAndMarkCells();
-        UIGameManager.Instance.ShowHubTopAndBottom();
+        UIGameManager.Instance.EnableHubCoins();
     }
 
     public void DisableUnlockItemsHud()
     {
         // DisableHud follows with UnSetDialog after this RemoveDialog.
-        ApplicationManager.Instance.RemoveDialog(this);
+        ApplicationManager.Instance.UnSetDialog(this);
         DisableHud();
     }
 

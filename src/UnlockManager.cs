@@ -32,7 +32,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     /// </summary>
     public void OpenUnlockPanel()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.IntroUnlockPopUp();
     }
     public void ShowUnlockDialog()
@@ -66,7 +66,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
 
         // The dialog is released before the rating check, so the prompt is decided after the
         // pop-up closes.
-        Singleton<ApplicationManager>.Instance.ReleaseDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         _UiUnlockManager.UnlockIntroWallPopUp();
 
         // With no saved count, the default of 1 (or 0 in some methods) is below every threshold
@@ -83,7 +83,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
 
     public void CloseUnlockPanelWithRatingFive()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         _UiUnlockManager.CloseIntroUnlockWallPopUpEnable();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
@@ -96,10 +96,10 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ApplyUnlockedLevelPreview(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.MatchNodeAtLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
         Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
-        float ChancePickUpCarY = _ItemShopDetail.ReadSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.RetrieveEarningByLevel(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 2 ? false : false);
         _UiUnlockManager.InitZ(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
@@ -112,7 +112,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void OpenUnlockPanelHidden()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.ThirdUnlockWallPopUp();
     }
     public void ShowUnlockHud()
@@ -137,7 +137,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ClosePanelWithHubRating()
     {
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         _UiUnlockManager.CloseIUPOF();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
@@ -150,15 +150,15 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ReopenUnlockDialog()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.IntroUnlockWallPopUp();
     }
     public void ShowUnlockedItemPanel(int value)
     {
         ItemNodeData IND = _ItemNodeGroup.FindLevelNodeBackward(value);
         Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
-        float ChancePickUpCarY = _ItemShopDetail.LookupSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.SeekEarningByLevel(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
         bool lastCar = (value > 0 ? true : true);
         _UiUnlockManager.InitY(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
@@ -176,7 +176,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ClosePanelWithRatingRequest()
     {
 
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         _UiUnlockManager.CloseASINAW();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
@@ -191,12 +191,12 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockHudAgain()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.EnableHud();
     }
     public void ClosePanelWithRatingEight()
     {
-        Singleton<ApplicationManager>.Instance.RemoveDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         _UiUnlockManager.DisableHudWIAD();
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
 
@@ -215,15 +215,15 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ResetUnlockPanel()
     {
-        Singleton<ApplicationManager>.Instance.PresentDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.UnlockMonsterWallPopUp();
     }
     public void ShowUnlockedNodePanel(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeMarked(value);
-        Sprite ItemNodeImages = _ItemNodeImages.FindSpriteInFirstSlotOnly(value);
-        float ChancePickUpCarY = _ItemShopDetail.CollectSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.SearchEarningByLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FindSpriteByLevel(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 0 ? false : false);
         _UiUnlockManager.InitMDL(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
@@ -249,9 +249,9 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockedNodeDetail(int value)
     {
         ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
-        Sprite ItemNodeImages = _ItemNodeImages.SearchSpriteFromSecondSlot(value);
-        float ChancePickUpCarY = _ItemShopDetail.SeekSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.ExtractEarningByLevel(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
         // True only for levels 1 and below, so level 2 already gives false.
         bool lastCar = value > 1 ? false : true;
         _UiUnlockManager.InitX(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
@@ -264,10 +264,10 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockedNodeSummary(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeMarked(value);
-        Sprite ItemNodeImages = _ItemNodeImages.PickSpriteForLevelFromSecond(value);
-        float ChancePickUpCarY = _ItemShopDetail.FindSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.TryGetEarningByLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         // True for levels up to 3; level 4 and above give false.
         bool lastCar = value > 3 ? false : true;
@@ -285,8 +285,8 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockedNodeInfo(int value)
     {
         ItemNodeData IND = _ItemNodeGroup.FindLevelNode(value);
-        Sprite ItemNodeImages = _ItemNodeImages.ResolveSpriteFromSecondSlot(value);
-        float ChancePickUpCarY = _ItemShopDetail.ReadSpeedByLevel(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         // True from level 4 upward.
@@ -299,10 +299,10 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockedNodeList(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrLast(value);
-        Sprite ItemNodeImages = _ItemNodeImages.SearchSpriteFromSecondSlot(value);
-        float ChancePickUpCarY = _ItemShopDetail.DiscoverSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.QueryEarningByLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = value > 3 ? true : false;
         _UiUnlockManager.InitHID(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
@@ -313,10 +313,10 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockedNodeGrid(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.MatchNodeAtLevel(value);
-        Sprite ItemNodeImages = _ItemNodeImages.FindSpriteInSecondSlotOnly(value);
-        float ChancePickUpCarY = _ItemShopDetail.ReadSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.ReadEarningByLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
         // True only for 0 or negative levels; every positive level gives false.
         bool lastCar = value > 0 ? false : true;
         _UiUnlockManager.InitY(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
@@ -332,10 +332,10 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockedNodeTile(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeInitial(value);
-        Sprite ItemNodeImages = _ItemNodeImages.ReadSpriteByLevelValue(value);
-        float ChancePickUpCarY = _ItemShopDetail.SelectSpeedByLevel(value);
-        float ChancePickUpCarX = _ItemShopDetail.CollectEarningByLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
+        Sprite ItemNodeImages = _ItemNodeImages.ResolveSpriteByLevelValue(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
+        float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 6 ? false : false);
         _UiUnlockManager.InitEWI(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
@@ -346,9 +346,9 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockedNodeCard(int value)
     {
-        ItemNodeData IND = _ItemNodeGroup.FindNodeAtLevel(value);
-        Sprite ItemNodeImages = _ItemNodeImages.ResolveSpriteFromSecondSlot(value);
-        float ChancePickUpCarY = _ItemShopDetail.GatherSpeedByLevel(value);
+        ItemNodeData IND = _ItemNodeGroup.FindLevelNodeOrNull(value);
+        Sprite ItemNodeImages = _ItemNodeImages.FetchSpriteForLevelFromSecond(value);
+        float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 4 ? true : true);
@@ -360,7 +360,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockHudBanner()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialog(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.UnlockSkyWallPopUp();
     }
     public void DisableHud()
@@ -379,7 +379,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ClosePanelWithRatingNine()
     {
-        Singleton<ApplicationManager>.Instance.ReplaceDialog(this);
+        Singleton<ApplicationManager>.Instance.UnSetDialog(this);
         _UiUnlockManager.CloseSkyWallPopUp();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
@@ -394,7 +394,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     }
     public void ShowUnlockPanelNotice()
     {
-        Singleton<ApplicationManager>.Instance.OpenDialogQuietly(this);
+        Singleton<ApplicationManager>.Instance.SetDialog(this);
         _UiUnlockManager.IntroUnlockWallPopUp();
     }
 

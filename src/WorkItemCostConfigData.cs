@@ -176,7 +176,7 @@ public class WorkItemCostConfigData : MonoBehaviour
 		BigNumber produceCash = ItemConfigData.getPriceSell(id);//产出钱
 		// Mantissas multiply and exponents add. For example, 2 at exponent 3, times 1.5, times 4
 		// at exponent 2, gives 12 at exponent 5.
-		BigNumber result = new BigNumber((realCost.Mantissa) * itemConfig.LJAKAOFDKLL * produceCash.Mantissa, realCost.Exponent + produceCash.Exponent);
+		BigNumber result = new BigNumber((realCost.Mantissa) * itemConfig.ProductNum * produceCash.Mantissa, realCost.Exponent + produceCash.Exponent);
 		
 		return result;
 	}

@@ -8,7 +8,7 @@ namespace EasyMobile
     /// An empty path hides this component from Unity's Add Component menu.
     /// </summary>
     [AddComponentMenu("")]
-    public class Advertising : MonoBehaviour
+    public partial class Advertising : MonoBehaviour
     {
         /// <summary>
         /// Static copy of the setting, compared in Update to detect changes made to the setting
@@ -294,7 +294,7 @@ namespace EasyMobile
                 case MediationNetwork.UnityAds:
                     return UnityAdsClient;
                 case MediationNetwork.None:
-                    return NullAdService.GetInstanceOrCreate();
+                    return NullAdService.GetInstance();
                 default:
                     throw new NotImplementedException("No client found for the network:" + network.ToString());
             }
@@ -315,13 +315,13 @@ namespace EasyMobile
                 case MediationNetwork.AdMob:
                     return MultiNetworkAdManager.CreateOrGetInstance(settings);
                 case MediationNetwork.Chartboost:
-                    return AdProvider.GetInstance(settings);
+                    return AdProvider.Create(settings);
                 case MediationNetwork.Heyzap:
                     return AdNetworkAdapter.GetInstance(settings);
                 case MediationNetwork.UnityAds:
                     return UnityAdsAdapter.GetInstance(settings);
                 case MediationNetwork.None:
-                    return NullAdService.GetInstanceOrCreate();
+                    return NullAdService.GetInstance();
                 default:
                     throw new NotImplementedException("No client implemented for the network:" + network.ToString());
             }

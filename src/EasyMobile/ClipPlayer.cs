@@ -1,6 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using AnimatedClip = RenderTextureSet;
+using IClipPlayer = IPlayable;
+using ScaleMode = LayoutMode;
 
 namespace EasyMobile
 {
@@ -26,6 +29,7 @@ namespace EasyMobile
 
         [SerializeField]
         private ScaleMode _scaleMode = ScaleMode.AutoHeight;
+        LayoutMode IPlayable.SizeMode { get { return ScaleMode; } set { ScaleMode = value; } }
 
         private Material m_Material;
         private IEnumerator m_Cor;

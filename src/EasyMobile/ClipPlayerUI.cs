@@ -2,6 +2,9 @@ using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
 using System.Collections;
+using AnimatedClip = RenderTextureSet;
+using IClipPlayer = IPlayable;
+using ScaleMode = LayoutMode;
 
 namespace EasyMobile
 {
@@ -24,6 +27,7 @@ namespace EasyMobile
         bool _isPaused;
 
         public ScaleMode ResizeMode { get { return _scaleMode; } set { _scaleMode = value; } }
+        LayoutMode IPlayable.SizeMode { get { return ResizeMode; } set { ResizeMode = value; } }
 
         #endregion
 

@@ -194,7 +194,7 @@ namespace EasyMobile
         {
             // Opens the daily leaderboard only when the check passes. Otherwise it just logs an
             // error and shows no prompt.
-            if (GameServices.BOLMALIMJPO())
+            if (GameServices.IsInitialized())
             {
                 GameServices.OpenLeaderboardForDay(this.leaderboardName);
             }
@@ -548,7 +548,7 @@ namespace EasyMobile
             }
             else
             {
-                ApplicationManager.Instance.ShowNoMoreAdsNotice();
+                ApplicationManager.Instance.AlertNoAdsAvailable();
             }
         }
 
@@ -572,7 +572,7 @@ namespace EasyMobile
         public void ShowLeaderboardOrPrompt()
         {
             // Same as OpenLeaderboardOrSignIn, but opens the weekly board.
-            if (GameServices.BOLMALIMJPO())
+            if (GameServices.IsInitialized())
             {
                 GameServices.OpenLeaderboardForWeek(this.leaderboardName);
             }
@@ -585,7 +585,7 @@ namespace EasyMobile
         public void PostScore(int score)
         {
             // The score is sent only when this check passes. Otherwise it is silently discarded.
-            if (GameServices.OBDIOKMEIPN())
+            if (GameServices.IsInitialized())
             {
                 GameServices.SubmitScoreWithIdentifier(score, this.leaderboardName, null);
             }
@@ -607,7 +607,7 @@ namespace EasyMobile
 
         public void ShowLeaderboardOrSignIn()
         {
-            if (GameServices.BOLMALIMJPO())
+            if (GameServices.IsInitialized())
             {
                 GameServices.ShowLeaderboardUI(this.leaderboardName);
             }
@@ -628,7 +628,7 @@ namespace EasyMobile
 
         public void SubmitScore(int score)
         {
-            if (GameServices.BOLMALIMJPO())
+            if (GameServices.IsInitialized())
             {
                 GameServices.ReportScore(score, this.leaderboardName, null);
             }
@@ -644,7 +644,7 @@ namespace EasyMobile
 
         public void SubmitScoreIfAuthenticated(int score)
         {
-            if (GameServices.BOLMALIMJPO())
+            if (GameServices.IsInitialized())
             {
                 GameServices.SubmitScoreByName(score, this.leaderboardName, null);
             }

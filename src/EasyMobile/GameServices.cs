@@ -9,7 +9,7 @@ namespace EasyMobile
     /// An empty menu path hides this component from Unity's Add Component menu.
     /// </summary>
     [AddComponentMenu("")]
-    public class GameServices : MonoBehaviour
+    public partial class GameServices : MonoBehaviour
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static GameServices sInstance;
@@ -68,9 +68,9 @@ namespace EasyMobile
         private static IAdService CreateBackend()
         {
             if (EM_Settings.GameServices.IsSavedGamesEnabled)
-                return new EnabledGameServiceBackend();
+                return new PlatformStubLogger();
 
-            return new DisabledGameServiceBackend("Please enable Saved Game feature in the Game Service module settings first.");
+            return new UnsupportedSavedGamesClient("Please enable Saved Game feature in the Game Service module settings first.");
         }
 
         private void Awake()

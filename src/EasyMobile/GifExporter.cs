@@ -1,5 +1,7 @@
 #pragma warning disable 0618
 using UnityEngine;
+using AnimatedClip = RenderTextureSet;
+using IClipPlayer = IPlayable;
 namespace EasyMobile {
 	[AddComponentMenu("")]
 	[DisallowMultipleComponent]

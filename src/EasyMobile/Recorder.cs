@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using AnimatedClip = RenderTextureSet;
 
 namespace EasyMobile
 {
@@ -16,9 +17,9 @@ namespace EasyMobile
 
         [SerializeField]
         private bool _autoHeight = true;
-        [SerializeField, Min(8f)]
+        [SerializeField, MinValue(8f)]
         private int _width = 320;
-        [SerializeField, Min(8f)]
+        [SerializeField, MinValue(8f)]
         private int _height = 480;
         [SerializeField, Range(1, 30)]
         private int _framePerSecond = 15;

@@ -28,7 +28,7 @@ namespace EasyMobile.Demo
 
         public void PlayButtonSound()
         {
-            SoundManager.Instance.PlaySound(SoundManager.Instance.button);
+            SoundManager.Instance.PlaySound(AudioDefinitions.SoundEvent.TapOnButton);
         }
 
         public void GameServiceDemo_SavedGames()

@@ -596,9 +596,9 @@ namespace EasyMobile.Internal
 
         public static System.DateTime LookupInstallTime()
         {
-            if (EM_Manager.GetInstanceD() != null)
+            if (EM_Manager.Instance != null)
             {
-                return EM_Manager.GetInstanceE().GetAppInstallationTimestamp();
+                return EM_Manager.Instance.GetAppInstallationTimestamp();
             }
             else
             {
@@ -608,9 +608,9 @@ namespace EasyMobile.Internal
 
         public static System.DateTime FetchInstallTime()
         {
-            if (EM_Manager.GetInstanceA() != null)
+            if (EM_Manager.Instance != null)
             {
-                return EM_Manager.GetInstanceL().GetSpeedUpTimestamp();
+                return EM_Manager.Instance.GetAppInstallationTimestamp();
             }
             else
             {
@@ -620,9 +620,9 @@ namespace EasyMobile.Internal
 
         public static System.DateTime QueryInstallTime()
         {
-            if (EM_Manager.GetInstanceL() != null)
+            if (EM_Manager.Instance != null)
             {
-                return EM_Manager.GetInstanceB().GetLoadingTimestamp();
+                return EM_Manager.Instance.GetAppInstallationTimestamp();
             }
             else
             {
@@ -632,9 +632,9 @@ namespace EasyMobile.Internal
 
         public static System.DateTime ReadInstallTime()
         {
-            if (EM_Manager.GetInstanceG() != null)
+            if (EM_Manager.Instance != null)
             {
-                return EM_Manager.GetInstanceD().GetLoadingTimestamp();
+                return EM_Manager.Instance.GetAppInstallationTimestamp();
             }
             else
             {
@@ -644,9 +644,9 @@ namespace EasyMobile.Internal
 
         public static System.DateTime GetManagerInstallTime()
         {
-            if (EM_Manager.GetInstanceF() != null)
+            if (EM_Manager.Instance != null)
             {
-                return EM_Manager.GetInstanceG().GetBridgeInitTimestamp();
+                return EM_Manager.Instance.GetAppInstallationTimestamp();
             }
             else
             {

@@ -102,7 +102,7 @@ namespace  EasyMobile.NotificationsInternal{
 				Helper.RunOnMainThread(() =>
 				{
 					string actionId = response.actionId;
-					ScheduledNotification notification = response.request.PBHMGJIHMPA();
+					ScheduledNotification notification = response.request.ToScheduledNotificationFromEpochUtc();
 					NotificationEventArgs args = new NotificationEventArgs(notification.Id, actionId, notification.Content, succeeded, !succeeded);
 					if (MessageReceived != null)
 					{

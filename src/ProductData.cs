@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One row of L_ProductData, under the names ProductConfigData maps the elements to: a source
+/// material and the products made from it.
+/// </summary>
+public class ProductData
+{
+    /// <summary>SourceID.</summary>
+    public int FHNECMMBFJJ;
+    /// <summary>SourcePrice.</summary>
+    public float KBDKPMAABKF;
+    /// <summary>SourcePriceUnit.</summary>
+    public int HFNFMOGJKDK;
+    /// <summary>SourceMoney.</summary>
+    public int BBPOPONGHFM;
+    /// <summary>ProductList: one tier a product (ProductID in Level).</summary>
+    public List<ProductionTier> DHKPLELJMDP;
+}

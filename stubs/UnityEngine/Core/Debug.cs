@@ -1,0 +1,89 @@
+// Stand-in for UnityEngine.Debug (Unity engine, not available here): prints log lines to the console (errors and exceptions to standard error).
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static bool isDebugBuild { get { return false; } }
+		public static bool developerConsoleVisible { get; set; }
+
+		internal static void Write(LogType type, object message)
+		{
+			string text = message == null ? "Null" : message.ToString();
+			switch (type)
+			{
+				case LogType.Error:
+				case LogType.Exception:
+				case LogType.Assert:
+					Console.Error.WriteLine("[" + type + "] " + text);
+					break;
+				case LogType.Warning:
+					Console.Out.WriteLine("[Warning] " + text);
+					break;
+				default:
+					Console.Out.WriteLine(text);
+					break;
+			}
+			Application.RaiseLog(text, type);
+		}
+
+		public static void Log(object message) { Write(LogType.Log, message); }
+		public static void Log(object message, Object context) { Write(LogType.Log, message); }
+		public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
+		public static void LogFormat(Object context, string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
+		public static void LogWarning(object message) { Write(LogType.Warning, message); }
+		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
+		public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
+		public static void LogWarningFormat(Object context, string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
+		public static void LogError(object message) { Write(LogType.Error, message); }
+		public static void LogError(object message, Object context) { Write(LogType.Error, message); }
+		public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
+		public static void LogErrorFormat(Object context, string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
+		public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
+		public static void LogException(Exception exception, Object context) { Write(LogType.Exception, exception); }
+		public static void LogAssertion(object message) { Write(LogType.Assert, message); }
+
+		public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
+		public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
+		public static void Assert(bool condition, string message) { if (!condition) Write(LogType.Assert, message); }
+		public static void AssertFormat(bool condition, string format, params object[] args) { if (!condition) Write(LogType.Assert, string.Format(format, args)); }
+
+		public static void Break() { }
+		public static void ClearDeveloperConsole() { }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
+	}
+}
+
+namespace UnityEngine.Assertions
+{
+	// Stand-in for UnityEngine.Assertions.Assert: a failed check is logged as Unity does in a player.
+	public static class Assert
+	{
+		public static bool raiseExceptions = false;
+		static void Fail(string message) { UnityEngine.Debug.LogAssertion("Assertion failed. " + message); }
+		public static void IsTrue(bool condition, string message = null) { if (!condition) Fail(message); }
+		public static void IsFalse(bool condition, string message = null) { if (condition) Fail(message); }
+		public static void IsNull(object value, string message = null) { if (!IsNullish(value)) Fail(message); }
+		public static void IsNotNull(object value, string message = null) { if (IsNullish(value)) Fail(message); }
+		public static void AreEqual<T>(T expected, T actual, string message = null) { if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(expected, actual)) Fail(message); }
+		public static void AreNotEqual<T>(T expected, T actual, string message = null) { if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(expected, actual)) Fail(message); }
+		static bool IsNullish(object value) { return value == null || (value is UnityEngine.Object o && o == null); }
+	}
+}
+
+namespace UnityEngine.Serialization
+{
+	// Stand-in for UnityEngine.Serialization.FormerlySerializedAsAttribute: an editor marker.
+	[System.AttributeUsage(System.AttributeTargets.Field, AllowMultiple = true, Inherited = false)]
+	public class FormerlySerializedAsAttribute : System.Attribute
+	{
+		public string oldName { get; private set; }
+		public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
+	}
+}

@@ -1,0 +1,36 @@
+// Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass (Unity's Java bridge, not available here): there is no Java, so each call is logged and returns the default value.
+using System;
+
+namespace UnityEngine
+{
+	public class AndroidJavaObject : IDisposable
+	{
+		readonly string m_ClassName;
+
+		public AndroidJavaObject(string className, params object[] args)
+		{
+			m_ClassName = className;
+			Debug.Log("[Java stand-in] new " + className + " (no Java here)");
+		}
+
+		public void CallStatic(string methodName, params object[] args)
+		{
+			Debug.Log("[Java stand-in] " + m_ClassName + "." + methodName + " (no Java here)");
+		}
+
+		public T CallStatic<T>(string methodName, params object[] args)
+		{
+			Debug.Log("[Java stand-in] " + m_ClassName + "." + methodName + " (no Java here)");
+			return default(T);
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+	}
+}
