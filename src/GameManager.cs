@@ -36,11 +36,6 @@ public class GameManager : Singleton<GameManager>
     [Header("Data")] [SerializeField] private ItemNodeImage _ItemNodeImage;
     [Header("Data")] [SerializeField] private LevelData _LevelData;
 
-    /// <summary>
-    /// Every this many merges, the merge waits on the super-merge offer; its close calls
-    /// NormalMerge. 0 never offers it.
-    /// </summary>
-    [Header("Config")] [SerializeField] private int _SuperMergeEvery = 10;
 
     // Cells are indexed y * _Columns + x.
     private int[] _Levels;
@@ -53,16 +48,9 @@ public class GameManager : Singleton<GameManager>
     private int _MaxBaseActive;
     private int _BaseActive;
 
-    private int _MergeCount;
     private int _PendingFrom = -1;
     private int _PendingTo = -1;
 
-    private bool _IsInteractable = true;
-    private Camera _MainCamera;
-    private int _PressIndex = -1;
-    private int _DragIndex = -1;
-    private Vector3 _PressPosition;
-    private Action<object> _OnSetStateInteractGame;
 
     protected override void Awake()
     {
@@ -70,33 +58,15 @@ public class GameManager : Singleton<GameManager>
         // The cells are read here so that the free-cell checks answer before Start has built the
         // nodes.
         LoadCells();
-        _OnSetStateInteractGame = OnSetStateInteractGame;
-        EventBus.RegisterEvent(this, GameEvents.GameEventType.SetStateInteractGame, _OnSetStateInteractGame);
     }
 
     private void Start()
     {
-        _MainCamera = Camera.main;
         // The same order as GameActionManager.LevelUp, which calls these again on every level.
         InstanceBaseActive();
         InstanceBase();
         UpdateBaseActiveForEarning();
         UpdateFreeList();
-    }
-
-    protected override void OnDestroy()
-    {
-        EventBus.UnRegisterEvent(this, GameEvents.GameEventType.SetStateInteractGame, _OnSetStateInteractGame);
-        base.OnDestroy();
-    }
-
-    private void OnSetStateInteractGame(object param)
-    {
-        _IsInteractable = (bool)param;
-        if (!_IsInteractable)
-        {
-            CancelDrag();
-        }
     }
 
     #region Grid
@@ -322,23 +292,6 @@ public class GameManager : Singleton<GameManager>
         return _ItemNodeGroupData.GreatestLevel();
     }
 
-    private void Merge(int from, int to)
-    {
-        _MergeCount++;
-        int level = _Levels[to];
-        if (_SuperMergeEvery > 0 && _MergeCount % _SuperMergeEvery == 0 && level + 2 <= GetMaxLevel()
-            && Singleton<SuperMergeManager>.Instance != null)
-        {
-            // Both cells stay reserved until the offer closes with NormalMerge.
-            _PendingFrom = from;
-            _PendingTo = to;
-            UpdateFreeList();
-            Singleton<SuperMergeManager>.Instance.MergeItemLevel(level);
-            return;
-        }
-        CompleteMerge(from, to);
-    }
-
     /// <summary>
     /// Finishes the merge that waits on the super-merge offer, into the next level.
     /// </summary>
@@ -381,50 +334,9 @@ public class GameManager : Singleton<GameManager>
         }
     }
 
-    private void MoveItem(int from, int to)
-    {
-        _Levels[to] = _Levels[from];
-        _Levels[from] = -1;
-        SaveCell(from);
-        SaveCell(to);
-        RefreshNode(from);
-        RefreshNode(to);
-        UpdateFreeList();
-    }
-
-    private void SwapItems(int a, int b)
-    {
-        int level = _Levels[a];
-        _Levels[a] = _Levels[b];
-        _Levels[b] = level;
-        SaveCell(a);
-        SaveCell(b);
-        RefreshNode(a);
-        RefreshNode(b);
-    }
-
     #endregion
 
     #region Line
-
-    /// <summary>
-    /// Sends the item out on the line; it keeps its cell, which stays busy until the node is
-    /// tapped and the runner comes back through SetItemBackToNode.
-    /// </summary>
-    private void LaunchItem(int index)
-    {
-        if (_BaseActive >= _MaxBaseActive)
-        {
-            return;
-        }
-        _Moving[index] = true;
-        PlayerData.SaveItemMoving(_Levels[index], index % _Columns, index / _Columns);
-        StartPlane(index);
-        _BaseActive++;
-        PlayerData.SaveTotalItemMoving(_BaseActive);
-        RefreshNode(index);
-        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
-    }
 
     private void StartPlane(int index)
     {
@@ -581,139 +493,6 @@ public class GameManager : Singleton<GameManager>
         {
             Singleton<MainGameManager>.Instance.FxAppear(target, null);
         }
-    }
-
-    #endregion
-
-    #region Input
-
-    /// <summary>
-    /// Press on a node and release: a tap opens a box or calls an item back from the line; a drag
-    /// from an item merges it onto the same level, moves it to an empty cell, swaps it with another
-    /// item, or sends it out when released on the start line.
-    /// </summary>
-    private void Update()
-    {
-        if (_MainCamera == null)
-        {
-            return;
-        }
-        if (Input.GetMouseButtonDown(0))
-        {
-            OnPointerDown(GetPointerPosition());
-        }
-        if (_DragIndex >= 0)
-        {
-            _Nodes[_DragIndex].transform.position = GetPointerPosition();
-        }
-        if (Input.GetMouseButtonUp(0))
-        {
-            OnPointerUp(GetPointerPosition());
-        }
-    }
-
-    private Vector3 GetPointerPosition()
-    {
-        Vector3 position = _MainCamera.ScreenToWorldPoint(Input.mousePosition);
-        position.z = 0f;
-        return position;
-    }
-
-    private void OnPointerDown(Vector3 position)
-    {
-        if (!_IsInteractable || Singleton<ApplicationManager>.Instance.IsDialogEnable)
-        {
-            return;
-        }
-        _PressIndex = FindCell(position);
-        _PressPosition = position;
-        if (_PressIndex >= 0 && IsFreeItem(_PressIndex))
-        {
-            _DragIndex = _PressIndex;
-        }
-    }
-
-    private void OnPointerUp(Vector3 position)
-    {
-        int pressed = _PressIndex;
-        int dragged = _DragIndex;
-        CancelDrag();
-        if (pressed < 0)
-        {
-            return;
-        }
-        if (IsNear(position, _PressPosition, _NodeWidth * 0.25f))
-        {
-            TapCell(pressed);
-            return;
-        }
-        if (dragged < 0)
-        {
-            return;
-        }
-        if (IsNear(position, _TransformStartLine.position, _NodeWidth))
-        {
-            LaunchItem(dragged);
-            return;
-        }
-        int target = FindCell(position);
-        if (target < 0 || target == dragged || _Boxes[target] != null || _Moving[target] || IsPending(target))
-        {
-            return;
-        }
-        if (_Levels[target] < 0)
-        {
-            MoveItem(dragged, target);
-        }
-        else if (_Levels[target] == _Levels[dragged] && _Levels[target] < GetMaxLevel())
-        {
-            Merge(dragged, target);
-        }
-        else
-        {
-            SwapItems(dragged, target);
-        }
-    }
-
-    private void TapCell(int index)
-    {
-        if (_Boxes[index] != null)
-        {
-            OpenBox(index);
-        }
-        else if (_Moving[index])
-        {
-            _Nodes[index].TouchBusy();
-        }
-    }
-
-    private void CancelDrag()
-    {
-        if (_DragIndex >= 0)
-        {
-            _Nodes[_DragIndex].transform.position = GetCellPosition(_DragIndex);
-        }
-        _DragIndex = -1;
-        _PressIndex = -1;
-    }
-
-    private int FindCell(Vector3 position)
-    {
-        for (int i = 0; i < _Levels.Length; i++)
-        {
-            if (IsNear(position, GetCellPosition(i), Mathf.Min(_NodeWidth, _NodeHeight) * 0.5f))
-            {
-                return i;
-            }
-        }
-        return -1;
-    }
-
-    private static bool IsNear(Vector3 a, Vector3 b, float distance)
-    {
-        float dx = a.x - b.x;
-        float dy = a.y - b.y;
-        return dx * dx + dy * dy <= distance * distance;
     }
 
     #endregion

@@ -36,7 +36,8 @@ namespace UnityEngine
 		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 		public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "cache"); } }
 
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		// The game is an Android build: its ad, rating and store paths pick Android.
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
 		public static bool isMobilePlatform { get { return false; } }
