@@ -54,18 +54,17 @@ using System;
 			}
 
 			// The integer overload of Random.Range excludes the upper bound, so rand is
-			// 0..Limit-1. When every weight is zero, Limit is 0 and Range returns 0, so the first
-			// entry is chosen.
+			// 0..Limit-1. When every weight is zero, Limit is 0 and Range returns 0, so the
+			// fallback after the loop picks an entry.
 			int rand = UnityEngine.Random.Range(0, Limit);
 
 			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
 				cashe += _BonusProperties[i].Percents;
-				// Because the test is >=, each entry wins every rand value up to and including its
-				// running total. Example: weights 20, 30 and 50 give Limit 100, and rand is 0..99.
-				// The first entry takes rand 0..20 (21 values), the second 21..50 (30 values) and
-				// the third 51..99 (49 values).
-				if (cashe >= rand)
+				// Each entry wins the rand values below its running total. Example: weights 20, 30
+				// and 50 give Limit 100, and rand is 0..99. The first entry takes rand 0..19, the
+				// second 20..49 and the third 50..99.
+				if (cashe > rand)
 				{
 					return _BonusProperties[i].BonusId;
 				}

@@ -117,10 +117,16 @@ public class DiamondItemView : MonoBehaviour
             {
                 // Negative once at least 120 seconds have passed since the stored ad time; only
                 // then, and with a loaded rewarded ad, is the video offered.
-                double num = (DateTime.Parse(PlayerData.FreeDiamondAdTime) - HelperUnits.GetUtcNow()).TotalSeconds + 120.0;
+                double num = (DateTime.Parse(PlayerData.FreeDiamondAdTime, System.Globalization.CultureInfo.InvariantCulture) - HelperUnits.GetUtcNow()).TotalSeconds + 120.0;
                 if (num <= 0.0 && Advertising.IsRewardedAdReady())
                 {
-                    GalvelioAdManager.instance.ShowRewardedAd("free", WatchAdsAddDiamonds);
+                    GalvelioAdManager.instance.ShowRewardedAd("free", () =>
+                    {
+                        // The watched ad starts the 120 s cooldown checked above.
+                        PlayerData.FreeDiamondAdTime = HelperUnits.GetUtcTimestampInvariant();
+                        PlayerData.SaveFreeDiamondAdTime();
+                        WatchAdsAddDiamonds();
+                    });
                 }
 
                 break;

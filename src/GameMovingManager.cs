@@ -70,7 +70,7 @@ public class GameMovingManager : Singleton<GameMovingManager>
 
 	private void OnChangedSpeedUp(object param)
 	{
-		bool isOn = (bool)param;
+		bool isOn = param is bool ? (bool)param : SpeedUpManager.InstanceAwake().IsEnableSpeedUp();
 		EvResetSpeed(isOn);
 	}
 

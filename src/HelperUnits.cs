@@ -342,10 +342,15 @@ public static class HelperUnits
 
     /// <summary>
     /// Blocks the caller. It makes up to five attempts on random servers at daytime port 13. Any
-    /// exception only moves on to the next attempt.
+    /// exception only moves on to the next attempt. With no network it returns the device's UTC
+    /// clock at once.
     /// </summary>
     public static DateTime GetNistTime()
 	{
+		if (Application.internetReachability == NetworkReachability.NotReachable)
+		{
+			return DateTime.UtcNow;
+		}
 		System.Random rnd = new System.Random(DateTime.Now.Millisecond);
 
 		//initiate requirement variables
@@ -413,7 +418,7 @@ public static class HelperUnits
 		}
 
         // if can't get time from net
-		if (dtResponse.ToString().Equals("01/01/1000 00:00:00") && retryCount < 5)
+		if (dtResponse == GetSentinelDate() && retryCount < 5)
 		{
             retryCount++;
             DebugLogger.Log("get web time error! + count=" + retryCount);

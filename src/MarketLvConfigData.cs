@@ -224,7 +224,7 @@ public class MarketLvConfigData : MonoBehaviour
         float mult = GetCrashMult(startLv);
         while (level >= startLv - 1)
         {
-            if (level < nextLv - 1)
+            if (level < nextLv - 1 || nextLv <= startLv)
             {
                 cost *= Mathf.Pow(mult, (float)(level - baseLv));
                 break;

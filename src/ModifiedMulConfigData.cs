@@ -47,10 +47,10 @@ public class ModifiedMulConfigData : MonoBehaviour {
 
 	public   static int  GetNextProductivityUp( int level )
 	{
-		// Returns the first key, in enumeration order, at or above the level; 10 when none is.
+		// Returns the first key, in enumeration order, above the level; 10 when none is.
 		foreach  (KeyValuePair<int , ModifiedMulEntry > keyValue in ModifiedMulConfigData.entries )
 		{
-			if (level <= keyValue.Key ) 
+			if (level < keyValue.Key ) 
 			{
 				return keyValue.Value.Lv;
 			}

@@ -57,11 +57,11 @@ public class OfflineManager : Singleton<OfflineManager>, IHudController
             return;
         }
         _isDoubleCoin = false;
-        DateTime timeLastLogin = DateTime.Parse(PlayerData.TimeOnline);
+        DateTime timeLastLogin = DateTime.Parse(PlayerData.TimeOnline, System.Globalization.CultureInfo.InvariantCulture);
 
         DateTime currentTime = HelperUnits.GetNistTime();
         double timeInSeconds = (currentTime - timeLastLogin).TotalSeconds;
-        if (currentTime.Equals("01/01/1000 00:00:00"))
+        if (currentTime.Equals(HelperUnits.GetSentinelDate()))
         {
             timeInSeconds = (float)0;
             Debug.Log("error current time!!!!");

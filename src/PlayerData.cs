@@ -529,7 +529,7 @@ public static class PlayerData
 	{
 			SaveSpeedUp(PrimarySpeedUp);
 			SaveSpeedUp(SecondarySpeedUp);
-		for (int i = 1; i < WorkMaxLayer; i++)
+		for (int i = 1; i <= WorkMaxLayer; i++)
 		{
 			SaveSpeedUp(PlayerData.SpeedUpByLayer[i]);
 		}

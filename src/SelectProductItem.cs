@@ -427,7 +427,7 @@ public partial class SelectProductItem : MonoBehaviour {
         BigNumber price = new BigNumber((double)currentItem.CraftPrice, currentItem.PriceExponent);
         PlayerData.Cash.SpendClampZero(price);
         PlayerData.SaveCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, null);
+        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, currentItem.ConveyorIndex);
 
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);

@@ -171,7 +171,7 @@ public class TransportLvConfigData : MonoBehaviour
 		// costs 100*2^4 = 1600; levels below 2 cost the base 100.
 		while (level >= num2 - 1)
 		{
-			if (level < num3 - 1)
+			if (level < num3 - 1 || num3 <= num2)
 			{
 				num *= Mathf.Pow(num5, level - num4);
 				break;

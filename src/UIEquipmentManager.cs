@@ -74,7 +74,7 @@ public class UIEquipmentManager : Singleton<UIEquipmentManager>
     {
         // Remaining seconds is the stored time minus now, plus the total duration. For example, if
         // the stored time was 30 s ago and the total is 300, 270 s remain.
-        double eM = (DateTime.Parse(PlayerData.MultiRewardCoins) - HelperUnits.GetUtcNow()).TotalSeconds + PlayerData.TotalMultiRewardTime;
+        double eM = (DateTime.Parse(PlayerData.MultiRewardCoins, System.Globalization.CultureInfo.InvariantCulture) - HelperUnits.GetUtcNow()).TotalSeconds + PlayerData.TotalMultiRewardTime;
         if (eM < 0d)
         {
             eM = 0d;

@@ -159,7 +159,7 @@ public class UIGameManager : Singleton<UIGameManager>
         }
         if (_TextDiamonds != null)
         {
-            _TextDiamonds.text = PlayerData.SuperCash.ToString();
+            _TextDiamonds.text = PlayerData.Diamonds.ToString();
         }
     }
 
@@ -508,18 +508,32 @@ public class UIGameManager : Singleton<UIGameManager>
         UpdateTextDiamonds(false);
     }
 
+    private void OnRefreshSuperCash(object data)
+    {
+        UpdateSuperCash();
+    }
+
+    private void OnRefreshCoins(object data)
+    {
+        UpdateTextCoins(false);
+    }
+
     private void RegisterEvents()
     {
         // Delegates are kept in fields so that UnregisterEvents removes the same instances that
         // were registered.
         _fOnRefreshCash = OnRefreshCash;
         _OnRefreshCoca = OnRefreshCoca;
-        _OnRefreshSuperCash = OnRefreshDiamonds;
+        _OnRefreshSuperCash = OnRefreshSuperCash;
+        _OnRefreshDiamonds = OnRefreshDiamonds;
+        _OnRefreshCoins = OnRefreshCoins;
         _fOnRefreshInteractUi = OnRefreshInteractUiEvent;
         _fOnRefreshLanguage = OnRefreshLanguage;
         EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
         EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
         EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
+        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
+        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
         EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
         EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
     }
@@ -529,6 +543,8 @@ public class UIGameManager : Singleton<UIGameManager>
         EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
         EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
         EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
+        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
+        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
         EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
         EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
     }
@@ -647,6 +663,10 @@ public class UIGameManager : Singleton<UIGameManager>
     private Action<object> _OnRefreshCoca;
 
     private Action<object> _OnRefreshSuperCash;
+
+    private Action<object> _OnRefreshDiamonds;
+
+    private Action<object> _OnRefreshCoins;
 
     private Action<object> _fOnRefreshInteractUi;
 

@@ -278,9 +278,9 @@ public class UIItemView : MonoBehaviour
 
         switch (_TypeCurrency)
         {
-            // Ads charge nothing and never raise the price.
+            // Ads cost a watched rewarded ad and never raise the price.
             case CurrencyCatalog.CurrencyKind.Ads:
-                SpawnBoxReward();
+                EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("shop", SpawnBoxReward);
                 break;
             case CurrencyCatalog.CurrencyKind.Cash:
                 if (!HelperUnits.IsLessThan(PlayerData.Coins, PlayerData.CoinsUnit, _Prices, _PricesExponent))
@@ -304,7 +304,8 @@ public class UIItemView : MonoBehaviour
                 }
                 break;
             case CurrencyCatalog.CurrencyKind.Diamonds:
-                if (PlayerData.Diamonds >= _Prices)
+                // A level missing from ItemDiamondPrices has the price -1: not for sale.
+                if (_Prices >= 0 && PlayerData.Diamonds >= _Prices)
                 {
                     // Diamond purchases never call IncreasePlayerLevel, so their price stays
                     // fixed.

@@ -97,9 +97,9 @@ public class UIMarketLvUpManager : MonoBehaviour
     private Button upgradeButton;
     private BigNumber _lvUpCash;
 
-    private void Start()
+    private void Awake()
     {
-        // RefreshView uses this cached button, so it must not run before Start.
+        // RefreshView uses this cached button; cached in Awake because EnableHud refreshes in the frame it activates the panel, before Start.
         upgradeButton = _TransformBtnUpgrade.GetComponent<Button>();
     }
 
@@ -207,7 +207,7 @@ public class UIMarketLvUpManager : MonoBehaviour
     public void BtnClose()
     {
         AnalyticsTracker.PlayPersistentSound(this, AudioDefinitions.SoundEvent.TapOnButton);
-        Singleton<WorkItemLvUpManager>.Instance.DisableWorkLvUpView();
+        Singleton<MarketLvUpManager>.Instance.DisableWorkLvUpView();
     }
 
     public void DisableHud()

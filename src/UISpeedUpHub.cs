@@ -98,7 +98,7 @@ public class UISpeedUpHub : MonoBehaviour
     private void OnDisable()
     {
         UnregisterSpeedUpListeners();
-        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, HandleRefreshLanguage);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, OnRefreshLanguage);
     }
 
     private void SetProcessTime(string timeText)

@@ -101,9 +101,9 @@ public class UITransportLvUpManager : MonoBehaviour
     private Button BtnUP;
     private BigNumber NeedGold;
     /// <summary>
-    /// RefreshView uses BtnUP, so the panel must not be refreshed before Start has run.
+    /// RefreshView uses BtnUP; cached in Awake because EnableHud refreshes in the frame it activates the panel, before Start.
     /// </summary>
-    void Start()
+    void Awake()
     {
         BtnUP = _TransformBtnUpgrade.GetComponent<Button>();
     }
@@ -243,7 +243,7 @@ public class UITransportLvUpManager : MonoBehaviour
     public void BtnClose()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
-        Singleton<WorkItemLvUpManager>.Instance.DisableWorkLvUpView();
+        Singleton<TransportLvUpManager>.Instance.DisableWorkLvUpView();
     }
 
     public void UpgradeCallBack()

@@ -452,7 +452,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void UnregisterEvents()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterialChanged);
+        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
 
     private void OnSetActiveUnlockItem(object CMEBGODHLLB)

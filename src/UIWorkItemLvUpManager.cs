@@ -162,7 +162,7 @@ public class UIWorkItemLvUpManager : MonoBehaviour
         refreshNumber();
 
         // The event name carries the layer and the reached level.
-        Analytics.LogEventWithParameter($"WorkItemLv_{_WorkItemLayer}_{_Lv}", "1");
+        Analytics.LogEventWithParameter($"WorkItemLv_{_WorkItemLayer}_{_CurLv}", "1");
 
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }

@@ -374,15 +374,16 @@ public class UIWorkItemView : MonoBehaviour
   	}
   	private void RemoveMessageListener()
   	{
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateWorkMaterial, OnChangeMaterialCount);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateWorkCash, OnChangeOutCash);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateWorkLv, OnChangeUpCompleteLv);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.ProcessMaterial, OnChangeUpExchangeCost);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.SelectProcessItem, OnRefreshSelectItem);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.AnimCash, OnUpCompleteLv);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.AnimNext, OnChangeNextUpperLayerAni);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateProductState, OnChangeProductState);
-    		EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, OnRefreshLanguage);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateWorkMaterial, OnUpdateMaterial);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateWorkCash, OnUpdateOutCash);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateWorkLv, OnChangeLevel);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.ProcessMaterial, OnProcessMaterial);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.SelectProcessItem, OnSelectProcessItem);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.AnimTransport, OnChangeUpperLayerAni);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.AnimCash, OnCashAnimation);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.AnimNext, OnNextMaterialAnimation);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateProductState, OnChangeSelectItem);
+    		EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, OnChangeUpdateLanguage);
   	}
   	public void UpdateOutCash(int layer)
   	{
@@ -436,7 +437,7 @@ public class UIWorkItemView : MonoBehaviour
     		{
       			return;
     		}
-    		int init = UnityEngine.Random.Range(0, _expendItemIdList.Count - 1);
+    		int init = UnityEngine.Random.Range(0, _expendItemIdList.Count);
     		Transform coinTrans = Instantiate(_TransformAnimation);
     		coinTrans.gameObject.GetComponent<Image>().sprite = Singleton<MainGameManager>.Instance.GetIcon(_expendItemIdList[init].X);
     		coinTrans.SetParent(_TransformAnimation.parent);
@@ -744,7 +745,6 @@ public class UIWorkItemView : MonoBehaviour
       			Singleton<ApplicationManager>.Instance.AlertNoAdsAvailable();
       			return;
     		}
-    		GalvelioAdManager.instance.ShowRewardedAd("speedup_work", AdCompletedForSpeedUp);
     		// Cooldown length is stored before the boost is granted. AdCompletedForSpeedUp then
     		// sets state 1, so the order is 90 s boosted, then 300 s of cooldown, then back to
     		// ready.
@@ -752,7 +752,7 @@ public class UIWorkItemView : MonoBehaviour
     		_workSpeedUpState.state = 2;
     		PlayerData.SpeedUpByLayer[_curLayer] = _workSpeedUpState;
     		PlayerData.SaveSpeedUp(_workSpeedUpState);
-    		AdCompletedForSpeedUp();
+    		GalvelioAdManager.instance.ShowRewardedAd("speedup_work", AdCompletedForSpeedUp);
   	}
   	public void StopProduct()
   	{
@@ -1030,7 +1030,7 @@ public class UIWorkItemView : MonoBehaviour
     		{
       			return;
     		}
-    		int index = UnityEngine.Random.Range(0, _expendItemIdList.Count - 1);
+    		int index = UnityEngine.Random.Range(0, _expendItemIdList.Count);
     		Transform itemTrans = Instantiate(_TransformAnimation);
     		itemTrans.gameObject.GetComponent<Image>().sprite = Singleton<MainGameManager>.Instance.GetIcon(_expendItemIdList[index].X);
     		itemTrans.SetParent(_TransformAnimation.parent);
@@ -1116,7 +1116,7 @@ public class UIWorkItemView : MonoBehaviour
     		if(_curLayer == PlayerData.WorkMaxLayer)
     		{
       			_isSellProcessItem = true;
-      			PlayerData.SaveWorkItemIsSale(_curLayer, 0);
+      			PlayerData.SaveWorkItemIsSale(0, _curLayer);
       			_TransformLeftOutBtn.gameObject.SetActive(false);
     		}
     		else

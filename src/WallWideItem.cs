@@ -387,21 +387,19 @@ public class WallWideItem : MonoBehaviour
 
         if (isStore)
         {
-            EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("speedup_store", AdCompletedForSpeedUpStore);
             PlayerData.PrimarySpeedUp.cdTime = 300;
             PlayerData.PrimarySpeedUp.state = (int)SpeedUpWorkState.SpeedUp_CD;
             PlayerData.SaveSpeedUp(PlayerData.PrimarySpeedUp);
 
 
-            AdCompletedForSpeedUpStore();
+            EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("speedup_store", AdCompletedForSpeedUpStore);
         }
         else
         {
-            EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("speedup_market", AdCompletedForSpeedUpMarket);
             PlayerData.SecondarySpeedUp.cdTime = 300;
             PlayerData.SecondarySpeedUp.state = (int)SpeedUpWorkState.SpeedUp_CD;
             PlayerData.SaveSpeedUp(PlayerData.SecondarySpeedUp);
-            AdCompletedForSpeedUpMarket();
+            EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("speedup_market", AdCompletedForSpeedUpMarket);
         }
 
     }
@@ -416,7 +414,7 @@ public class WallWideItem : MonoBehaviour
         var rawMaterials = TransportLvConfigData.GetRawMetarialList();
 
         var materialId = 10000;
-        int randomIndex = Random.Range(0, rawMaterials.Count - 1);
+        int randomIndex = Random.Range(0, rawMaterials.Count);
         int index = 0;
         // The chosen material is the entry at randomIndex in the collection's enumeration order.
         foreach (var key in rawMaterials)

@@ -287,9 +287,9 @@ public class WheelLuckyData : ScriptableObject
         for (int j = 0; j < _WheelLuckyProperties.Length; j++)
         {
             percent2 += _WheelLuckyProperties[j].Percent;
-            // The first slot whose running sum reaches the draw wins. With weights 50, 30, 20, a
-            // draw of 50 returns the first slot and a draw of 51 returns the second.
-            if (percent2 >= percent3)
+            // The first slot whose running sum passes the draw wins. With weights 50, 30, 20, a
+            // draw of 49 returns the first slot and a draw of 50 returns the second.
+            if (percent2 > percent3)
             {
                 return _WheelLuckyProperties[j].Id;
             }

@@ -238,7 +238,7 @@ public class WheelLuckyManager : Singleton<WheelLuckyManager>, IHudController
 
     public void RefreshTime()
     {
-        double totalSeconds = (HelperUnits.GetUtcNow() - DateTime.Parse(PlayerData.TimeSpin))
+        double totalSeconds = (HelperUnits.GetUtcNow() - DateTime.Parse(PlayerData.TimeSpin, System.Globalization.CultureInfo.InvariantCulture))
             .TotalSeconds;
         if (totalSeconds <= 0)
         {

@@ -1,0 +1,69 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The production line: stations produce, transporters carry, sellers sell (issue 8).</summary>
+public class ProductionTests
+{
+	[Fact]
+	public void StationsProduceSellersSellPassOnIsSkippedAndAllIsRestored()
+	{
+		// A player past the first taps on transporter, producer and seller (the tutorial's part).
+		GameHost.StartGame();
+		for (TutorialSteps.TutorialStep step = TutorialSteps.TutorialStep.InitialDialog; step <= TutorialSteps.TutorialStep.ClickSeller; step++)
+		{
+			PlayerData.SetTutorialDone(step, true);
+		}
+		GameHost.QuitAndRestart();
+		Engine.Run(60);
+
+		// Raw material was carried to station 1, its goods sold and the cash shown.
+		Assert.True(PlayerData.GetExpendMaterial(1, 0).Mantissa > 0);
+		BigNumber cash = new BigNumber(PlayerData.Cash.Mantissa, PlayerData.Cash.Exponent);
+		Assert.True(cash.Mantissa > 0);
+		Assert.Contains("_TextCash: " + cash, Screen());
+		Engine.Run(20);
+		Assert.True(PlayerData.Cash.IsGreaterThanSimple(cash));
+
+		// Station 2 is bought, so station 1 may pass its goods on; it is switched while it holds
+		// unsold cash and the seller is walking.
+		BigNumber price = WorkItemCostConfigData.GetUnlockCostCash(2);
+		RunUntil(() => PlayerData.Cash.IsGreaterOrEqualApprox(price));
+		Program.Execute("UIWorkItemView[1].BuyWorkByGold", TextWriter.Null);
+		Transform sellerBar = (Transform)SceneBinder.Get(Engine.FindActive<MarketWorkerMoving>()[0], "_TransformProgressBg");
+		RunUntil(() => PlayerData.GetWorkItemCash(1).Mantissa > 0 && !sellerBar.gameObject.activeSelf);
+		Program.Execute("UIWorkItemView[0].ChangeNextProcessItem", TextWriter.Null);
+		double unsold = PlayerData.GetWorkItemCash(1).Mantissa;
+		Engine.Run(40);
+		Assert.Equal(unsold, PlayerData.GetWorkItemCash(1).Mantissa);
+		Assert.Equal(1, PlayerData.GetWorkItemIsSale(1));
+
+		// The next start restores it all: cash, stations, the pass-on choice and station 1's stock.
+		BigNumber saved = new BigNumber(PlayerData.Cash.Mantissa, PlayerData.Cash.Exponent);
+		GameHost.QuitAndRestart();
+		Engine.Run(3);
+		Assert.Empty(Engine.Exceptions);
+		Assert.True(PlayerData.Cash.IsGreaterOrEqualApprox(saved));
+		Assert.Equal(2, PlayerData.WorkMaxLayer);
+		Assert.Equal(unsold, PlayerData.GetWorkItemCash(1).Mantissa);
+		UIWorkItemView station = Engine.FindActive<UIWorkItemView>()[0];
+		Assert.True(((Transform)SceneBinder.Get(station, "_TransformPnlLeft")).gameObject.activeSelf);
+		Assert.Equal(PlayerData.GetExpendMaterial(1, 0).ToString(), station._LabelExpendCount[0].text);
+	}
+
+	private static string Screen()
+	{
+		StringWriter screen = new StringWriter();
+		Program.Screen(screen);
+		return screen.ToString();
+	}
+
+	private static void RunUntil(System.Func<bool> done)
+	{
+		for (int frame = 0; frame < 30 * 300 && !done(); frame++)
+		{
+			Engine.Frame();
+		}
+		Assert.True(done());
+	}
+}

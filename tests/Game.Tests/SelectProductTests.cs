@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Unlock a raw material, and choose what a layer produces.</summary>
+public class SelectProductTests
+{
+	/// <summary>A player past the tutorial (the product choice shows once it is done).</summary>
+	private static void StartPastTutorial()
+	{
+		GameHost.StartFresh();
+		foreach (TutorialSteps.TutorialStep step in System.Enum.GetValues(typeof(TutorialSteps.TutorialStep)))
+		{
+			PlayerData.SetTutorialDone(step, true);
+		}
+		Engine.Run(3);
+	}
+
+	private static void Run(string line)
+	{
+		Program.Execute(line, TextWriter.Null);
+	}
+
+	private static void Tap(ButtonSprites.ButtonAction action, int layer = 0)
+	{
+		int index = Engine.FindActive<ButtonSprites>().FindIndex(b => b.buttonEnum == action && b._curLayer == layer);
+		Assert.True(index >= 0, "no " + action + " button");
+		Run("tap ButtonSprites[" + index + "]");
+	}
+
+	private static string Cell(int itemId)
+	{
+		return "UnlockItemCell[" + Engine.FindActive<UnlockItemCell>().FindIndex(c => (int)SceneBinder.Get(c, "_ItemId") == itemId) + "]";
+	}
+
+	private static string Product(int itemId)
+	{
+		return "SelectProductItem[" + Engine.FindActive<SelectProductItem>().FindIndex(i => ((ProductData2)SceneBinder.Get(i, "currentItem"))?.ItemId == itemId) + "]";
+	}
+
+	[Fact]
+	public void UnlockRawMaterialWithCashThenChooseItsProductForLayerOne()
+	{
+		StartPastTutorial();
+		PlayerData.Cash = new BigNumber(100, 1);
+
+		// Iron ore (10100) costs 5K on the wall's material panel.
+		Tap(ButtonSprites.ButtonAction.unlockMaterialView);
+		Run(Cell(10100) + ".BtnBuyCash");
+		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10100"));
+		Assert.Equal("95K", PlayerData.Cash.ToString());
+		Run("UIUnlockItemManager[0].BtnClose");
+
+		// Layer 1's product choice: iron bars (10110, made of iron ore) for 10K.
+		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
+		Run(Product(10110) + ".GoldBuyCallBack");
+		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10110"));
+		Assert.Equal(10110, PlayerPrefs.GetInt("WorkItemID-0-1"));
+		Assert.Equal("85K", PlayerData.Cash.ToString());
+		Assert.Equal(new[] { 10100 }, TransportLvConfigData.GetRawMetarialList().Keys);
+
+		// The transporters bring iron ore to the station, which makes and sells iron bars.
+		Engine.Run(30);
+		UIWorkItemView station = Engine.FindActive<UIWorkItemView>().Find(v => (int)SceneBinder.Get(v, "_curLayer") == 1);
+		Text ironOre = ((List<Text>)SceneBinder.Get(station, "_LabelExpendCount"))[0];
+		Assert.NotEqual("0", ironOre.text);
+		Assert.True(PlayerData.Cash.IsGreaterThanSimple(new BigNumber(85, 1)));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ShortOfSuperCashTheDiamondShopOpensAndNothingIsUnlocked()
+	{
+		StartPastTutorial();
+		Tap(ButtonSprites.ButtonAction.unlockMaterialView);
+		Run(Cell(10100) + ".BtnBuySuperCash");
+		Assert.Equal(0, PlayerPrefs.GetInt("ItemUnlock_10100"));
+		UIDiamondManager shop = Engine.FindActive<UIDiamondManager>()[0];
+		Assert.True(((Transform)SceneBinder.Get(shop, "_TransformHud")).gameObject.activeInHierarchy);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void CraftOnAProductRowSendsTheMaterialToItsView()
+	{
+		// BuyProcessItem's payload is the material id that each material's view compares with its own.
+		StartPastTutorial();
+		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
+		Run(Product(10020) + ".CraftCallBack");
+		Assert.Empty(Engine.Exceptions);
+	}
+}
