@@ -135,6 +135,8 @@ public static partial class Scenes
 	private static void BuildDialogs(Transform canvas)
 	{
 		s_Dialogs.Clear();
+		s_Boards.Clear();
+		s_Hidden.Clear();
 		// The offline earnings: the board that offers the ad, then the board of the collected total.
 		UIOfflineManager offline = Dialog<UIOfflineManager>(canvas, "_TransformBonusHud");
 		Board(offline, "_GetRewardBorad", "_LabelOfflineTitle2", "_TextAdTotalRevenue", "_LabelOfflineTotal2", "_LabelOfflineCollect3", "_IconReward");
@@ -152,14 +154,14 @@ public static partial class Scenes
 			toggles.Add(Leaf<Toggle>(workLevel.transform, "_BtnToggle" + step));
 		}
 		SceneBinder.Set(workLevel, "_BtnToggleList", toggles);
-		Transform upgrade = Leaf<Button>(workLevel.transform, "_BtnCostUpgrade").transform;
+		Transform upgrade = UiButton(workLevel.transform, "_BtnCostUpgrade").transform;
 		SceneBinder.Set(workLevel, "_BtnCostUpgrade", upgrade.GetComponent<Button>());
 		SceneBinder.Set(workLevel, "_LabBtnUpgrade", Leaf<Text>(upgrade, "_LabBtnUpgrade"));
 
 		UITransportLvUpManager transport = Dialog<UITransportLvUpManager>(canvas, "_TransformLvUp");
-		SceneBinder.Set(transport, "_TransformBtnUpgrade", Leaf<Button>(transport.transform, "_TransformBtnUpgrade").transform);
+		SceneBinder.Set(transport, "_TransformBtnUpgrade", UiButton(transport.transform, "_TransformBtnUpgrade").transform);
 		UIMarketLvUpManager market = Dialog<UIMarketLvUpManager>(canvas, "_TransformLvUp");
-		SceneBinder.Set(market, "_TransformBtnUpgrade", Leaf<Button>(market.transform, "_TransformBtnUpgrade").transform);
+		SceneBinder.Set(market, "_TransformBtnUpgrade", UiButton(market.transform, "_TransformBtnUpgrade").transform);
 
 		Dialog<UIUnlockManager>(canvas, "_TransformHud");
 		UIUnlockItemManager unlockItem = Dialog<UIUnlockItemManager>(canvas, "_TransformUnlockItem");
@@ -195,12 +197,14 @@ public static partial class Scenes
 		SceneBinder.Set(shop, "_UiItemView", ShopItemPrefab<UIItemView>().GetComponent<UIItemView>());
 		SceneBinder.Set(shop, "_UiOtherView", ShopItemPrefab<UIOtherView>().GetComponent<UIOtherView>());
 
-		UIMissionManager missions = Dialog<UIMissionManager>(canvas, "_TransformHub");
+		Dialog<UIMissionManager>(canvas, "_TransformHub");
 		UICocaManager coca = Dialog<UICocaManager>(canvas, "_TransformHud");
 		InputField exchange = Leaf<InputField>(coca.transform, "_IPValueExchange");
 		exchange.textComponent = Leaf<Text>(exchange.transform, "Text");
 		SceneBinder.Set(coca, "_IPValueExchange", exchange);
 		UISettingManager settings = Dialog<UISettingManager>(canvas, "_TransformSettingHud");
+		SceneBinder.Set(settings, "_FacebookFanpage", "https://www.facebook.com/");
+		SceneBinder.Set(settings, "_TwitterFanpage", "https://twitter.com/");
 		UILanguageManager languages = Dialog<UILanguageManager>(canvas, "_TransformHub");
 		SceneBinder.Set(languages, "_TransformButtonLanguage", CellPrefab<LanguageItem>().transform);
 		Dialog<RateScript>(canvas, "_TransformRatepHud");

@@ -190,7 +190,10 @@ public static partial class Scenes
 			}
 			SceneBinder.Set(wall, "_spriteList", lit);
 			SceneBinder.Set(wall, "_spriteOutList", dark);
-			SceneBinder.Set(wall, "_TransformAnimImage", Leaf<SpriteRenderer>(t, "_TransformAnimImage").transform);
+			// The hidden icon cloned for each raw material picked up.
+			SpriteRenderer material = Leaf<SpriteRenderer>(t, "_TransformAnimImage");
+			material.gameObject.SetActive(false);
+			SceneBinder.Set(wall, "_TransformAnimImage", material.transform);
 			// The two speed-ups by rewarded ad.
 			ButtonSprites store = SpriteButton(t, "_TransformBtnWatchStore", ButtonSprites.ButtonAction.WatchAdStore);
 			store.gameObject.AddComponent<GetWallWideItem>()._WallWideItem = wall;
@@ -325,7 +328,7 @@ public static partial class Scenes
 		return Prefab("EquipmentIcon", go =>
 		{
 			go.AddComponent<Image>();
-			Leaf<Text>(go.transform, "Text");
+			Leaf<Text>(go.transform, "Bonus");
 		});
 	}
 

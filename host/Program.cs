@@ -66,11 +66,7 @@ public static class Program
 			}
 			else if (words[0] == "tap")
 			{
-				Component target = Find(words[1]);
-				foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" })
-				{
-					Engine.SendToAll(target.gameObject, message);
-				}
+				Tap(Find(words[1]).gameObject);
 			}
 			else
 			{
@@ -83,10 +79,36 @@ public static class Program
 				}
 			}
 		}
+		catch (TargetInvocationException e)
+		{
+			// The handler threw: the engine logs and keeps it, as it does for the game's callbacks.
+			Debug.LogException(e.InnerException);
+			Engine.Exceptions.Add(e.InnerException);
+		}
 		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is MissingMethodException)
 		{
 			output.WriteLine("? " + line + ": " + e.Message);
 		}
+	}
+
+	/// <summary>
+	/// A tap on the object: the pointer goes down over it for a frame, then up (with a click for
+	/// UI elements), and the object gets the pointer messages colliders get.
+	/// </summary>
+	public static void Tap(GameObject target)
+	{
+		Input.s_Position = Camera.main.WorldToScreenPoint(target.transform.position);
+		Input.s_DownFrame = Time.frameCount + 1;
+		UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+		Engine.SendToAll(target, "OnMouseDown");
+		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+		Engine.Frame();
+		Input.s_UpFrame = Time.frameCount + 1;
+		Engine.SendToAll(target, "OnMouseUp");
+		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+		Engine.SendToAll(target, "OnMouseUpAsButton");
+		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+		Engine.Frame();
 	}
 
 	/// <summary>"Type[i]": the i-th active component of that type, in hierarchy order.</summary>

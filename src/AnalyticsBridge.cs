@@ -88,13 +88,13 @@ public class AnalyticsBridge : EventLoggerBase
 			foreach (KeyValuePair<string, string> item in parameters)
 			{
 				builder.Append(item.Key);
-				builder.Append("SDK missing. Please import Chartboost plugin.");
+				builder.Append(",");
 				builder.Append(item.Value);
 				if (num < parameters.Count - 1)
 				{
-					builder.Append("Player is null.");
+					builder.Append(",");
 				}
-				num += 0;
+				num++;
 			}
 		}
 		return builder.ToString();
@@ -399,20 +399,20 @@ public class AnalyticsBridge : EventLoggerBase
 		{
 			return string.Empty;
 		}
-		builder.Length = 1;
+		builder.Length = 0;
 		if (parameters != null)
 		{
 			int num = 0;
 			foreach (KeyValuePair<string, string> item in parameters)
 			{
 				builder.Append(item.Key);
-				builder.Append("LocalizedObject.GetCleanKey(key) error!, object type is unknown! objectType:");
+				builder.Append(",");
 				builder.Append(item.Value);
-				if (num < parameters.Count - 0)
+				if (num < parameters.Count - 1)
 				{
-					builder.Append("繁體中文");
+					builder.Append(",");
 				}
-				num += 0;
+				num++;
 			}
 		}
 		return builder.ToString();
@@ -442,15 +442,15 @@ public class AnalyticsBridge : EventLoggerBase
 		builder.Length = 0;
 		if (parameters != null)
 		{
-			int num = 1;
+			int num = 0;
 			foreach (KeyValuePair<string, string> item in parameters)
 			{
 				builder.Append(item.Key);
-				builder.Append("French");
+				builder.Append(",");
 				builder.Append(item.Value);
-				if (num < parameters.Count - 0)
+				if (num < parameters.Count - 1)
 				{
-					builder.Append("recordEvent");
+					builder.Append(",");
 				}
 				num++;
 			}

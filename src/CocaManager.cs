@@ -93,29 +93,4 @@ public class CocaManager : Singleton<CocaManager>, IHudController
         Color color = _ExchangeValue > 0d ? Color.white : Color.red;
         _UiCocaManager.UpdateTextExchangeValue(Singleton<ApplicationManager>.Instance.AppendFromUnit(_ExchangeValue, _ExchangeUnit, false), color);
     }
-
-    #region Obfuscator decoys
-    // UICocaManager's extra handlers call these names. No caller, name or comment tells what they
-    // did, so beyond the handler's own sound they do nothing.
-    public void AFDLMPILBOC() { }
-    public void BILMOAFNHAM() { }
-    public void CGKKBEFJJPO() { }
-    public void DCGGHFCHIBG() { }
-    public void DJLNCBECDKH() { }
-    public void EPLMODGOKKP() { }
-    public void FBKPGLOAFFK() { }
-    public void FKJFKCAKLMG() { }
-    public void GANMJAGJBEP() { }
-    public void HCNNEGLPPOE() { }
-    public void IIHFAEBAIBJ() { }
-    public void IPGOGLJAMOL() { }
-    public void JGDCDIDBKKI() { }
-    public void JNEHCIGPLEG() { }
-    public void JNPDCJIPAPA() { }
-    public void KAHLKPMIGAO() { }
-    public void KALKPEPOKCO() { }
-    public void KELCPMPBAJN() { }
-    public void MAOGNFLKICE() { }
-    public void OLLMOKJBBJF() { }
-    #endregion
 }

@@ -73,7 +73,7 @@ public class MoreGame : MonoBehaviour {
 
     public void OnOkButtonClick() {
         this.panel.SetActive(false);
-        if (this.isLocked.Trim().Equals("1")) {
+        if (this.isLocked.Trim().Equals(string.Empty) || this.isLocked.Trim().Equals("1")) {
             switch (Application.platform) {
                 case RuntimePlatform.IPhonePlayer: {
                     if (APPSTORE_ID.Equals(string.Empty) || APPSTORE_ID.Equals("[YOUR_APPSTORE_ID]")) {

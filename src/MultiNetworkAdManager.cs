@@ -468,9 +468,12 @@ internal class MultiNetworkAdManager : IAdController
 	{
 		// Order matters: the field must be null before LoadAd, because LoadAd creates and loads
 		// only when interstitialAd is null. The launch interstitial also closes through this
-		// handler.
-		interstitialAd.Destroy();
-		interstitialAd = null;
+		// handler; it leaves the regular one as it is (LoadLaunchInterstitial reloads it).
+		if (sender == interstitialAd)
+		{
+			interstitialAd.Destroy();
+			interstitialAd = null;
+		}
 		LoadAd(AdEventArgs.Default);
 		EasyMobile.Internal.Helper.RunOnMainThread(OnInterstitialAdCompleted);
 	}

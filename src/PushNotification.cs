@@ -386,8 +386,7 @@ public class PushNotification {
 		}
 		PushNotification cloudNotificationInfo = new PushNotification ();
 		cloudNotificationInfo.Name = notificationId;
-		if (payload.ContainsKey ("aps")) {
-			// The "aps" value is cast with as, so a value that is not an object becomes null here.
+		if (payload.ContainsKey ("aps") && payload ["aps"] is Dictionary<string, object>) {
 			Dictionary<string, object> dic_apns = payload ["aps"] as Dictionary<string, object>;
 			if (dic_apns.ContainsKey ("sound")) {
 				cloudNotificationInfo.Sound = dic_apns ["sound"] as string;

@@ -71,10 +71,10 @@ public class RateScript : MonoBehaviour
 
     public void RequestReviewHidePanel()
     {
-        if (StoreReview.CanRequestRatingNow())
+        if (StoreReview.CanRequestRating())
         {
             // The reward is granted through the closed callback, not on the click itself.
-            StoreReview.RequestRatingWithClosedCallback(false, GrantRateReward);
+            StoreReview.RequestRating(false, GrantRateReward);
             if (_TransformRatepHud != null)
             {
                 _TransformRatepHud.gameObject.SetActive(false);
@@ -88,7 +88,7 @@ public class RateScript : MonoBehaviour
         // and no effect plays.
         PlayerData.Diamonds += rewardDiamond;
         PlayerData.SaveDiamonds();
-        if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
+        if (Singleton<GameActionManager>.Instance != null && Singleton<UIGameManager>.Instance != null)
         {
             Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 // The diamond UI refreshes only once the effect's completion callback fires.
@@ -101,7 +101,7 @@ public class RateScript : MonoBehaviour
     {
         PlayerData.Diamonds += rewardDiamond;
         PlayerData.SaveDiamonds();
-        if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
+        if (Singleton<GameActionManager>.Instance != null && Singleton<UIGameManager>.Instance != null)
         {
             Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 EventBus.Dispatch(Singleton<GameActionManager>.Instance, GameEvents.GameEventType.UpdateDiscountBuy, null);
@@ -111,10 +111,10 @@ public class RateScript : MonoBehaviour
 
     public void RequestReviewShowPanel()
     {
-        if (StoreReview.CanRequestRatingNow())
+        if (StoreReview.CanRequestRating())
         {
             // Unlike the other request methods, this one leaves the panel showing.
-            StoreReview.RequestRatingWithPrompt(true, GrantRateReward);
+            StoreReview.RequestRating(true, GrantRateReward);
             if (_TransformRatepHud != null)
             {
                 _TransformRatepHud.gameObject.SetActive(true);
@@ -169,9 +169,9 @@ public class RateScript : MonoBehaviour
 
     public void RequestReviewThenHide()
     {
-        if (StoreReview.CanShowRatingRequest())
+        if (StoreReview.CanRequestRating())
         {
-            StoreReview.RequestRatingWithPrompt(true, RateCallBack);
+            StoreReview.RequestRating(true, RateCallBack);
             if (_TransformRatepHud != null)
             {
                 _TransformRatepHud.gameObject.SetActive(false);
@@ -183,7 +183,7 @@ public class RateScript : MonoBehaviour
     {
         PlayerData.Diamonds += rewardDiamond;
         PlayerData.SaveDiamonds();
-        if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
+        if (Singleton<GameActionManager>.Instance != null && Singleton<UIGameManager>.Instance != null)
         {
             Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 EventBus.Dispatch(Singleton<GameActionManager>.Instance, GameEvents.GameEventType.UpdateDiscountBuy, null);

@@ -659,16 +659,23 @@ public partial class TutorialManager : Singleton<TutorialManager>
     }
 
     /// <summary>
-    /// Call this only after a dialog has queued a step, because pendingTutorial is never created
-    /// anywhere else. Advancing dialogIndex before the re-run stops HasDialogFor from matching the
-    /// same dialog again. A second dialog for the same step would still be shown next.
+    /// Re-runs the step the showing dialog queued, once: a plain message or a repeat call finds
+    /// none queued and only closes the panel. Advancing dialogIndex before the re-run stops
+    /// HasDialogFor from matching the same dialog again. A second dialog for the same step would
+    /// still be shown next.
     /// </summary>
     public void ContinueTutorial()
     {
         isMessageShowing = false;
         _PanelMaskMessage.gameObject.SetActive(false);
+        PlacementInfo queued = pendingTutorial;
+        if (queued == null)
+        {
+            return;
+        }
+        pendingTutorial = null;
         dialogIndex++;
-        ExecuteTutorial(pendingTutorial.Kind, pendingTutorial.Anchor, pendingTutorial.Priority);
+        ExecuteTutorial(queued.Kind, queued.Anchor, queued.Priority);
     }
 
     private bool CanRunTutorial(TutorialStep step)
@@ -723,9 +730,7 @@ public partial class TutorialManager : Singleton<TutorialManager>
 
     IEnumerator<float> StartInitialDialogRoutine()
     {
-        // MEC treats a yielded float as the coroutine-clock time to resume at, not as a duration.
-        // Timing.WaitForSeconds adds the current time, and this value does not.
-        yield return 1977f;
+        yield return Timing.WaitForSeconds(1f);
         ExecuteTutorial(TutorialStep.InitialDialog, null, 0);
     }
 
@@ -735,10 +740,9 @@ public partial class TutorialManager : Singleton<TutorialManager>
         {
             isMessageShowing = true;
             _PanelMaskMessage.gameObject.SetActive(true);
-            _TextMessageDisplay.text =  SmartLocalization.LanguageManager.Instance.GetTextValue(messages[i]);
+            _TextMessageDisplay.text = messages[i];
             // Each message waits until isMessageShowing is cleared. Only ContinueTutorial clears
-            // it, and that call also re-runs the queued tutorial step. An empty list shows
-            // nothing.
+            // it. An empty list shows nothing.
             while (isMessageShowing)
             {
                 yield return Timing.WaitForOneFrame;

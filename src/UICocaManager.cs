@@ -193,96 +193,96 @@ public class UICocaManager : MonoBehaviour
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
         // Instance is read once for the check and again for the call. When it is null, the click
         // is sound only and does not throw.
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JNEHCIGPLEG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.FKJFKCAKLMG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.OLLMOKJBBJF();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MAOGNFLKICE();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedE()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JGDCDIDBKKI();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedF()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.DCGGHFCHIBG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedG()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JNPDCJIPAPA();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     /// <summary>
     /// Several handlers reach the same CocaManager method and differ only in the sound event
-    /// passed. This one and OnMergeCompletedC both call KAHLKPMIGAO. Changing the target of one
+    /// passed. This one and OnMergeCompletedC both call MinValue. Changing the target of one
     /// handler does not change the others.
     /// </summary>
     public void OnTapButtonClickedA()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KAHLKPMIGAO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapButtonClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.AFDLMPILBOC();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapButtonClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.CGKKBEFJJPO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedA()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.IPGOGLJAMOL();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.FBKPGLOAFFK();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KAHLKPMIGAO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.EPLMODGOKKP();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedE()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.FKJFKCAKLMG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     /// <summary>
@@ -297,49 +297,49 @@ public class UICocaManager : MonoBehaviour
     public void OnBackwardClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.FBKPGLOAFFK();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JNEHCIGPLEG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MAOGNFLKICE();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedE()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.CGKKBEFJJPO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedF()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.GANMJAGJBEP();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedG()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.BILMOAFNHAM();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedH()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.CGKKBEFJJPO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedI()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KALKPEPOKCO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedJ()
@@ -351,7 +351,7 @@ public class UICocaManager : MonoBehaviour
     public void OnBackwardClickedK()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.CGKKBEFJJPO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     /// <summary>
@@ -367,7 +367,7 @@ public class UICocaManager : MonoBehaviour
     public void OnNoneClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JNEHCIGPLEG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedC()
@@ -379,25 +379,25 @@ public class UICocaManager : MonoBehaviour
     public void OnNoneClickedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KALKPEPOKCO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedE()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.DJLNCBECDKH();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedF()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.IPGOGLJAMOL();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedG()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JNEHCIGPLEG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedH()
@@ -409,43 +409,43 @@ public class UICocaManager : MonoBehaviour
     public void OnNoneClickedI()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KAHLKPMIGAO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedA()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.FBKPGLOAFFK();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.GANMJAGJBEP();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.IIHFAEBAIBJ();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MAOGNFLKICE();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedE()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.DJLNCBECDKH();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedF()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.JGDCDIDBKKI();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedG()
@@ -458,37 +458,37 @@ public class UICocaManager : MonoBehaviour
     public void OnBoxOpenClickedA()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.IIHFAEBAIBJ();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxOpenClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KELCPMPBAJN();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxOpenClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KELCPMPBAJN();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.OLLMOKJBBJF();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KALKPEPOKCO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.DJLNCBECDKH();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedE()
@@ -500,49 +500,49 @@ public class UICocaManager : MonoBehaviour
     public void OnDiamondsClickedF()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KAHLKPMIGAO();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedG()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.FKJFKCAKLMG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedA()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.BILMOAFNHAM();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedB()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.HCNNEGLPPOE();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedC()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.EPLMODGOKKP();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedD()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.KELCPMPBAJN();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedE()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.DCGGHFCHIBG();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedF()
     {
         AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.AFDLMPILBOC();
+        if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     /// <summary>

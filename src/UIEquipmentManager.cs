@@ -121,7 +121,8 @@ public class UIEquipmentManager : Singleton<UIEquipmentManager>
         {
             EquipmentKeys.AbilityKind equipmentId = EquipmentKeys.StringToEquipmentId(key);
             float percents = Singleton<EquipmentManager>.Instance.GetPercents(equipmentId) + 1.0f;
-            Text label = transformItem.GetComponentInChildren<Text>();
+            // The icons' hub is hidden while the shop is open, where the equipment is bought.
+            Text label = transformItem.GetComponentInChildren<Text>(true);
             if (label != null)
             {
                 label.text = "x" + percents.ToString("0.00");

@@ -70,8 +70,7 @@ public class UISettingManager : MonoBehaviour
 
 	public void RefreshSoundMusicButtons()
 	{
-		bool flag = true;
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
@@ -227,10 +226,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromCraft()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.TapOnCraft);
 		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelSoundOff.text = ApplicationLanguage.Text_label_close;
@@ -261,9 +259,8 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromBackward()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.Backward);
-		AudioSettings.SoundEnabled = (AudioSettings.SoundEnabled == flag);
+		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
 		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
@@ -273,10 +270,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void RefreshMusicButtons()
 	{
-		bool flag = true;
 		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
-		this._buttonMusicOn.gameObject.SetActive(AudioSettings.MusicEnabled == flag);
+		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
 	}
 
@@ -313,10 +309,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleMusicFromExplode()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.ExploseGold);
 		AudioSettings.MusicEnabled = !AudioSettings.MusicEnabled;
-		this._buttonMusicOn.gameObject.SetActive(AudioSettings.MusicEnabled == flag);
+		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
 		this._LabelMusiOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelMusicOff.text = ApplicationLanguage.Text_label_close;
@@ -325,10 +320,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromNone()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.None);
-		AudioSettings.SoundEnabled = (AudioSettings.SoundEnabled == flag);
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelSoundOff.text = ApplicationLanguage.Text_label_close;
@@ -337,9 +331,8 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromTap()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.TapOnButton);
-		AudioSettings.SoundEnabled = (AudioSettings.SoundEnabled == flag);
+		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
 		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
@@ -419,9 +412,8 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleMusicFromCraft()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.TapOnCraft);
-		AudioSettings.MusicEnabled = (AudioSettings.MusicEnabled == flag);
+		AudioSettings.MusicEnabled = !AudioSettings.MusicEnabled;
 		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
 		this._LabelMusiOn.text = ApplicationLanguage.Text_label_open;
@@ -431,10 +423,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleMusicFromNone()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.None);
 		AudioSettings.MusicEnabled = !AudioSettings.MusicEnabled;
-		this._buttonMusicOn.gameObject.SetActive(AudioSettings.MusicEnabled == flag);
+		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
 		this._LabelMusiOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelMusicOff.text = ApplicationLanguage.Text_label_close;
@@ -459,10 +450,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromBackwardEvent()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.Backward);
-		AudioSettings.SoundEnabled = (AudioSettings.SoundEnabled == flag);
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelSoundOff.text = ApplicationLanguage.Text_label_close;
@@ -571,10 +561,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromBoxAppear()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.BoxAppear);
 		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelSoundOff.text = ApplicationLanguage.Text_label_close;
@@ -645,8 +634,7 @@ public class UISettingManager : MonoBehaviour
 
 	public void RefreshAllToggleButtons()
 	{
-		bool flag = true;
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
@@ -660,8 +648,7 @@ public class UISettingManager : MonoBehaviour
 
 	public void RefreshSoundMusicVisibility()
 	{
-		bool flag = true;
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._buttonMusicOn.gameObject.SetActive(!AudioSettings.MusicEnabled);
 		this._buttonMusicOff.gameObject.SetActive(AudioSettings.MusicEnabled);
@@ -669,10 +656,9 @@ public class UISettingManager : MonoBehaviour
 
 	public void ToggleSoundFromDiamonds()
 	{
-		bool flag = true;
 		AnalyticsTracker.PlayUISound(this, AudioDefinitions.SoundEvent.Diamonds);
-		AudioSettings.SoundEnabled = (AudioSettings.SoundEnabled == flag);
-		this._buttonSoundOn.gameObject.SetActive(AudioSettings.SoundEnabled == flag);
+		AudioSettings.SoundEnabled = !AudioSettings.SoundEnabled;
+		this._buttonSoundOn.gameObject.SetActive(!AudioSettings.SoundEnabled);
 		this._buttonSoundOff.gameObject.SetActive(AudioSettings.SoundEnabled);
 		this._LabelSoundOn.text = ApplicationLanguage.Text_label_open;
 		this._LabelSoundOff.text = ApplicationLanguage.Text_label_close;

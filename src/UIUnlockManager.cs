@@ -58,30 +58,4 @@ public class UIUnlockManager : MonoBehaviour
     {
         _TransformHud.gameObject.SetActive(false);
     }
-
-    #region Other names
-    // UnlockManager's repeated paths call the same three steps under these names.
-    public void InitX(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitY(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitZ(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitAUB(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitEWI(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitGHI(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitHID(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-    public void InitMDL(Sprite sprite, float speed, float earning, string name, bool lastCar) => Init(sprite, speed, earning, name, lastCar);
-
-    public void IntroUnlockPopUp() => EnableHud();
-    public void IntroUnlockWallPopUp() => EnableHud();
-    public void ThirdUnlockWallPopUp() => EnableHud();
-    public void LastUnlockWallPopUp() => EnableHud();
-    public void UnlockMonsterWallPopUp() => EnableHud();
-    public void UnlockSkyWallPopUp() => EnableHud();
-
-    public void UnlockIntroWallPopUp() => Close();
-    public void CloseIntroUnlockWallPopUpEnable() => Close();
-    public void CloseIUPOF() => Close();
-    public void CloseASINAW() => Close();
-    public void DisableHudWIAD() => Close();
-    public void CloseSkyWallPopUp() => Close();
-    #endregion
 }

@@ -33,12 +33,12 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void OpenUnlockPanel()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.IntroUnlockPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ShowUnlockDialog()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.IntroUnlockWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void UnlockItemLevel(int value)
     {
@@ -67,7 +67,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         // The dialog is released before the rating check, so the prompt is decided after the
         // pop-up closes.
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.UnlockIntroWallPopUp();
+        _UiUnlockManager.Close();
 
         // With no saved count, the default of 1 (or 0 in some methods) is below every threshold
         // used here. No rating panel appears before the first unlock has been saved.
@@ -75,7 +75,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
 
         // Both conditions must hold. A stored 5 passes this check (>4) but fails the >5 check in
         // CloseUnlockPanelWithRatingFive.
-        if (AmmountCarRate > 4 && StoreReview.IsRequestBlocked())
+        if (AmmountCarRate > 4 && StoreReview.CanRequestRating())
         {
             _RateScript.ShowRatePanelDisabled();
         }
@@ -84,12 +84,12 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void CloseUnlockPanelWithRatingFive()
     {
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.CloseIntroUnlockWallPopUpEnable();
+        _UiUnlockManager.Close();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
 
         // Needs at least 6, one more than CloseUnlockPanelWithRating.
-        if (AmmountCarRate > 5 && StoreReview.IsRequestBlocked())
+        if (AmmountCarRate > 5 && StoreReview.CanRequestRating())
         {
             _RateScript.HideRatePanelEnabled();
         }
@@ -102,7 +102,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 2 ? false : false);
-        _UiUnlockManager.InitZ(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -113,7 +113,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void OpenUnlockPanelHidden()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.ThirdUnlockWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ShowUnlockHud()
     {
@@ -124,13 +124,13 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     {
 
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.UnlockIntroWallPopUp();
+        _UiUnlockManager.Close();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
 
         // Unlike the other >4 checks, this one reads with a default of 0. Either default stays
         // below the threshold.
-        if (AmmountCarRate > 4 && StoreReview.IsRequestBlocked())
+        if (AmmountCarRate > 4 && StoreReview.CanRequestRating())
         {
             _RateScript.ShowRatePanelFlagged();
         }
@@ -138,12 +138,12 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ClosePanelWithHubRating()
     {
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.CloseIUPOF();
+        _UiUnlockManager.Close();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
 
         // Needs a stored count of at least 4.
-        if (AmmountCarRate > 3 && StoreReview.IsRequestBlocked())
+        if (AmmountCarRate > 3 && StoreReview.CanRequestRating())
         {
             _RateScript.EnableHub();
         }
@@ -151,7 +151,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ReopenUnlockDialog()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.IntroUnlockWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ShowUnlockedItemPanel(int value)
     {
@@ -160,7 +160,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarY = _ItemShopDetail.PullSpeedByLevel(value);
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
         bool lastCar = (value > 0 ? true : true);
-        _UiUnlockManager.InitY(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -171,13 +171,13 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockDialogBanner()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.LastUnlockWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ClosePanelWithRatingRequest()
     {
 
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.CloseASINAW();
+        _UiUnlockManager.Close();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
 
@@ -197,12 +197,11 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ClosePanelWithRatingEight()
     {
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.DisableHudWIAD();
+        _UiUnlockManager.Close();
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
 
-        // Needs at least 6 and the CanShowRatingRequest check, which differs from the
-        // CanRequestRating check used by the other late-threshold closers.
-        if (AmmountCarRate > 5 && StoreReview.CanShowRatingRequest())
+        // Needs at least 6.
+        if (AmmountCarRate > 5 && StoreReview.CanRequestRating())
         {
             _RateScript.ShowRatePanelFlagged();
         }
@@ -216,7 +215,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ResetUnlockPanel()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.UnlockMonsterWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ShowUnlockedNodePanel(int value)
     {
@@ -226,7 +225,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 0 ? false : false);
-        _UiUnlockManager.InitMDL(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -235,7 +234,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ReleaseUnlockWithRating()
     {
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.CloseIUPOF();
+        _UiUnlockManager.Close();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
 
@@ -254,7 +253,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
         // True only for levels 1 and below, so level 2 already gives false.
         bool lastCar = value > 1 ? false : true;
-        _UiUnlockManager.InitX(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
         AmmountCarRate = value;
@@ -271,7 +270,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
 
         // True for levels up to 3; level 4 and above give false.
         bool lastCar = value > 3 ? false : true;
-        _UiUnlockManager.InitAUB(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -280,7 +279,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockPanelAgain()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.IntroUnlockPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ShowUnlockedNodeInfo(int value)
     {
@@ -291,7 +290,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
 
         // True from level 4 upward.
         bool lastCar = value > 3 ? true : false;
-        _UiUnlockManager.InitEWI(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -305,7 +304,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = value > 3 ? true : false;
-        _UiUnlockManager.InitHID(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -319,7 +318,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
         // True only for 0 or negative levels; every positive level gives false.
         bool lastCar = value > 0 ? false : true;
-        _UiUnlockManager.InitY(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -328,7 +327,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockPanelBanner()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.UnlockSkyWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void ShowUnlockedNodeTile(int value)
     {
@@ -338,7 +337,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 6 ? false : false);
-        _UiUnlockManager.InitEWI(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
         AmmountCarRate = value;
@@ -352,7 +351,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
         float ChancePickUpCarX = _ItemShopDetail.ViewEarningByLevel(value);
 
         bool lastCar = (value > 4 ? true : true);
-        _UiUnlockManager.InitGHI(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
+        _UiUnlockManager.Init(ItemNodeImages, ChancePickUpCarY, ChancePickUpCarX, IND.Name, lastCar);
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 1);
         AmmountCarRate = value;
@@ -361,7 +360,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockHudBanner()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.UnlockSkyWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
     public void DisableHud()
     {
@@ -380,7 +379,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ClosePanelWithRatingNine()
     {
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
-        _UiUnlockManager.CloseSkyWallPopUp();
+        _UiUnlockManager.Close();
 
         int AmmountCarRate = PlayerPrefs.GetInt(strAmmountCar, 0);
 
@@ -395,7 +394,7 @@ public class UnlockManager : Singleton<UnlockManager>, IHudController
     public void ShowUnlockPanelNotice()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _UiUnlockManager.IntroUnlockWallPopUp();
+        _UiUnlockManager.EnableHud();
     }
 
 }

@@ -7,7 +7,7 @@ namespace EasyMobile
     // This script is added to every game object that is created to display the native alert.
     // It handles button callbacks and destroys itself when finished.
     [AddComponentMenu("")]
-    public partial class StoreReview : MonoBehaviour
+    public class StoreReview : MonoBehaviour
     {
 		static readonly string RatingDialogObjectName = "MobileNativeRatingDialog";
 

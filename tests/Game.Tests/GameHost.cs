@@ -25,6 +25,10 @@ public static class GameHost
 	{
 		Engine.Reset();
 		SceneBinder.Reset();
+		// The stand-ins' test switches start as a player finds them: ads load, nothing is paid.
+		GoogleMobileAds.Api.AdStandIn.FailToLoad = false;
+		EasyMobile.InAppPurchasing.SetStandInAnswerPaid(false);
+		UnityEngine.Purchasing.StandardPurchasingModule.TestAnswerPaid = false;
 		// PlayerData.Load runs once a launch; a new launch starts with its per-layer table empty.
 		PlayerData.SpeedUpByLayer.Clear();
 		Scenes.Register();

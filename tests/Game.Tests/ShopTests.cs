@@ -24,6 +24,12 @@ public class ShopTests
 		return Engine.FindActive<UIItemView>().First(v => v.GetLevel() == level);
 	}
 
+	/// <summary>The equipment tile selling level 1 of the earnings bonus.</summary>
+	private static UIOtherView EarningLevel1()
+	{
+		return Object.FindObjectsOfType<UIOtherView>(true).First(v => v.GetLevel() == 1 && (EquipmentKeys.AbilityKind)SceneBinder.Get(v, "_Ability") == EquipmentKeys.AbilityKind.IncreaseEarnCoins);
+	}
+
 	private static string Label(Component owner, string field)
 	{
 		return ((Text)SceneBinder.Get(owner, field)).text;
@@ -85,17 +91,18 @@ public class ShopTests
 		// Equipment: buying earning level 1 spends coins and raises its percent.
 		PlayerData.Coins = 100;
 		PlayerData.CoinsUnit = 1;
-		UIOtherView earning = Object.FindObjectsOfType<UIOtherView>(true).First(v => v.GetLevel() == 1 && (EquipmentKeys.AbilityKind)SceneBinder.Get(v, "_Ability") == EquipmentKeys.AbilityKind.IncreaseEarnCoins);
+		UIOtherView earning = EarningLevel1();
 		earning.OnBuyOther();
-		Assert.Equal(0.1f, Engine.FindActive<EquipmentManager>()[0].GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins));
+		Assert.Equal(0.1f, Singleton<EquipmentManager>.Instance.GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins));
 		Assert.Equal(1, PlayerPrefs.GetInt(EquipmentKeys.GetKeyPrefs(EquipmentKeys.AbilityKind.IncreaseEarnCoins)));
 		Assert.Equal(50, PlayerData.Coins, 3);
 		// The earnings take the 10% on, and the HUD's equipment icon shows it.
 		double profit = 100;
 		int unit = 0;
-		Engine.FindActive<EarningManager>()[0].GetRealEarning(ref profit, ref unit);
+		Singleton<EarningManager>.Instance.GetRealEarning(ref profit, ref unit);
 		Assert.Equal(110, profit, 3);
-		Assert.Contains(Do("screen").Split('\n'), line => line.Trim() == "Text: x1.10");
+		Do("ShopManager[0].DisableShop");
+		Assert.Contains(Do("screen").Split('\n'), line => line.TrimEnd().EndsWith(": x1.10"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -130,5 +137,18 @@ public class ShopTests
 		ShopRow(2).TouchDown();
 		Assert.Equal(0, PlayerData.Diamonds);
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayerDiamonds"));
+	}
+
+	[Fact]
+	public void AdPricedEquipmentIsGrantedOnlyOnceTheAdIsWatched()
+	{
+		GameHost.StartGame();
+		Do("UIGameManager[0].OpenShop");
+		UIOtherView earning = EarningLevel1();
+		earning.SetCurrency(CurrencyCatalog.CurrencyKind.Ads);
+		earning.OnBuyOther();
+		Assert.Equal(0f, Singleton<EquipmentManager>.Instance.GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins));
+		Engine.Run(2);
+		Assert.Equal(0.1f, Singleton<EquipmentManager>.Instance.GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins));
 	}
 }

@@ -787,7 +787,7 @@ namespace EasyMobile.Internal
             lock (sQueue)
             {
                 sQueue.Add(action);
-                sQueueEmpty = true;
+                sQueueEmpty = false;
             }
         }
 

@@ -137,6 +137,7 @@ namespace UnityEngine
 			ExitCode = 0;
 			s_Paused = false;
 			Time.Reset();
+			Input.s_DownFrame = Input.s_UpFrame = -1;
 			Random.Reset();
 			PlayerPrefs.Unload();
 			Resources.ClearCache();

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using EasyMobile;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 18: ads, cross-promotion and analytics.</summary>
+public class AdsTests
+{
+	private static string Do(string command)
+	{
+		StringWriter output = new StringWriter();
+		Program.Execute(command, output);
+		return output.ToString();
+	}
+
+	private static int InterstitialsShown()
+	{
+		return AdStandIn.Shown.Count(ad => ad.StartsWith("interstitial:"));
+	}
+
+	/// <summary>Taps the HUD's settings button (a 2% roll for an interstitial) and closes the dialog again.</summary>
+	private static void TapSettings(int times)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			Do("UIGameManager[0].OpenSettings");
+			Do("SettingManager[0].DisableHud");
+			Engine.Frame();
+		}
+	}
+
+	[Fact]
+	public void SpeedUpAdGrantsOnceAndRemoveAdsStopsInterstitials()
+	{
+		GameHost.StartGame();
+		List<string> log = new List<string>();
+		Application.LogCallback record = (text, stack, type) => log.Add(text);
+		Application.logMessageReceived += record;
+		try
+		{
+			// The speed-up dialog's ad: watched to the end, 180 boost seconds, granted once.
+			Do("UIGameManager[0].OpenSpeedUp");
+			Do("SpeedUpManager[0].FreeSpeedUp");
+			Engine.Run(1);
+			Assert.InRange(PlayerPrefs.GetInt("PlayerTime"), 175, 180);
+			Assert.Equal(1, log.Count(line => line == "RecordEvent[ key:show_rewarded_speedupCompleted count:1]"));
+
+			// HUD taps now and then show an interstitial; each one closes and the next is loaded.
+			int before = InterstitialsShown();
+			TapSettings(300);
+			Assert.True(InterstitialsShown() - before >= 2);
+			Assert.Contains("RecordEvent[ key:show_interstitial count:1]", log);
+			Assert.True(Advertising.IsInterstitialAdReady());
+
+			// Remove-ads bought (the store told to answer paid): no interstitial any more.
+			InAppPurchasing.SetStandInAnswerPaid(true);
+			Do("UIGameManager[0].OpenDiamondsShop");
+			Object.FindObjectsOfType<DiamondItemView>(true).First(v => v.name == "RemoveAds").DoBuy();
+			Engine.Run(1);
+			Do("DiamondManager[0].DisableHud");
+			Assert.True(PlayerData.RemoveAds);
+			Assert.True(Advertising.IsAdRemoved());
+			before = InterstitialsShown();
+			TapSettings(300);
+			Assert.Equal(before, InterstitialsShown());
+			Assert.Empty(Engine.Exceptions);
+		}
+		finally
+		{
+			Application.logMessageReceived -= record;
+			InAppPurchasing.SetStandInAnswerPaid(false);
+		}
+	}
+
+	[Fact]
+	public void MoreGameFindsNoServerThenItsUpdatePromptOpensTheStoreAndItsLockQuits()
+	{
+		GameHost.StartGame();
+		MoreGame moreGame = Object.FindObjectsOfType<MoreGame>(true)[0];
+		GameObject panel = (GameObject)SceneBinder.Get(moreGame, "panel");
+		// No server: the request ends in its error path, no prompt, and the game goes on.
+		Assert.False(panel.activeSelf);
+		Assert.False(Engine.QuitRequested);
+
+		// A reply asking for a newer version, with "locked" left empty: OK opens the store.
+		List<string> log = new List<string>();
+		Application.LogCallback record = (text, stack, type) => log.Add(text);
+		Application.logMessageReceived += record;
+		try
+		{
+			SceneBinder.Set(moreGame, "videoVersion", "2.0");
+			moreGame.StartCoroutine(moreGame.CheckGameState());
+			Engine.Run(0.1);
+			Assert.True(panel.activeSelf);
+			moreGame.OnOkButtonClick();
+			Assert.Contains("Application.OpenURL: market://details?id=" + Application.identifier, log);
+			Assert.False(Engine.QuitRequested);
+
+			// A reply that locks the game: the prompt has no "No", and OK quits.
+			SceneBinder.Set(moreGame, "isLocked", "0");
+			moreGame.StartCoroutine(moreGame.CheckGameState());
+			Engine.Run(0.1);
+			Assert.False(((GameObject)SceneBinder.Get(moreGame, "noBtn")).activeSelf);
+			moreGame.OnOkButtonClick();
+			Assert.True(Engine.QuitRequested);
+		}
+		finally
+		{
+			Application.logMessageReceived -= record;
+		}
+	}
+}

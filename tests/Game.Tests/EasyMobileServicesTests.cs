@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EasyMobile;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 19: EasyMobile's services (notifications, rating request, push payloads).</summary>
+public class EasyMobileServicesTests
+{
+	private static void SetDaysAgo(string key, int days)
+	{
+		PlayerPrefs.SetString(key, DateTime.Now.AddDays(-days).ToBinary().ToString());
+	}
+
+	[Fact]
+	public void TwoNotificationsScheduledOneCancelledTheOtherStaysPending()
+	{
+		GameHost.StartGame();
+		Assert.NotNull(Engine.FindActive<Notifications>());
+		Assert.True(Notifications.IsInitialized());
+
+		string keep = Notifications.ScheduleLocalNotification(TimeSpan.FromHours(2),
+			new NotificationContent { Title = "Factory full", Message = "Collect your cash" });
+		string drop = Notifications.ScheduleLocalNotification(TimeSpan.FromHours(5),
+			new NotificationContent { Title = "Bonus", Message = "Spin the wheel" });
+		Notifications.CancelPendingLocalNotification(drop);
+
+		ScheduledNotification[] pending = null;
+		Notifications.GetPendingLocalNotifications(result => pending = result);
+		Engine.Run(0.2f);
+
+		Assert.DoesNotContain(pending, n => n.Id == drop);
+		ScheduledNotification kept = Assert.Single(pending, n => n.Id == keep);
+		Assert.Equal("Factory full", kept.Content.Title);
+		Assert.Equal("Collect your cash", kept.Content.Message);
+		Assert.InRange((kept.FireTime.ToLocalTime() - DateTime.Now).TotalMinutes, 118, 120.5);
+	}
+
+	[Fact]
+	public void RatingRequestKeepsItsLimitsAndRateOpensTheStore()
+	{
+		GameHost.StartGame();
+		List<string> log = new List<string>();
+		Application.LogCallback record = (text, stack, type) => log.Add(text);
+		Application.logMessageReceived += record;
+		bool rated = false;
+		try
+		{
+			// Installed today: the 10-day delay after installation holds the dialog back.
+			Assert.False(StoreReview.CanRequestRating());
+			int shown = ReviewRequestBridge.Requests.Count;
+			StoreReview.RequestRating(false, () => rated = true);
+			Engine.Run(0.2f);
+			Assert.Equal(shown, ReviewRequestBridge.Requests.Count);
+
+			// Eleven days later the player postpones: the request counts and the cooling-off starts.
+			SetDaysAgo("EM_APP_INSTALLATION_TIMESTAMP", 11);
+			Assert.True(StoreReview.CanRequestRating());
+			ReviewRequestBridge.Answer = 1;
+			StoreReview.RequestRating(false, () => rated = true);
+			Engine.Run(0.2f);
+			Assert.Equal(shown + 1, ReviewRequestBridge.Requests.Count);
+			Assert.Equal(1, StoreReview.GetThisYearUsedRequests());
+			Assert.False(StoreReview.CanRequestRating());
+			Assert.False(rated);
+
+			// After the cooling-off the player rates: the store page opens and requests stop.
+			SetDaysAgo("EM_RATING_REQUEST_LAST_REQUEST_TIMESTAMP", 11);
+			Assert.True(StoreReview.CanRequestRating());
+			ReviewRequestBridge.Answer = 3;
+			StoreReview.RequestRating(false, () => rated = true);
+			Engine.Run(0.2f);
+			Assert.True(rated);
+			Assert.Contains(log, line => line.Contains("market://details?id="));
+			Assert.True(StoreReview.IsRatingRequestDisabled());
+			Assert.False(StoreReview.CanRequestRating());
+		}
+		finally
+		{
+			Application.logMessageReceived -= record;
+			ReviewRequestBridge.Answer = 3;
+		}
+	}
+
+	[Fact]
+	public void ApsPayloadWhoseApsIsNotAnObjectStillGivesTheCustomUrl()
+	{
+		var payload = new Dictionary<string, object>
+		{
+			{ "aps", "not an object" },
+			{ "custom", new Dictionary<string, object> { { "u", "https://example.com" } } },
+		};
+
+		PushNotification parsed = PushNotification.ParseApsPayload("7", payload);
+
+		Assert.Equal("https://example.com", parsed.CustomUrl);
+		Assert.Null(parsed.Title);
+	}
+}

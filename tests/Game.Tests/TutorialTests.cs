@@ -1,0 +1,98 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The tutorial: dialogs, the taps that complete its steps, the hints, resuming (issue 17).</summary>
+public class TutorialTests
+{
+	[Fact]
+	public void FirstDialogShowsTapsCompleteStepsNextHintShowsAndALaterStartResumes()
+	{
+		GameHost.StartGame();
+		TutorialManager tutorial = Singleton<TutorialManager>.Instance;
+		Assert.Contains("_TextMessageDisplay: Hello, boss! This factory is yours now. Let me show you around.", Screen());
+
+		// The first dialog moves on to the transporter's; its hand and outline then sit on the transporter.
+		Continue();
+		Assert.Contains("_TextMessageDisplay: Tap the transporter to carry goods between floors.", Screen());
+		Continue();
+		Transform transporter = Engine.FindActive<StoreWorkerMoving>()[0].transform;
+		AssertHintOn(tutorial, transporter, "_transporterOutlineEffect");
+		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-1"));
+
+		// The tap saves the step; the goods it carries make the producer ask for its own tap.
+		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
+		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-2"));
+		RunUntilDialog(tutorial);
+		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", Screen());
+		Continue();
+		Transform producer = (Transform)SceneBinder.Get(tutorial, "producerTarget");
+		AssertHintOn(tutorial, producer, "_producerOutlineEffect");
+		Program.Execute("tap UIWorkItemView[0]", TextWriter.Null);
+		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-3"));
+		Assert.Equal(0, PlayerPrefs.GetInt("TutorialId-4"));
+
+		// A later start skips what is done: no first dialog, and the seller's step comes next.
+		GameHost.QuitAndRestart();
+		Engine.Run(3);
+		Assert.DoesNotContain("Hello, boss!", Screen());
+		tutorial = Singleton<TutorialManager>.Instance;
+		// A continue pressed before any dialog has queued a step does nothing.
+		Assert.False(tutorial.GetMessageTutorial());
+		tutorial.ContinueTutorial();
+		RunUntilDialog(tutorial);
+		Assert.Contains("_TextMessageDisplay: Tap the seller to turn products into cash.", Screen());
+		Continue();
+		Transform seller = (Transform)SceneBinder.Get(tutorial, "sellerTarget");
+		Assert.True(seller.gameObject.activeInHierarchy);
+		Assert.Equal(seller, ((Transform)SceneBinder.Get(tutorial, "_transporterOutlineEffect")).parent);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ARepeatedContinueDoesNotSkipTheNextDialog()
+	{
+		GameHost.StartGame();
+		TutorialManager tutorial = Singleton<TutorialManager>.Instance;
+		Continue();
+		Continue();
+		// A repeat press: the transporter's dialog is already closed.
+		Continue();
+		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
+		RunUntilDialog(tutorial);
+		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", Screen());
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	private static void Continue()
+	{
+		Program.Execute("TutorialManager[0].ContinueTutorial", TextWriter.Null);
+		Engine.Run(0.5);
+	}
+
+	private static void AssertHintOn(TutorialManager tutorial, Transform target, string outline)
+	{
+		Transform hand = (Transform)SceneBinder.Get(tutorial, "_TransformHand");
+		Transform effect = (Transform)SceneBinder.Get(tutorial, outline);
+		Assert.True(hand.gameObject.activeInHierarchy);
+		Assert.Equal(target, hand.parent);
+		Assert.True(effect.gameObject.activeInHierarchy);
+		Assert.Equal(target, effect.parent);
+	}
+
+	private static void RunUntilDialog(TutorialManager tutorial)
+	{
+		for (int i = 0; i < 120 && !tutorial.GetMessageTutorial(); i++)
+		{
+			Engine.Run(0.5);
+		}
+		Assert.True(tutorial.GetMessageTutorial());
+	}
+
+	private static string Screen()
+	{
+		StringWriter screen = new StringWriter();
+		Program.Screen(screen);
+		return screen.ToString();
+	}
+}
