@@ -10,6 +10,7 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene(SceneNames.GetName(SceneNames.CoroutineTag.SceneInit), BuildInit);
 		Engine.RegisterScene(SceneNames.GetName(SceneNames.CoroutineTag.SceneDev), BuildGame);
+		RegisterDemos();
 	}
 
 	/// <summary>A root object, inactive until <see cref="Activate"/>.</summary>
