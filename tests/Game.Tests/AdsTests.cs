@@ -9,13 +9,6 @@ using Xunit;
 /// <summary>Job 18: ads, cross-promotion and analytics.</summary>
 public class AdsTests
 {
-	private static string Do(string command)
-	{
-		StringWriter output = new StringWriter();
-		Program.Execute(command, output);
-		return output.ToString();
-	}
-
 	private static int InterstitialsShown()
 	{
 		return AdStandIn.Shown.Count(ad => ad.StartsWith("interstitial:"));
@@ -26,8 +19,8 @@ public class AdsTests
 	{
 		for (int i = 0; i < times; i++)
 		{
-			Do("UIGameManager[0].OpenSettings");
-			Do("SettingManager[0].DisableHud");
+			GameHost.Do("UIGameManager[0].OpenSettings");
+			GameHost.Do("SettingManager[0].DisableHud");
 			Engine.Frame();
 		}
 	}
@@ -42,8 +35,8 @@ public class AdsTests
 		try
 		{
 			// The speed-up dialog's ad: watched to the end, 180 boost seconds, granted once.
-			Do("UIGameManager[0].OpenSpeedUp");
-			Do("SpeedUpManager[0].FreeSpeedUp");
+			GameHost.Do("UIGameManager[0].OpenSpeedUp");
+			GameHost.Do("SpeedUpManager[0].FreeSpeedUp");
 			Engine.Run(1);
 			Assert.InRange(PlayerPrefs.GetInt("PlayerTime"), 175, 180);
 			Assert.Equal(1, log.Count(line => line == "RecordEvent[ key:show_rewarded_speedupCompleted count:1]"));
@@ -57,10 +50,10 @@ public class AdsTests
 
 			// Remove-ads bought (the store told to answer paid): no interstitial any more.
 			InAppPurchasing.SetStandInAnswerPaid(true);
-			Do("UIGameManager[0].OpenDiamondsShop");
+			GameHost.Do("UIGameManager[0].OpenDiamondsShop");
 			Object.FindObjectsOfType<DiamondItemView>(true).First(v => v.name == "RemoveAds").DoBuy();
 			Engine.Run(1);
-			Do("DiamondManager[0].DisableHud");
+			GameHost.Do("DiamondManager[0].DisableHud");
 			Assert.True(PlayerData.RemoveAds);
 			Assert.True(Advertising.IsAdRemoved());
 			before = InterstitialsShown();

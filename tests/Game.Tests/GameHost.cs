@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>Starts the game as the host does, on a fresh data folder, and drives it.</summary>
 public static class GameHost
@@ -42,5 +43,44 @@ public static class GameHost
 		Engine.Run(3);
 	}
 
+	/// <summary>Starts fresh with every tutorial step done, as a player past the tutorial.</summary>
+	public static void StartPastTutorial()
+	{
+		StartFresh();
+		foreach (TutorialSteps.TutorialStep step in Enum.GetValues(typeof(TutorialSteps.TutorialStep)))
+		{
+			PlayerData.SetTutorialDone(step, true);
+		}
+		Engine.Run(3);
+	}
+
 	public static string ActiveScene => SceneManager.GetActiveScene().name;
+
+	/// <summary>A player's command, as the host reads it; what it printed.</summary>
+	public static string Do(string command)
+	{
+		StringWriter output = new StringWriter();
+		Program.Execute(command, output);
+		return output.ToString();
+	}
+
+	/// <summary>The texts on screen, as the host's `screen` prints them.</summary>
+	public static string ScreenText()
+	{
+		StringWriter output = new StringWriter();
+		Program.Screen(output);
+		return output.ToString();
+	}
+
+	/// <summary>The text of the Text a component's field holds.</summary>
+	public static string TextOf(Component owner, string field)
+	{
+		return ((Text)SceneBinder.Get(owner, field)).text;
+	}
+
+	/// <summary>Whether the object a component's field holds is showing.</summary>
+	public static bool Shown(Component owner, string field)
+	{
+		return ((Component)SceneBinder.Get(owner, field)).gameObject.activeInHierarchy;
+	}
 }

@@ -21,7 +21,7 @@ public class ProductionTests
 		Assert.True(PlayerData.GetExpendMaterial(1, 0).Mantissa > 0);
 		BigNumber cash = new BigNumber(PlayerData.Cash.Mantissa, PlayerData.Cash.Exponent);
 		Assert.True(cash.Mantissa > 0);
-		Assert.Contains("_TextCash: " + cash, Screen());
+		Assert.Contains("_TextCash: " + cash, GameHost.ScreenText());
 		Engine.Run(20);
 		Assert.True(PlayerData.Cash.IsGreaterThanSimple(cash));
 
@@ -49,13 +49,6 @@ public class ProductionTests
 		UIWorkItemView station = Engine.FindActive<UIWorkItemView>()[0];
 		Assert.True(((Transform)SceneBinder.Get(station, "_TransformPnlLeft")).gameObject.activeSelf);
 		Assert.Equal(PlayerData.GetExpendMaterial(1, 0).ToString(), station._LabelExpendCount[0].text);
-	}
-
-	private static string Screen()
-	{
-		StringWriter screen = new StringWriter();
-		Program.Screen(screen);
-		return screen.ToString();
 	}
 
 	private static void RunUntil(System.Func<bool> done)

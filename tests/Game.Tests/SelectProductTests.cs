@@ -8,26 +8,12 @@ using Xunit;
 public class SelectProductTests
 {
 	/// <summary>A player past the tutorial (the product choice shows once it is done).</summary>
-	private static void StartPastTutorial()
-	{
-		GameHost.StartFresh();
-		foreach (TutorialSteps.TutorialStep step in System.Enum.GetValues(typeof(TutorialSteps.TutorialStep)))
-		{
-			PlayerData.SetTutorialDone(step, true);
-		}
-		Engine.Run(3);
-	}
-
-	private static void Run(string line)
-	{
-		Program.Execute(line, TextWriter.Null);
-	}
 
 	private static void Tap(ButtonSprites.ButtonAction action, int layer = 0)
 	{
 		int index = Engine.FindActive<ButtonSprites>().FindIndex(b => b.buttonEnum == action && b._curLayer == layer);
 		Assert.True(index >= 0, "no " + action + " button");
-		Run("tap ButtonSprites[" + index + "]");
+		GameHost.Do("tap ButtonSprites[" + index + "]");
 	}
 
 	private static string Cell(int itemId)
@@ -43,19 +29,19 @@ public class SelectProductTests
 	[Fact]
 	public void UnlockRawMaterialWithCashThenChooseItsProductForLayerOne()
 	{
-		StartPastTutorial();
+		GameHost.StartPastTutorial();
 		PlayerData.Cash = new BigNumber(100, 1);
 
 		// Iron ore (10100) costs 5K on the wall's material panel.
 		Tap(ButtonSprites.ButtonAction.unlockMaterialView);
-		Run(Cell(10100) + ".BtnBuyCash");
+		GameHost.Do(Cell(10100) + ".BtnBuyCash");
 		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10100"));
 		Assert.Equal("95K", PlayerData.Cash.ToString());
-		Run("UIUnlockItemManager[0].BtnClose");
+		GameHost.Do("UIUnlockItemManager[0].BtnClose");
 
 		// Layer 1's product choice: iron bars (10110, made of iron ore) for 10K.
 		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
-		Run(Product(10110) + ".GoldBuyCallBack");
+		GameHost.Do(Product(10110) + ".GoldBuyCallBack");
 		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10110"));
 		Assert.Equal(10110, PlayerPrefs.GetInt("WorkItemID-0-1"));
 		Assert.Equal("85K", PlayerData.Cash.ToString());
@@ -73,9 +59,9 @@ public class SelectProductTests
 	[Fact]
 	public void ShortOfSuperCashTheDiamondShopOpensAndNothingIsUnlocked()
 	{
-		StartPastTutorial();
+		GameHost.StartPastTutorial();
 		Tap(ButtonSprites.ButtonAction.unlockMaterialView);
-		Run(Cell(10100) + ".BtnBuySuperCash");
+		GameHost.Do(Cell(10100) + ".BtnBuySuperCash");
 		Assert.Equal(0, PlayerPrefs.GetInt("ItemUnlock_10100"));
 		UIDiamondManager shop = Engine.FindActive<UIDiamondManager>()[0];
 		Assert.True(((Transform)SceneBinder.Get(shop, "_TransformHud")).gameObject.activeInHierarchy);
@@ -86,9 +72,9 @@ public class SelectProductTests
 	public void CraftOnAProductRowSendsTheMaterialToItsView()
 	{
 		// BuyProcessItem's payload is the material id that each material's view compares with its own.
-		StartPastTutorial();
+		GameHost.StartPastTutorial();
 		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
-		Run(Product(10020) + ".CraftCallBack");
+		GameHost.Do(Product(10020) + ".CraftCallBack");
 		Assert.Empty(Engine.Exceptions);
 	}
 }

@@ -12,13 +12,6 @@ public class ShopTests
 		return Object.FindObjectsOfType<DiamondItemView>(true).First(v => v.name == pack);
 	}
 
-	private static string Do(string command)
-	{
-		StringWriter output = new StringWriter();
-		Program.Execute(command, output);
-		return output.ToString();
-	}
-
 	private static UIItemView ShopRow(int level)
 	{
 		return Engine.FindActive<UIItemView>().First(v => v.GetLevel() == level);
@@ -30,11 +23,6 @@ public class ShopTests
 		return Object.FindObjectsOfType<UIOtherView>(true).First(v => v.GetLevel() == 1 && (EquipmentKeys.AbilityKind)SceneBinder.Get(v, "_Ability") == EquipmentKeys.AbilityKind.IncreaseEarnCoins);
 	}
 
-	private static string Label(Component owner, string field)
-	{
-		return ((Text)SceneBinder.Get(owner, field)).text;
-	}
-
 	[Fact]
 	public void ShopsGrantSpendAndRaisePricesAsAPlayerBuys()
 	{
@@ -42,7 +30,7 @@ public class ShopTests
 		UIGameManager hud = Engine.FindActive<UIGameManager>()[0];
 
 		// Free diamonds: the ad grants the pack once, then the 120 s cooldown holds.
-		Do("UIGameManager[0].OpenDiamondsShop");
+		GameHost.Do("UIGameManager[0].OpenDiamondsShop");
 		Tile("FreeDiamonds").DoBuy();
 		Engine.Run(3);
 		Assert.Equal("5", PlayerData.SuperCash.ToString());
@@ -55,38 +43,38 @@ public class ShopTests
 		Tile("FreeCash").TryToGetFreeCash();
 		Engine.Run(3);
 		Assert.Equal("15", PlayerData.SuperCash.ToString());
-		Assert.StartsWith("03:59:5", Label(Engine.FindActive<UIDiamondManager>()[0], "_TextTimeFreeCash"));
+		Assert.StartsWith("03:59:5", GameHost.TextOf(Engine.FindActive<UIDiamondManager>()[0], "_TextTimeFreeCash"));
 
 		// A real-money pack: the store answers unpaid, nothing is granted; a restore restores nothing.
 		Tile("Diamonds1").DoBuy();
-		Do("IapManager[0].RestorePurchases");
+		GameHost.Do("IapManager[0].RestorePurchases");
 		Engine.Run(3);
 		Assert.Equal("15", PlayerData.SuperCash.ToString());
 		Assert.False(PlayerData.RemoveAds);
 
 		// A gold pack: 10 diamonds become cash.
-		Do("DiamondManager[0].DisableHud");
-		Do("UIGameManager[0].OpenGoldShop");
+		GameHost.Do("DiamondManager[0].DisableHud");
+		GameHost.Do("UIGameManager[0].OpenGoldShop");
 		Tile("Gold1").DoBuy();
 		Engine.Run(3);
 		Assert.Equal("5", PlayerData.SuperCash.ToString());
 		Assert.Equal(5f, PlayerPrefs.GetFloat("PlayerSuperCash"));
 		Assert.True(PlayerData.Cash.Mantissa > 0);
-		Assert.Equal("5", Label(hud, "_TextSuperCash"));
-		Assert.Equal(PlayerData.Cash.ToString(), Label(hud, "_TextCash"));
-		Do("DiamondManager[0].DisableHud");
+		Assert.Equal("5", GameHost.TextOf(hud, "_TextSuperCash"));
+		Assert.Equal(PlayerData.Cash.ToString(), GameHost.TextOf(hud, "_TextCash"));
+		GameHost.Do("DiamondManager[0].DisableHud");
 
 		// The item shop: with level 4 unlocked, the level-1 item sells for coins; each buy spends
 		// them and raises its next price 15%.
 		PlayerData.LevelUnlocked = 4;
 		PlayerData.Coins = 1000;
-		Do("UIGameManager[0].OpenShop");
-		Assert.Equal("100", Label(ShopRow(1), "_TextPrices"));
+		GameHost.Do("UIGameManager[0].OpenShop");
+		Assert.Equal("100", GameHost.TextOf(ShopRow(1), "_TextPrices"));
 		ShopRow(1).TouchDown();
 		ShopRow(1).TouchDown();
 		Assert.Equal(2, PlayerData.GetShopBuyTime(1));
 		Assert.Equal(1000 - 100 - 115, PlayerData.Coins, 3);
-		Assert.Equal("132", Label(ShopRow(1), "_TextPrices"));
+		Assert.Equal("132", GameHost.TextOf(ShopRow(1), "_TextPrices"));
 
 		// Equipment: buying earning level 1 spends coins and raises its percent.
 		PlayerData.Coins = 100;
@@ -101,8 +89,8 @@ public class ShopTests
 		int unit = 0;
 		Singleton<EarningManager>.Instance.GetRealEarning(ref profit, ref unit);
 		Assert.Equal(110, profit, 3);
-		Do("ShopManager[0].DisableShop");
-		Assert.Contains(Do("screen").Split('\n'), line => line.TrimEnd().EndsWith(": x1.10"));
+		GameHost.Do("ShopManager[0].DisableShop");
+		Assert.Contains(GameHost.Do("screen").Split('\n'), line => line.TrimEnd().EndsWith(": x1.10"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -114,13 +102,13 @@ public class ShopTests
 		PlayerData.LevelUnlocked = 4;
 		PlayerData.Coins = 1000;
 		PlayerData.Diamonds = 25;
-		Do("UIGameManager[0].OpenShop");
+		GameHost.Do("UIGameManager[0].OpenShop");
 		// Level 1 sells for coins, level 2 for 20 diamonds.
 		ShopRow(1).TouchDown();
 		ShopRow(2).TouchDown();
 		Assert.Equal(5, PlayerPrefs.GetInt("PlayerDiamonds"));
-		Assert.Equal("5", Label(hud, "_TextDiamonds"));
-		Assert.Equal("0", Label(hud, "_TextSuperCash"));
+		Assert.Equal("5", GameHost.TextOf(hud, "_TextDiamonds"));
+		Assert.Equal("0", GameHost.TextOf(hud, "_TextSuperCash"));
 		Assert.Equal(Singleton<ApplicationManager>.Instance.GetPlayerCoinsText(900, 0), ((TextMesh)SceneBinder.Get(hud, "_TextCoins")).text);
 	}
 
@@ -133,7 +121,7 @@ public class ShopTests
 		SceneBinder.Set(prices, "_Prices", new[] { new ItemDiamondPrices.ItemDiamondPrice { Level = 1, Price = 10 } });
 		SceneBinder.Set(Engine.FindActive<UIShopManager>()[0], "_ItemDiamondPrices", prices);
 		PlayerData.LevelUnlocked = 4;
-		Do("UIGameManager[0].OpenShop");
+		GameHost.Do("UIGameManager[0].OpenShop");
 		ShopRow(2).TouchDown();
 		Assert.Equal(0, PlayerData.Diamonds);
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayerDiamonds"));
@@ -143,7 +131,7 @@ public class ShopTests
 	public void AdPricedEquipmentIsGrantedOnlyOnceTheAdIsWatched()
 	{
 		GameHost.StartGame();
-		Do("UIGameManager[0].OpenShop");
+		GameHost.Do("UIGameManager[0].OpenShop");
 		UIOtherView earning = EarningLevel1();
 		earning.SetCurrency(CurrencyCatalog.CurrencyKind.Ads);
 		earning.OnBuyOther();

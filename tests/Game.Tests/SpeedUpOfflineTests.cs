@@ -7,18 +7,6 @@ using Xunit;
 
 public class SpeedUpOfflineTests
 {
-	private static string Run(string command)
-	{
-		StringWriter output = new StringWriter();
-		Program.Execute(command, output);
-		return output.ToString();
-	}
-
-	private static string TextOf(Component owner, string field)
-	{
-		return ((Text)SceneBinder.Get(owner, field)).text;
-	}
-
 	/// <summary>Quits, sets the saved online time an hour back, and starts the game again.</summary>
 	private static void ComeBackAfterAnHour()
 	{
@@ -38,28 +26,28 @@ public class SpeedUpOfflineTests
 	{
 		GameHost.StartGame();
 		PlayerData.Diamonds = 10;
-		Run("UIGameManager[0].OpenSpeedUp");
-		Run("SpeedUpManager[0].BuySpeedUpDiamonds");
-		Run("SpeedUpManager[0].DisableHud");
+		GameHost.Do("UIGameManager[0].OpenSpeedUp");
+		GameHost.Do("SpeedUpManager[0].BuySpeedUpDiamonds");
+		GameHost.Do("SpeedUpManager[0].DisableHud");
 		Assert.Equal(10 - GameBalance.CashTotal, PlayerPrefs.GetInt("PlayerDiamonds"));
 		Assert.Equal(180, PlayerPrefs.GetInt("PlayerTime"));
 		Assert.Equal(2, SpeedUpManager.SpeedUpStatus);
 
 		Engine.Run(10);
 		UISpeedUpHub hub = Engine.FindActive<UISpeedUpHub>()[0];
-		Assert.Equal("02:50", TextOf(hub, "_TextProcessTimeOnHud"));
-		Assert.Contains("x2", TextOf(hub, "_TextGainIncrease"));
+		Assert.Equal("02:50", GameHost.TextOf(hub, "_TextProcessTimeOnHud"));
+		Assert.Contains("x2", GameHost.TextOf(hub, "_TextGainIncrease"));
 
 		// An hour away with 170 boost seconds banked: IdleCash/60 for each of them.
 		ComeBackAfterAnHour();
 		double perSecond = Value(PlayerData.IdleCash) / 60;
 		Assert.True(perSecond > 0);
 		UIOfflineManager panel = Engine.FindActive<UIOfflineManager>()[0];
-		Assert.Contains("1h0min", TextOf(panel, "_TextOfflineTime"));
-		string total = TextOf(panel, "_TextTotalRevenue");
+		Assert.Contains("1h0min", GameHost.TextOf(panel, "_TextOfflineTime"));
+		string total = GameHost.TextOf(panel, "_TextTotalRevenue");
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayerTime"));
 
-		Run("OfflineManager[0].DisableOfflineManager");
+		GameHost.Do("OfflineManager[0].DisableOfflineManager");
 		Engine.Run(3);
 		Assert.InRange(Value(PlayerData.Cash), perSecond * 3765, perSecond * 3785);
 		Assert.Equal(total, PlayerData.Cash.ToString());
@@ -78,7 +66,7 @@ public class SpeedUpOfflineTests
 			GameHost.StartGame();
 			CultureInfo.CurrentCulture = new CultureInfo("th-TH");
 			ComeBackAfterAnHour();
-			Assert.Contains("1h0min", TextOf(Engine.FindActive<UIOfflineManager>()[0], "_TextOfflineTime"));
+			Assert.Contains("1h0min", GameHost.TextOf(Engine.FindActive<UIOfflineManager>()[0], "_TextOfflineTime"));
 			Assert.Empty(Engine.Exceptions);
 		}
 		finally
@@ -94,9 +82,9 @@ public class SpeedUpOfflineTests
 		GameHost.StartGame();
 		PlayerData.Diamonds = 10;
 		PlayerData.Coins = 1e6;
-		Run("SpeedUpManager[0].BuySpeedUpDiamonds");
-		Run("UIGameManager[0].OpenShop");
-		Run("UIOtherView[0].PurchaseOnCraft");
+		GameHost.Do("SpeedUpManager[0].BuySpeedUpDiamonds");
+		GameHost.Do("UIGameManager[0].OpenShop");
+		GameHost.Do("UIOtherView[0].PurchaseOnCraft");
 		Assert.Equal(950000, PlayerData.Coins * Math.Pow(1000, PlayerData.CoinsUnit));
 		Assert.Equal(4.5f, (float)SceneBinder.Get(GameMovingManager.Instance, "_Speed"));
 		Assert.Empty(Engine.Exceptions);

@@ -10,11 +10,11 @@ public class TutorialTests
 	{
 		GameHost.StartGame();
 		TutorialManager tutorial = Singleton<TutorialManager>.Instance;
-		Assert.Contains("_TextMessageDisplay: Hello, boss! This factory is yours now. Let me show you around.", Screen());
+		Assert.Contains("_TextMessageDisplay: Hello, boss! This factory is yours now. Let me show you around.", GameHost.ScreenText());
 
 		// The first dialog moves on to the transporter's; its hand and outline then sit on the transporter.
 		Continue();
-		Assert.Contains("_TextMessageDisplay: Tap the transporter to carry goods between floors.", Screen());
+		Assert.Contains("_TextMessageDisplay: Tap the transporter to carry goods between floors.", GameHost.ScreenText());
 		Continue();
 		Transform transporter = Engine.FindActive<StoreWorkerMoving>()[0].transform;
 		AssertHintOn(tutorial, transporter, "_transporterOutlineEffect");
@@ -24,7 +24,7 @@ public class TutorialTests
 		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
 		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-2"));
 		RunUntilDialog(tutorial);
-		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", Screen());
+		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", GameHost.ScreenText());
 		Continue();
 		Transform producer = (Transform)SceneBinder.Get(tutorial, "producerTarget");
 		AssertHintOn(tutorial, producer, "_producerOutlineEffect");
@@ -35,13 +35,13 @@ public class TutorialTests
 		// A later start skips what is done: no first dialog, and the seller's step comes next.
 		GameHost.QuitAndRestart();
 		Engine.Run(3);
-		Assert.DoesNotContain("Hello, boss!", Screen());
+		Assert.DoesNotContain("Hello, boss!", GameHost.ScreenText());
 		tutorial = Singleton<TutorialManager>.Instance;
 		// A continue pressed before any dialog has queued a step does nothing.
 		Assert.False(tutorial.GetMessageTutorial());
 		tutorial.ContinueTutorial();
 		RunUntilDialog(tutorial);
-		Assert.Contains("_TextMessageDisplay: Tap the seller to turn products into cash.", Screen());
+		Assert.Contains("_TextMessageDisplay: Tap the seller to turn products into cash.", GameHost.ScreenText());
 		Continue();
 		Transform seller = (Transform)SceneBinder.Get(tutorial, "sellerTarget");
 		Assert.True(seller.gameObject.activeInHierarchy);
@@ -60,7 +60,7 @@ public class TutorialTests
 		Continue();
 		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
 		RunUntilDialog(tutorial);
-		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", Screen());
+		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", GameHost.ScreenText());
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -89,10 +89,4 @@ public class TutorialTests
 		Assert.True(tutorial.GetMessageTutorial());
 	}
 
-	private static string Screen()
-	{
-		StringWriter screen = new StringWriter();
-		Program.Screen(screen);
-		return screen.ToString();
-	}
 }
