@@ -120,7 +120,7 @@ internal class MultiNetworkAdManager : IAdController
 
 	public bool IsBannerUnavailable()
 	{
-		if (EasyMobile.Advertising.IsEarnCoinsDisabled())
+		if (EasyMobile.Advertising.IsAdRemoved())
 		{
 			return false;
 		}
@@ -141,7 +141,7 @@ internal class MultiNetworkAdManager : IAdController
 	/// </summary>
 	public bool IsLaunchInterstitialUnavailable()
 	{
-		if (EasyMobile.Advertising.IsEarnCoinsDisabled())
+		if (EasyMobile.Advertising.IsAdRemoved())
 		{
 			return false;
 		}

@@ -8,7 +8,7 @@ namespace EasyMobile
     /// An empty path hides this component from Unity's Add Component menu.
     /// </summary>
     [AddComponentMenu("")]
-    public partial class Advertising : MonoBehaviour
+    public class Advertising : MonoBehaviour
     {
         /// <summary>
         /// Static copy of the setting, compared in Update to detect changes made to the setting

@@ -196,11 +196,11 @@ namespace EasyMobile
             // error and shows no prompt.
             if (GameServices.IsInitialized())
             {
-                GameServices.OpenLeaderboardForDay(this.leaderboardName);
+                GameServices.ShowLeaderboardUI(this.leaderboardName, UnityEngine.SocialPlatforms.TimeScope.Today);
             }
             else
             {
-                GameServices.LogListenerError();
+                GameServices.ShowLeaderboardUI(this.leaderboardName);
             }
         }
 
@@ -327,7 +327,7 @@ namespace EasyMobile
         /// </summary>
         public void ResetProductsAndShowSplash()
         {
-            Advertising.ResetProductsState();
+            Advertising.ResetRemoveAds();
             if (noiadsObj != null)
             {
                 noiadsObj.SetActive(false);
@@ -425,12 +425,12 @@ namespace EasyMobile
                 {
                     splashInterstitialAdObj.SetActive(false);
                 }
-                if (!Advertising.IsEarnCoinsDisabled())
+                if (!Advertising.IsAdRemoved())
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
                         AnalyticsTracker.PJNNLGNMIGB(false);
-                        Advertising.ShowDefaultInterstitialAd();
+                        Advertising.ShowInterstitialAd();
                         Analytics.DCAMLILJGKP("$PRODUCT_NAME", "Demo Notification");
                     }
                 }
@@ -494,7 +494,7 @@ namespace EasyMobile
             if (Advertising.IsAutoLoadDefaultAds())
             {
             }
-            Advertising.LoadDefaultInterstitial();
+            Advertising.LoadInterstitialAd();
         }
 
         public bool IsRewardedAdReady()
@@ -519,7 +519,7 @@ namespace EasyMobile
             if (Advertising.IsAutoLoadDefaultAds())
             {
             }
-            Advertising.LoadResolvedRewarded();
+            Advertising.LoadRewardedAd();
         }
 
         public void RefreshBannerAd()
@@ -527,7 +527,7 @@ namespace EasyMobile
             if (Advertising.IsAutoLoadDefaultAds())
             {
             }
-            Advertising.LoadResolvedRewarded();
+            Advertising.LoadRewardedAd();
         }
 
         public void ReplaceAdsListener(AdsFinishedCallback listener)
@@ -574,11 +574,11 @@ namespace EasyMobile
             // Same as OpenLeaderboardOrSignIn, but opens the weekly board.
             if (GameServices.IsInitialized())
             {
-                GameServices.OpenLeaderboardForWeek(this.leaderboardName);
+                GameServices.ShowLeaderboardUI(this.leaderboardName, UnityEngine.SocialPlatforms.TimeScope.Week);
             }
             else
             {
-                GameServices.LogUnavailableError();
+                GameServices.ShowLeaderboardUI(this.leaderboardName);
             }
         }
 
@@ -587,7 +587,7 @@ namespace EasyMobile
             // The score is sent only when this check passes. Otherwise it is silently discarded.
             if (GameServices.IsInitialized())
             {
-                GameServices.SubmitScoreWithIdentifier(score, this.leaderboardName, null);
+                GameServices.ReportScore(score, this.leaderboardName, null);
             }
         }
 
@@ -613,7 +613,7 @@ namespace EasyMobile
             }
             else
             {
-                GameServices.LogUnavailableError();
+                GameServices.ShowLeaderboardUI(this.leaderboardName);
             }
         }
 
@@ -638,7 +638,7 @@ namespace EasyMobile
         {
             if (GameServices.IsInitialized())
             {
-                GameServices.SubmitLeaderboardScore(score, this.leaderboardName, null);
+                GameServices.ReportScore(score, this.leaderboardName, null);
             }
         }
 
@@ -646,7 +646,7 @@ namespace EasyMobile
         {
             if (GameServices.IsInitialized())
             {
-                GameServices.SubmitScoreByName(score, this.leaderboardName, null);
+                GameServices.ReportScore(score, this.leaderboardName, null);
             }
         }
 

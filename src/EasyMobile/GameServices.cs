@@ -9,7 +9,7 @@ namespace EasyMobile
     /// An empty menu path hides this component from Unity's Add Component menu.
     /// </summary>
     [AddComponentMenu("")]
-    public partial class GameServices : MonoBehaviour
+    public class GameServices : MonoBehaviour
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static GameServices sInstance;

@@ -223,12 +223,12 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("Auto load default ads: OFF", "subtitle");
 			}
 
-			Advertising.LoadDefaultInterstitial();
+			Advertising.LoadInterstitialAd();
 		}
 
 		public void ShowBannerUnlessPending(BannerPosition position = BannerPosition.Bottom)
 		{
-			if (Advertising.IsEarnCoinsDisabled())
+			if (Advertising.IsAdRemoved())
 			{
 				AlertDialog.ShowAlertWithButton("_CancelPendingLocalNotificationRequest", "BaseCostMaterialUnit");
 			}
@@ -240,7 +240,7 @@ namespace EasyMobile.Demo {
 
 		public void ShowRewardedOrAlertLevel()
 		{
-			if (Advertising.IsRewardedAdReadyDefault())
+			if (Advertising.IsRewardedAdReady())
 			{
 				Advertising.ShowRewardedAd();
 			}
@@ -252,7 +252,7 @@ namespace EasyMobile.Demo {
 
 		public void OnPrepareAdsClicked()
 		{
-			Advertising.HideDefaultBanner();
+			Advertising.HideBannerAd();
 		}
 
 		/// <summary>
@@ -284,9 +284,9 @@ namespace EasyMobile.Demo {
 
 		public void ShowRewardedOrAlertAdMob()
 		{
-			if (Advertising.IsRewardedAdReadyDefault())
+			if (Advertising.IsRewardedAdReady())
 			{
-				Advertising.ShowDefaultRewarded();
+				Advertising.ShowRewardedAd();
 			}
 			else
 			{
@@ -301,7 +301,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("AmazonApps", "reward_layout");
 			}
 
-			Advertising.LoadResolvedRewarded();
+			Advertising.LoadRewardedAd();
 		}
 
 		public void OnSceneMainClicked()
@@ -312,13 +312,13 @@ namespace EasyMobile.Demo {
 
 		public void OnAemClicked()
 		{
-			Advertising.ResetSavedGameState();
+			Advertising.ResetRemoveAds();
 			AlertDialog.ShowAlertWithButton("/", "Alert");
 		}
 
 		public void ShowBannerUnlessCheck(BannerPosition position = BannerPosition.Bottom)
 		{
-			if (Advertising.IsEarnCoinsDisabled())
+			if (Advertising.IsAdRemoved())
 			{
 				AlertDialog.ShowAlertWithButton("AmmountCar", "tr");
 			}
@@ -352,7 +352,7 @@ namespace EasyMobile.Demo {
 
 		public void ShowRewardedOrAlertSlovenia()
 		{
-			if (Advertising.IsRewardedAdReadyDefault())
+			if (Advertising.IsRewardedAdReady())
 			{
 				Advertising.ShowRewardedAd();
 			}
@@ -364,13 +364,13 @@ namespace EasyMobile.Demo {
 
 		public void HandleUploadFailure()
 		{
-			Advertising.ResetLoggingState();
+			Advertising.ResetRemoveAds();
 			AlertDialog.ShowAlertWithButton("UploadToGiphy FAILED: no image was specified for uploading.", "Text_label_transport_des");
 		}
 
 		public void ShowRewardedOrAlert()
 		{
-			if (Advertising.IsRewardedAdReadyDefault())
+			if (Advertising.IsRewardedAdReady())
 			{
 				Advertising.ShowRewardedAd();
 			}
@@ -388,7 +388,7 @@ namespace EasyMobile.Demo {
 
 		public void OnRefreshLanguageClicked()
 		{
-			Advertising.ResetLoggingState();
+			Advertising.ResetRemoveAds();
 			AlertDialog.ShowAlertWithButton("refresh_language", "MacAppStore");
 		}
 
@@ -405,7 +405,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("OnInitializeFailed InitializationFailureReason:", "SDK missing. Please enable Unity Ads service.");
 			}
 
-			Advertising.LoadResolvedRewarded();
+			Advertising.LoadRewardedAd();
 		}
 
 		/// <summary>
@@ -414,7 +414,7 @@ namespace EasyMobile.Demo {
 		/// </summary>
 		public void ShowInterstitialOrSubtitle()
 		{
-			if (Advertising.IsEarnCoinsDisabled())
+			if (Advertising.IsAdRemoved())
 			{
 				AlertDialog.ShowAlertWithButton("Alert", "In-App Purchasing OnInitialized: PASS");
 			}
@@ -466,9 +466,9 @@ namespace EasyMobile.Demo {
 		/// </summary>
 		public void OnSavedGamesClicked()
 		{
-			if (Advertising.IsResolvedRewardedReady())
+			if (Advertising.IsRewardedAdReady())
 			{
-				Advertising.ShowDefaultRewarded();
+				Advertising.ShowRewardedAd();
 			}
 			else
 			{
@@ -521,7 +521,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("No client implemented for the network:", "Scene-Main");
 			}
 
-			Advertising.LoadDefaultInterstitial();
+			Advertising.LoadInterstitialAd();
 		}
 
 		public void OnAutoInitializeClicked()
@@ -531,14 +531,14 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("DAAMNOLMNAE", "Auto Initialization: ");
 			}
 
-			Advertising.LoadDefaultInterstitialNow();
+			Advertising.LoadInterstitialAd();
 		}
 
 		public void OnNotificationSent()
 		{
 			// The reset runs before the alert, so it has already happened when the user sees the
 			// message.
-			Advertising.ResetScreenshotSaveState();
+			Advertising.ResetRemoveAds();
 			AlertDialog.ShowAlertWithButton("\".", "Demo Notification");
 		}
 
@@ -562,7 +562,7 @@ namespace EasyMobile.Demo {
 		{
 			// The reset runs before the alert, so the state has already changed when the alert
 			// appears.
-			Advertising.ResetProductsState();
+			Advertising.ResetRemoveAds();
 			AlertDialog.ShowAlertWithButton("ro", "WorkItemCashUnit_{0}_{1}");
 		}
 
@@ -579,7 +579,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("Localized data is null", "Alert");
 			}
 
-			Advertising.LoadResolvedRewarded();
+			Advertising.LoadRewardedAd();
 		}
 
 		/// <summary>
@@ -596,7 +596,7 @@ namespace EasyMobile.Demo {
 			{
 				if (Advertising.IsInterstitialAdReady())
 				{
-					Advertising.ShowDefaultInterstitialAd();
+					Advertising.ShowInterstitialAd();
 				}
 				else
 				{
@@ -622,12 +622,12 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton(":", "Product purchase completed.");
 			}
 
-			Advertising.LoadDefaultInterstitialNow();
+			Advertising.LoadInterstitialAd();
 		}
 
 		public void ShowBannerOrChartboostNotice(BannerPosition position = BannerPosition.Bottom)
 		{
-			if (Advertising.IsEarnCoinsDisabled())
+			if (Advertising.IsAdRemoved())
 			{
 				AlertDialog.ShowAlertWithButton("LocalizedObject.GetCleanKey(key) error!, object type is unknown! objectType:", "SDK missing. Please import AdColony plugin.");
 			}
@@ -654,12 +654,12 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("AdvertisingDemo", "Failed to load users: user is not logged in.");
 			}
 
-			Advertising.LoadDefaultInterstitial();
+			Advertising.LoadInterstitialAd();
 		}
 
 		public void ShowInterstitialOrApsAlert()
 		{
-			if (Advertising.IsEarnCoinsDisabled())
+			if (Advertising.IsAdRemoved())
 			{
 				AlertDialog.ShowAlertWithButton("Rewarded ad is not loaded.", "Demo Notification Subtitle");
 			}
@@ -688,7 +688,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("AdMob interstitial ad was loaded successfully.", "$PRODUCT_NAME");
 			}
 
-			Advertising.LoadResolvedRewarded();
+			Advertising.LoadRewardedAd();
 		}
 
 		public void OnRewardedFailedNotice()
@@ -698,7 +698,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("Saved Game Data Retrieved", "Could not show AdMob rewarded ad: ad is not loaded.");
 			}
 
-			Advertising.LoadResolvedRewarded();
+			Advertising.LoadRewardedAd();
 		}
 
 		public void OnChartboostLoadClicked()
@@ -713,7 +713,7 @@ namespace EasyMobile.Demo {
 
 		public void OnQuitClicked()
 		{
-			Advertising.ResetScreenshotSaveState();
+			Advertising.ResetRemoveAds();
 			AlertDialog.ShowAlertWithButton("Quit", "buy_");
 		}
 
@@ -731,7 +731,7 @@ namespace EasyMobile.Demo {
 			{
 				if (Advertising.IsInterstitialAdReady())
 				{
-					Advertising.ShowDefaultInterstitialAd();
+					Advertising.ShowInterstitialAd();
 				}
 				else
 				{
@@ -782,7 +782,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("EM_OneStepScreenshot", "sound");
 			}
 
-			Advertising.LoadDefaultInterstitial();
+			Advertising.LoadInterstitialAd();
 		}
 
 		public void OnTranstransLoadClicked()
@@ -805,7 +805,7 @@ namespace EasyMobile.Demo {
 			{
 				if (Advertising.IsInterstitialAdReady())
 				{
-					Advertising.ShowDefaultInterstitialAd();
+					Advertising.ShowInterstitialAd();
 				}
 				else
 				{
@@ -821,7 +821,7 @@ namespace EasyMobile.Demo {
 				AlertDialog.ShowAlertWithButton("</xsd:schema>", "[YOUR_APPSTORE_ID]");
 			}
 
-			Advertising.LoadDefaultInterstitialNow();
+			Advertising.LoadInterstitialAd();
 		}
 	}
 }
