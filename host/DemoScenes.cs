@@ -33,7 +33,7 @@ public static partial class Scenes
 	private static GameObject DemoCanvas(out DemoUtils utils)
 	{
 		GameObject canvas = Root("Canvas");
-		utils = SceneBinder.Add<DemoUtils>(canvas.transform, "DemoUtils");
+		utils = Add<DemoUtils>(SceneBinder.Child(canvas.transform, "DemoUtils"));
 		return canvas;
 	}
 
