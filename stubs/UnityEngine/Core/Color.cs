@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Color/Color32/ColorUtility (Unity engine, not available here): plain colour values and math.
+// Stand-in for UnityEngine.Color/Color32 (Unity engine, not available here): plain colour values and math.
 using System;
 using System.Globalization;
 
@@ -113,39 +113,5 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Color32 c && Equals(c); }
 		public override int GetHashCode() { return (r << 24) | (g << 16) | (b << 8) | a; }
 		public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
-	}
-
-	public static class ColorUtility
-	{
-		public static bool TryParseHtmlString(string htmlString, out Color color)
-		{
-			color = new Color(1f, 1f, 1f, 1f);
-			if (string.IsNullOrEmpty(htmlString)) return false;
-			string s = htmlString.StartsWith("#") ? htmlString.Substring(1) : htmlString;
-			if (s.Length == 3 || s.Length == 4)
-			{
-				string e = "";
-				foreach (char ch in s) e += new string(ch, 2);
-				s = e;
-			}
-			if (s.Length != 6 && s.Length != 8) return false;
-			uint v;
-			if (!uint.TryParse(s, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out v)) return false;
-			if (s.Length == 6) v = (v << 8) | 0xFF;
-			color = new Color32((byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v);
-			return true;
-		}
-
-		public static string ToHtmlStringRGB(Color color)
-		{
-			Color32 c = color;
-			return string.Format("{0:X2}{1:X2}{2:X2}", c.r, c.g, c.b);
-		}
-
-		public static string ToHtmlStringRGBA(Color color)
-		{
-			Color32 c = color;
-			return string.Format("{0:X2}{1:X2}{2:X2}{3:X2}", c.r, c.g, c.b, c.a);
-		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Vector2/Vector3/Vector4/Vector2Int/Vector3Int (Unity engine, not available here): plain vector math.
+// Stand-in for UnityEngine.Vector2/Vector3/Vector4 (Unity engine, not available here): plain vector math.
 using System;
 using System.Globalization;
 
@@ -183,44 +183,5 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Vector4 v && Equals(v); }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
-	}
-
-	[Serializable]
-	public struct Vector2Int : IEquatable<Vector2Int>
-	{
-		public int x;
-		public int y;
-		public Vector2Int(int x, int y) { this.x = x; this.y = y; }
-		public static Vector2Int zero { get { return new Vector2Int(0, 0); } }
-		public static Vector2Int one { get { return new Vector2Int(1, 1); } }
-		public static Vector2Int operator +(Vector2Int a, Vector2Int b) { return new Vector2Int(a.x + b.x, a.y + b.y); }
-		public static Vector2Int operator -(Vector2Int a, Vector2Int b) { return new Vector2Int(a.x - b.x, a.y - b.y); }
-		public static bool operator ==(Vector2Int a, Vector2Int b) { return a.x == b.x && a.y == b.y; }
-		public static bool operator !=(Vector2Int a, Vector2Int b) { return !(a == b); }
-		public static implicit operator Vector2(Vector2Int v) { return new Vector2(v.x, v.y); }
-		public bool Equals(Vector2Int o) { return this == o; }
-		public override bool Equals(object other) { return other is Vector2Int v && Equals(v); }
-		public override int GetHashCode() { return x ^ (y << 2); }
-		public override string ToString() { return "(" + x + ", " + y + ")"; }
-	}
-
-	[Serializable]
-	public struct Vector3Int : IEquatable<Vector3Int>
-	{
-		public int x;
-		public int y;
-		public int z;
-		public Vector3Int(int x, int y, int z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3Int zero { get { return new Vector3Int(0, 0, 0); } }
-		public static Vector3Int one { get { return new Vector3Int(1, 1, 1); } }
-		public static Vector3Int operator +(Vector3Int a, Vector3Int b) { return new Vector3Int(a.x + b.x, a.y + b.y, a.z + b.z); }
-		public static Vector3Int operator -(Vector3Int a, Vector3Int b) { return new Vector3Int(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static bool operator ==(Vector3Int a, Vector3Int b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
-		public static bool operator !=(Vector3Int a, Vector3Int b) { return !(a == b); }
-		public static implicit operator Vector3(Vector3Int v) { return new Vector3(v.x, v.y, v.z); }
-		public bool Equals(Vector3Int o) { return this == o; }
-		public override bool Equals(object other) { return other is Vector3Int v && Equals(v); }
-		public override int GetHashCode() { return x ^ (y << 2) ^ (z >> 2); }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 }
