@@ -123,13 +123,6 @@ namespace DG.Tweening
             return s;
         }
 
-        public static Sequence Prepend(this Sequence s, Tween t)
-        {
-            if (s == null || !s.active) return s;
-            s.DoPrepend(t);
-            return s;
-        }
-
         public static Sequence AppendInterval(this Sequence s, float interval)
         {
             if (s == null || !s.active) return s;
@@ -141,13 +134,6 @@ namespace DG.Tweening
         {
             if (s == null || !s.active || callback == null) return s;
             s.DoInsertCallback(s.duration, callback);
-            return s;
-        }
-
-        public static Sequence InsertCallback(this Sequence s, float atPosition, TweenCallback callback)
-        {
-            if (s == null || !s.active || callback == null) return s;
-            s.DoInsertCallback(atPosition, callback);
             return s;
         }
 

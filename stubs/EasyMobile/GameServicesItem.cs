@@ -18,8 +18,6 @@ namespace EasyMobile
         }
 
         public string Name { get { return _name; } }
-        public string IOSId { get { return _iosId; } }
-        public string AndroidId { get { return _androidId; } }
 
         /// <summary>The id on this platform; the game is an Android build.</summary>
         public string Id { get { return _androidId; } }

@@ -36,9 +36,6 @@ namespace MEC
         /// <summary>Seconds of scaled time since the controller started.</summary>
         public static float LocalTime => _localTime;
 
-        /// <summary>The scaled time of the current frame.</summary>
-        public static float DeltaTime => _deltaTime;
-
         public static Timing Instance
         {
             get

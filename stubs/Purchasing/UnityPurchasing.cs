@@ -105,7 +105,6 @@ namespace UnityEngine.Purchasing
 		public ProductMetadata metadata { get; private set; }
 		public bool availableToPurchase { get; private set; }
 		public string receipt { get; internal set; }
-		public bool hasReceipt { get { return !string.IsNullOrEmpty(receipt); } }
 	}
 
 	public class ProductCollection

@@ -7,20 +7,14 @@ namespace UnityEngine
 	public static class Application
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
-		public delegate void LowMemoryCallback();
 
 		public static event LogCallback logMessageReceived;
-		public static event LowMemoryCallback lowMemory;
-		public static event Action quitting;
-		public static event Action<bool> focusChanged;
 
 		internal static void RaiseLog(string text, LogType type)
 		{
 			LogCallback cb = logMessageReceived;
 			if (cb != null) cb(text, "", type);
 		}
-		internal static void RaiseQuitting() { Action q = quitting; if (q != null) q(); }
-		internal static void RaiseFocus(bool focus) { Action<bool> f = focusChanged; if (f != null) f(focus); }
 
 		public static string persistentDataPath
 		{
@@ -33,25 +27,16 @@ namespace UnityEngine
 			}
 		}
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-		public static string temporaryCachePath { get { return Path.Combine(persistentDataPath, "cache"); } }
 
 		// The game is an Android build: its ad, rating and store paths pick Android.
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return false; } }
-		public static bool isFocused { get { return !Engine.s_Paused; } }
 		public static string version { get { return "1.0"; } }
 		public static string productName { get { return "Factory"; } }
-		public static string companyName { get { return "Factory"; } }
 		public static string identifier { get { return "com.factory.idle"; } }
-		public static string unityVersion { get { return "2019.4.0f1"; } }
-		public static string installerName { get { return ""; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 		public static void Quit() { Engine.RequestQuit(0); }

@@ -5,8 +5,6 @@ namespace UnityEngine
 {
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return false; } }
-		public static bool developerConsoleVisible { get; set; }
 
 		internal static void Write(LogType type, object message)
 		{
@@ -42,15 +40,11 @@ namespace UnityEngine
 		public static void LogErrorFormat(Object context, string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
 		public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
 		public static void LogException(Exception exception, Object context) { Write(LogType.Exception, exception); }
-		public static void LogAssertion(object message) { Write(LogType.Assert, message); }
 
 		public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
 		public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
 		public static void Assert(bool condition, string message) { if (!condition) Write(LogType.Assert, message); }
-		public static void AssertFormat(bool condition, string format, params object[] args) { if (!condition) Write(LogType.Assert, string.Format(format, args)); }
 
-		public static void Break() { }
-		public static void ClearDeveloperConsole() { }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
@@ -62,18 +56,9 @@ namespace UnityEngine
 
 namespace UnityEngine.Assertions
 {
-	// Stand-in for UnityEngine.Assertions.Assert: a failed check is logged as Unity does in a player.
+	// Stand-in for UnityEngine.Assertions.Assert: the game's files import its namespace and call nothing in it.
 	public static class Assert
 	{
-		public static bool raiseExceptions = false;
-		static void Fail(string message) { UnityEngine.Debug.LogAssertion("Assertion failed. " + message); }
-		public static void IsTrue(bool condition, string message = null) { if (!condition) Fail(message); }
-		public static void IsFalse(bool condition, string message = null) { if (condition) Fail(message); }
-		public static void IsNull(object value, string message = null) { if (!IsNullish(value)) Fail(message); }
-		public static void IsNotNull(object value, string message = null) { if (IsNullish(value)) Fail(message); }
-		public static void AreEqual<T>(T expected, T actual, string message = null) { if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(expected, actual)) Fail(message); }
-		public static void AreNotEqual<T>(T expected, T actual, string message = null) { if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(expected, actual)) Fail(message); }
-		static bool IsNullish(object value) { return value == null || (value is UnityEngine.Object o && o == null); }
 	}
 }
 

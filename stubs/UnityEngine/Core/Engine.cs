@@ -18,7 +18,6 @@ namespace UnityEngine
 		/// <summary>Set by Application.Quit(); Run() stops when set. The host then calls Quit().</summary>
 		public static bool QuitRequested { get; private set; }
 		public static int ExitCode { get; private set; }
-		public static bool IsPaused { get { return s_Paused; } }
 
 		internal static bool s_Paused;
 		static bool s_InFrame;
@@ -105,7 +104,6 @@ namespace UnityEngine
 			s_Paused = paused;
 			SendToLive("OnApplicationPause", paused);
 			SendToLive("OnApplicationFocus", !paused);
-			Application.RaiseFocus(!paused);
 		}
 
 		/// <summary>Quits as the player does: pause and focus loss (if not paused yet), OnApplicationQuit, then every object is destroyed (OnDisable/OnDestroy) and PlayerPrefs are saved.</summary>
@@ -113,7 +111,6 @@ namespace UnityEngine
 		{
 			if (!s_Paused) Pause(true);
 			SendToLive("OnApplicationQuit");
-			try { Application.RaiseQuitting(); } catch (Exception e) { ReportException(e); }
 			foreach (GameObject root in RootObjectsIncludingAssets()) DestroyNow(root);
 			QuitRequested = true;
 			PlayerPrefs.Save();

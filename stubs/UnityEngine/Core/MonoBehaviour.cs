@@ -11,8 +11,6 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal int m_Order;
 
-		public bool useGUILayout { get; set; } = true;
-
 		public static void print(object message) { Debug.Log(message); }
 
 		// ---- coroutines ----
@@ -29,7 +27,6 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.m_Routine == routine); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) Engine.StopCoroutines(this, c => c == routine); }
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.m_MethodName == methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 
 		// ---- invokes ----
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }

@@ -90,8 +90,5 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && v is string s ? s : defaultValue;
 		}
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 	}
 }

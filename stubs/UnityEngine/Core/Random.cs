@@ -43,8 +43,6 @@ namespace UnityEngine
 				return v;
 			}
 		}
-		public static Vector3 onUnitSphere { get { Vector3 v; do v = insideUnitSphere; while (v.sqrMagnitude < 1E-06f); return v.normalized; } }
 		public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
-		public static Color ColorHSV() { return Color.HSVToRGB(value, value, value); }
 	}
 }

@@ -67,14 +67,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			int i = (int)axis;
-			Vector2 s = m_SizeDelta;
-			s[i] = size - ParentSize()[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
-			m_SizeDelta = s;
-		}
-
 		public void GetLocalCorners(Vector3[] fourCornersArray)
 		{
 			Rect r = rect;
@@ -83,13 +75,6 @@ namespace UnityEngine
 			fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
 			fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
 		}
-		public void GetWorldCorners(Vector3[] fourCornersArray)
-		{
-			GetLocalCorners(fourCornersArray);
-			for (int i = 0; i < 4; i++) fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
-		}
-
-		public void ForceUpdateRectTransforms() { }
 
 		internal override void CopyLocalFrom(Transform src)
 		{

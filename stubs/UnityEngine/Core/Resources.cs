@@ -35,7 +35,6 @@ namespace UnityEngine
 			}
 		}
 		public byte[] bytes { get { return m_Bytes; } }
-		public long dataSize { get { return m_Bytes.LongLength; } }
 		public override string ToString() { return text; }
 	}
 
@@ -186,7 +185,6 @@ namespace UnityEngine
 			op.Complete();
 			return op;
 		}
-		public static void UnloadAsset(Object assetToUnload) { }
 	}
 
 	public class ResourceRequest : AsyncOperation

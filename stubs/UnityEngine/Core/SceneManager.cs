@@ -19,9 +19,7 @@ namespace UnityEngine.SceneManagement
 		public string name { get { SceneManager.SceneData d = SceneManager.Data(m_Handle); return d == null ? null : d.name; } }
 		public string path { get { SceneManager.SceneData d = SceneManager.Data(m_Handle); return d == null ? null : "Assets/Scenes/" + d.name + ".unity"; } }
 		public int buildIndex { get { SceneManager.SceneData d = SceneManager.Data(m_Handle); return d == null ? -1 : d.buildIndex; } }
-		public bool isLoaded { get { return SceneManager.Data(m_Handle) != null; } }
 		public bool IsValid() { return SceneManager.Data(m_Handle) != null; }
-		public int rootCount { get { return GetRootGameObjects().Length; } }
 
 		public GameObject[] GetRootGameObjects()
 		{
@@ -114,38 +112,7 @@ namespace UnityEngine.SceneManagement
 			return null;
 		}
 
-		public static int sceneCount { get { return s_Loaded.Count - 1; } }
-		public static int sceneCountInBuildSettings { get { return s_Builders.Count; } }
-
 		public static Scene GetActiveScene() { return new Scene(s_ActiveHandle); }
-		public static bool SetActiveScene(Scene scene)
-		{
-			if (!scene.IsValid() || scene.m_Handle == DontDestroyOnLoadHandle) return false;
-			s_ActiveHandle = scene.m_Handle;
-			return true;
-		}
-		public static Scene GetSceneByName(string name)
-		{
-			foreach (KeyValuePair<int, SceneData> kv in s_Loaded)
-				if (kv.Key != DontDestroyOnLoadHandle && kv.Value.name == name) return new Scene(kv.Key);
-			return default(Scene);
-		}
-		public static Scene GetSceneByBuildIndex(int buildIndex)
-		{
-			foreach (KeyValuePair<int, SceneData> kv in s_Loaded)
-				if (kv.Key != DontDestroyOnLoadHandle && kv.Value.buildIndex == buildIndex) return new Scene(kv.Key);
-			return default(Scene);
-		}
-		public static Scene GetSceneAt(int index)
-		{
-			int i = 0;
-			foreach (KeyValuePair<int, SceneData> kv in s_Loaded)
-			{
-				if (kv.Key == DontDestroyOnLoadHandle) continue;
-				if (i++ == index) return new Scene(kv.Key);
-			}
-			return default(Scene);
-		}
 
 		// Loading is done at the end of the current frame (or at the start of the next frame when asked between frames), as Unity does.
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }

@@ -22,6 +22,5 @@ namespace UnityEngine
 			return so;
 		}
 
-		public void SetDirty() { }
 	}
 }

@@ -24,28 +24,17 @@ namespace UnityEngine
 		}
 
 		public static float time { get { return (float)s_Time; } }
-		public static double timeAsDouble { get { return s_Time; } }
 		public static float deltaTime { get { return s_DeltaTime; } }
-		public static float unscaledTime { get { return (float)s_UnscaledTime; } }
-		public static double unscaledTimeAsDouble { get { return s_UnscaledTime; } }
 		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
 		public static float smoothDeltaTime { get { return s_DeltaTime; } }
-		public static float fixedTime { get { return (float)s_Time; } }
-		public static float fixedUnscaledTime { get { return (float)s_UnscaledTime; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float fixedUnscaledDeltaTime { get { return fixedDeltaTime; } }
 		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 		public static float realtimeSinceStartup { get { return (float)s_UnscaledTime; } }
-		public static double realtimeSinceStartupAsDouble { get { return s_UnscaledTime; } }
-		public static float timeSinceLevelLoad { get { return (float)(s_Time - s_LevelLoadTime); } }
 		public static int frameCount { get { return s_FrameCount; } }
-		public static int renderedFrameCount { get { return s_FrameCount; } }
-		public static bool inFixedTimeStep { get { return false; } }
 		public static float timeScale
 		{
 			get { return s_TimeScale; }
 			set { s_TimeScale = value < 0f ? 0f : value; }
 		}
-		public static int captureFramerate { get; set; }
 	}
 }

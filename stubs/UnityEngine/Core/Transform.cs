@@ -75,15 +75,7 @@ namespace UnityEngine
 		}
 		[Obsolete] public Transform FindChild(string n) { return Find(n); }
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent)
-				if (t == parent) return true;
-			return false;
-		}
-
 		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { if (m_Parent != null) SetSiblingIndex(m_Parent.m_Children.Count - 1); }
 		public void SetSiblingIndex(int index)
 		{
 			if (m_Parent == null) return;
@@ -93,12 +85,6 @@ namespace UnityEngine
 			if (index > list.Count) index = list.Count;
 			list.Insert(index, this);
 		}
-		public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-
-		public void DetachChildren()
-		{
-			foreach (Transform c in m_Children.ToArray()) c.SetParent(null, true);
-		}
 
 		public IEnumerator GetEnumerator()
 		{
@@ -107,7 +93,6 @@ namespace UnityEngine
 
 		// ---- local values ----
 		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
-		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
 		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler(value); } }
 
@@ -140,8 +125,6 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public Vector3 TransformVector(Vector3 v) { return rotation * Vector3.Scale(lossyScale, v); }
 
 		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 		public void Translate(Vector3 translation, Space relativeTo)
@@ -161,10 +144,6 @@ namespace UnityEngine
 		public void Rotate(Vector3 axis, float angle) { rotation = rotation * Quaternion.AngleAxis(angle, axis); }
 		public void LookAt(Transform target) { if (target != null) LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
-
-		public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
-
-		public bool hasChanged { get; set; }
 
 		internal virtual void CopyLocalFrom(Transform src)
 		{

@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		internal string m_Name;
 
-		public bool IsName(string name) { return m_Name != null && m_Name == name; }
 	}
 
 	public class Animator : Behaviour
@@ -21,10 +20,6 @@ namespace UnityEngine
 			m_State = stateName;
 		}
 
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-		{
-			return new AnimatorStateInfo { m_Name = m_State };
-		}
 	}
 
 	public sealed class Animation : Behaviour

@@ -80,14 +80,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Color GetPixel(int x, int y) { return PixelAt(x, y); }
-
-		public void SetPixel(int x, int y, Color color)
-		{
-			if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
-			m_Pixels[y * m_Width + x] = Stored(color);
-		}
-
 		public Color[] GetPixels()
 		{
 			Color[] result = new Color[m_Pixels.Length];

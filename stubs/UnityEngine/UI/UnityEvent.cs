@@ -27,11 +27,6 @@ namespace UnityEngine.Events
 			m_Calls.RemoveAll(c => c.Equals(call));
 		}
 
-		public void RemoveAllListeners()
-		{
-			if (m_Calls != null) m_Calls.Clear();
-		}
-
 		// A copy is walked, so a listener may add or remove listeners while the event runs.
 		internal Delegate[] GetCalls()
 		{
