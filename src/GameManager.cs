@@ -48,8 +48,6 @@ public class GameManager : Singleton<GameManager>
     private int _MaxBaseActive;
     private int _BaseActive;
 
-    private int _PendingFrom = -1;
-    private int _PendingTo = -1;
 
 
     protected override void Awake()
@@ -139,14 +137,14 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// Cells with no item; the two cells of a merge waiting on the super-merge offer are not free.
+    /// Cells with no item.
     /// </summary>
     public void UpdateFreeList()
     {
         _FreeList.Clear();
         for (int i = 0; i < _Levels.Length; i++)
         {
-            if (_Levels[i] < 0 && !IsPending(i))
+            if (_Levels[i] < 0)
             {
                 _FreeList.Add(i);
             }
@@ -202,18 +200,12 @@ public class GameManager : Singleton<GameManager>
         return _ItemNodeGroupData.FindLevelNodeOrNull(level);
     }
 
-    private bool IsPending(int index)
-    {
-        return index == _PendingFrom || index == _PendingTo;
-    }
-
     /// <summary>
-    /// A cell the player may drag, merge or send out: an item, not boxed, not out, not in a
-    /// waiting merge.
+    /// A cell the player may merge or send out: an item, not boxed, not out.
     /// </summary>
     private bool IsFreeItem(int index)
     {
-        return _Levels[index] >= 0 && _Boxes[index] == null && !_Moving[index] && !IsPending(index);
+        return _Levels[index] >= 0 && _Boxes[index] == null && !_Moving[index];
     }
 
     #endregion
@@ -293,45 +285,11 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// Finishes the merge that waits on the super-merge offer, into the next level.
+    /// The super-merge offer's close. No merge on this board waits on the offer (nothing here
+    /// starts one), so there is nothing left to finish.
     /// </summary>
     public void NormalMerge()
     {
-        if (_PendingTo < 0)
-        {
-            return;
-        }
-        int from = _PendingFrom;
-        int to = _PendingTo;
-        _PendingFrom = -1;
-        _PendingTo = -1;
-        CompleteMerge(from, to);
-    }
-
-    private void CompleteMerge(int from, int to)
-    {
-        int level = _Levels[to] + 1;
-        _Levels[from] = -1;
-        SaveCell(from);
-        RefreshNode(from);
-        _Levels[to] = level;
-        SaveCell(to);
-        RefreshNode(to);
-        UpdateFreeList();
-        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        if (Singleton<MainGameManager>.Instance != null)
-        {
-            Singleton<MainGameManager>.Instance.FxPutNode(_Nodes[to].transform, null);
-        }
-        if (Singleton<GameActionManager>.Instance != null)
-        {
-            Singleton<GameActionManager>.Instance.SetExp(GetNodeData(level).Exp);
-        }
-        // A level never reached before is saved and announced by the unlock pop-up.
-        if (level > PlayerData.LevelUnlocked && Singleton<MainGameManager>.Instance != null)
-        {
-            Singleton<MainGameManager>.Instance.SetUnlockHighItem(level);
-        }
     }
 
     #endregion
