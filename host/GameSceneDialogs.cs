@@ -61,8 +61,9 @@ public static partial class Scenes
 	{
 		GameObject root = Root("BonusManager");
 		BonusManager bonus = Part<BonusManager>(root);
-		// The bonus car that drives across the screen now and then.
+		// The bonus car that shows up now and then, at a place of its own on the screen.
 		Transform car = Leaf<SpriteRenderer>(root.transform, "_TransformBonus").transform;
+		car.localPosition = new Vector3(-450f, 450f, 0f);
 		car.gameObject.AddComponent<BoxCollider2D>();
 		SceneBinder.Set(bonus, "_TransformBonus", car);
 		SceneBinder.Set(bonus, "_WidthBonusCar", 6f);
@@ -144,6 +145,9 @@ public static partial class Scenes
 		Hidden(offline, "_AdLoadingPanel");
 		Board(offline, "_OfflineBoard", "_TextOfflineTime", "_LabelOfflineTitle1", "_LabelOfflineCash", "_TextRevenue", "_LabelOfflineAd", "_TextAdRevenue",
 			"_LabelOfflineTotal1", "_TextTotalRevenue", "_LabelOfflineCollect1", "_WatchAds", "_LabelOfflineWatch", "_LabelOfflineCollect2", "_AdLoadingPanel");
+		Button watch = UiButton(offline.transform, "_WatchAds");
+		OnClick(watch, Object.FindObjectOfType<OfflineManager>(true), "WatchAdsForRevenue");
+		SceneBinder.Set(offline, "_WatchAds", watch);
 		Dialog<UIMessageManager>(canvas, "_TransformBonusHud");
 
 		UIWorkItemLvUpManager workLevel = Dialog<UIWorkItemLvUpManager>(canvas, "_TransformWorkLvUp");
@@ -154,18 +158,21 @@ public static partial class Scenes
 			toggles.Add(Leaf<Toggle>(workLevel.transform, "_BtnToggle" + step));
 		}
 		SceneBinder.Set(workLevel, "_BtnToggleList", toggles);
-		Transform upgrade = UiButton(workLevel.transform, "_BtnCostUpgrade").transform;
-		SceneBinder.Set(workLevel, "_BtnCostUpgrade", upgrade.GetComponent<Button>());
-		SceneBinder.Set(workLevel, "_LabBtnUpgrade", Leaf<Text>(upgrade, "_LabBtnUpgrade"));
+		Button upgrade = UiButton(workLevel.transform, "_BtnCostUpgrade");
+		OnClick(upgrade, workLevel, "BtnUpgrade");
+		SceneBinder.Set(workLevel, "_BtnCostUpgrade", upgrade);
+		SceneBinder.Set(workLevel, "_LabBtnUpgrade", Leaf<Text>(upgrade.transform, "_LabBtnUpgrade"));
 
-		UITransportLvUpManager transport = Dialog<UITransportLvUpManager>(canvas, "_TransformLvUp");
-		SceneBinder.Set(transport, "_TransformBtnUpgrade", UiButton(transport.transform, "_TransformBtnUpgrade").transform);
-		UIMarketLvUpManager market = Dialog<UIMarketLvUpManager>(canvas, "_TransformLvUp");
-		SceneBinder.Set(market, "_TransformBtnUpgrade", UiButton(market.transform, "_TransformBtnUpgrade").transform);
+		foreach (Component levelUp in new Component[] { Dialog<UITransportLvUpManager>(canvas, "_TransformLvUp"), Dialog<UIMarketLvUpManager>(canvas, "_TransformLvUp") })
+		{
+			Button button = UiButton(levelUp.transform, "_TransformBtnUpgrade");
+			OnClick(button, levelUp, "UpgradeCallBack");
+			SceneBinder.Set(levelUp, "_TransformBtnUpgrade", button.transform);
+		}
 
 		Dialog<UIUnlockManager>(canvas, "_TransformHud");
 		UIUnlockItemManager unlockItem = Dialog<UIUnlockItemManager>(canvas, "_TransformUnlockItem");
-		SceneBinder.Set(unlockItem, "_TransformUnlockItemCell", CellPrefab<UnlockItemCell>().transform);
+		SceneBinder.Set(unlockItem, "_TransformUnlockItemCell", CellPrefab<UnlockItemCell>("_BtnBuyCash", "BtnBuyCash", "_BtnBuySuperCash", "BtnBuySuperCash").transform);
 		UISelectProductManager select = Dialog<UISelectProductManager>(canvas, "_TransformSelectHud");
 		SceneBinder.Set(select, "_TransformSelectView", SelectViewPrefab().transform);
 
@@ -194,8 +201,8 @@ public static partial class Scenes
 		// Rows of 200 with 20 between them.
 		SceneBinder.Set(shop, "_Height", 200f);
 		SceneBinder.Set(shop, "_Distance", 20f);
-		SceneBinder.Set(shop, "_UiItemView", ShopItemPrefab<UIItemView>().GetComponent<UIItemView>());
-		SceneBinder.Set(shop, "_UiOtherView", ShopItemPrefab<UIOtherView>().GetComponent<UIOtherView>());
+		SceneBinder.Set(shop, "_UiItemView", ShopItemPrefab<UIItemView>("TouchDown").GetComponent<UIItemView>());
+		SceneBinder.Set(shop, "_UiOtherView", ShopItemPrefab<UIOtherView>("OnBuyOther").GetComponent<UIOtherView>());
 
 		Dialog<UIMissionManager>(canvas, "_TransformHub");
 		UICocaManager coca = Dialog<UICocaManager>(canvas, "_TransformHud");
@@ -205,10 +212,18 @@ public static partial class Scenes
 		UISettingManager settings = Dialog<UISettingManager>(canvas, "_TransformSettingHud");
 		SceneBinder.Set(settings, "_FacebookFanpage", "https://www.facebook.com/");
 		SceneBinder.Set(settings, "_TwitterFanpage", "https://twitter.com/");
+		foreach (string[] button in new[] { new[] { "_buttonSoundOn", "SetSound" }, new[] { "_buttonSoundOff", "SetSound" }, new[] { "_buttonMusicOn", "SetMusic" }, new[] { "_buttonMusicOff", "SetMusic" }, new[] { "_RestorePurchaseBtn", "RestorePurchase" } })
+		{
+			Button made = UiButton(settings.transform, button[0]);
+			OnClick(made, settings, button[1]);
+			SceneBinder.Set(settings, button[0], made);
+		}
 		UILanguageManager languages = Dialog<UILanguageManager>(canvas, "_TransformHub");
 		SceneBinder.Set(languages, "_TransformButtonLanguage", CellPrefab<LanguageItem>().transform);
 		Dialog<RateScript>(canvas, "_TransformRatepHud");
-		Dialog<MoreGame>(canvas, "panel", true);
+		MoreGame moreGame = Dialog<MoreGame>(canvas, "panel", true);
+		moreGame.AdButton = UiButton(moreGame.transform, "AdButton");
+		OnClick(moreGame.AdButton, moreGame, "OnSkipUrl");
 	}
 
 	/// <summary>
@@ -246,6 +261,7 @@ public static partial class Scenes
 		SceneBinder.Set(view, "_IapData", data);
 		// The buy button holds the price, or on a free pack the "free" and "watch an ad" captions.
 		Button buy = UiButton(view.transform, "Button");
+		OnClick(buy, view, pack == "FreeCash" ? "TryToGetFreeCash" : "DoBuy");
 		GameObject free = SceneBinder.Child(buy.transform, "_freeText");
 		GameObject ads = SceneBinder.Child(buy.transform, "_adsText");
 		SceneBinder.Set(view, "_freeText", free);

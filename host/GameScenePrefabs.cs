@@ -34,10 +34,11 @@ public static partial class Scenes
 		return component;
 	}
 
-	/// <summary>A clickable world sprite (ButtonSprites reacts to the tap on its collider).</summary>
-	private static ButtonSprites SpriteButton(Transform parent, string name, ButtonSprites.ButtonAction action)
+	/// <summary>A clickable world sprite (ButtonSprites reacts to the tap on its collider) at its place on the parent.</summary>
+	private static ButtonSprites SpriteButton(Transform parent, string name, ButtonSprites.ButtonAction action, float x = 0f, float y = 0f)
 	{
 		GameObject go = SceneBinder.Child(parent, name);
+		go.transform.localPosition = new Vector3(x, y, 0f);
 		go.AddComponent<SpriteRenderer>();
 		go.AddComponent<BoxCollider2D>();
 		ButtonSprites button = go.AddComponent<ButtonSprites>();
@@ -61,6 +62,12 @@ public static partial class Scenes
 		Button button = image.gameObject.AddComponent<Button>();
 		button.targetGraphic = image;
 		return button;
+	}
+
+	/// <summary>The button's onClick calls that handler of the target, as bound in the editor.</summary>
+	private static void OnClick(Button button, Component target, string handler)
+	{
+		button.onClick.AddPersistentCall(target, handler);
 	}
 
 	// ------------------------------------------------------------------------------------------
@@ -98,10 +105,12 @@ public static partial class Scenes
 			Transform buy = Node(t, "_TransformPnlBuy");
 			SceneBinder.Set(view, "_TransformPnlBuy", buy);
 			Button gold = UiButton(buy, "_TransformBtnGold");
+			OnClick(gold, view, "BuyWorkByGold");
 			SceneBinder.Set(view, "_TransformBtnGold", gold.transform);
 			SceneBinder.Set(view, "_LabelBtnBuyGolddes", Leaf<Text>(gold.transform, "_LabelBtnBuyGolddes"));
 			SceneBinder.Set(view, "_LabelBtnBuyGold", Leaf<Text>(gold.transform, "_LabelBtnBuyGold"));
 			Button money = UiButton(buy, "_TransformBtnMoney");
+			OnClick(money, view, "BuyWorkByMoney");
 			SceneBinder.Set(view, "_TransformBtnMoney", money.transform);
 			SceneBinder.Set(view, "_LabelBtnBuyMoneydes", Leaf<Text>(money.transform, "_LabelBtnBuyMoneydes"));
 			SceneBinder.Set(view, "_LabelBtnBuyMoney", Leaf<Text>(money.transform, "_LabelBtnBuyMoney"));
@@ -170,16 +179,17 @@ public static partial class Scenes
 		{
 			Transform t = go.transform;
 			WallWideItem wall = go.AddComponent<WallWideItem>();
-			// The transport and market buttons; each level label sits in a badge that the
-			// tutorial hides until the first workbench upgrade.
-			ButtonSprites transport = SpriteButton(t, "TransportButton", ButtonSprites.ButtonAction.TransportLvUp);
+			// The transport and market buttons, left and right with their ad boosts below them and
+			// the materials between; each level label sits in a badge that the tutorial hides
+			// until the first workbench upgrade.
+			ButtonSprites transport = SpriteButton(t, "TransportButton", ButtonSprites.ButtonAction.TransportLvUp, -350f, 150f);
 			SceneBinder.Set(wall, "_textBtnName", Leaf<Text>(transport.transform, "_textBtnName"));
 			SceneBinder.Set(wall, "_textBtnLevel", Leaf<Text>(Node(transport.transform, "TransportLevel"), "_textBtnLevel"));
-			ButtonSprites market = SpriteButton(t, "MarketButton", ButtonSprites.ButtonAction.MarketLvUp);
+			ButtonSprites market = SpriteButton(t, "MarketButton", ButtonSprites.ButtonAction.MarketLvUp, 350f, 150f);
 			SceneBinder.Set(wall, "_textMarketBtnName", Leaf<Text>(market.transform, "_textMarketBtnName"));
 			SceneBinder.Set(wall, "_textMarketBtnLevel", Leaf<Text>(Node(market.transform, "MarketLevel"), "_textMarketBtnLevel"));
 			// The raw materials: a lit and a dark icon each (three base materials in the configs).
-			ButtonSprites materials = SpriteButton(t, "_BtnBuyMaterial", ButtonSprites.ButtonAction.unlockMaterialView);
+			ButtonSprites materials = SpriteButton(t, "_BtnBuyMaterial", ButtonSprites.ButtonAction.unlockMaterialView, 0f, 150f);
 			SceneBinder.Set(wall, "_BtnBuyMaterial", materials.gameObject.AddComponent<Button>());
 			List<Transform> lit = new List<Transform>();
 			List<Transform> dark = new List<Transform>();
@@ -195,10 +205,10 @@ public static partial class Scenes
 			material.gameObject.SetActive(false);
 			SceneBinder.Set(wall, "_TransformAnimImage", material.transform);
 			// The two speed-ups by rewarded ad.
-			ButtonSprites store = SpriteButton(t, "_TransformBtnWatchStore", ButtonSprites.ButtonAction.WatchAdStore);
+			ButtonSprites store = SpriteButton(t, "_TransformBtnWatchStore", ButtonSprites.ButtonAction.WatchAdStore, -350f, 50f);
 			store.gameObject.AddComponent<GetWallWideItem>()._WallWideItem = wall;
 			SceneBinder.Set(wall, "_TransformBtnWatchStore", store.transform);
-			ButtonSprites shop = SpriteButton(t, "_TransformBtnWatchMarket", ButtonSprites.ButtonAction.WatchAdMarket);
+			ButtonSprites shop = SpriteButton(t, "_TransformBtnWatchMarket", ButtonSprites.ButtonAction.WatchAdMarket, 350f, 50f);
 			shop.gameObject.AddComponent<GetWallWideItem>()._WallWideItem = wall;
 			SceneBinder.Set(wall, "_TransformBtnWatchMarket", shop.transform);
 			// The upgrade hints: particles and three markers each.
@@ -310,16 +320,26 @@ public static partial class Scenes
 	// ------------------------------------------------------------------------------------------
 	// The dialogs' cells
 
-	/// <summary>A list cell whose root carries T, its texts and images made by the binder.</summary>
-	private static GameObject CellPrefab<T>() where T : Component
+	/// <summary>
+	/// A list cell whose root carries T, its texts, images and buttons made by the binder; each
+	/// button field named is followed by the cell's handler its onClick calls.
+	/// </summary>
+	private static GameObject CellPrefab<T>(params string[] buttonsAndHandlers) where T : Component
 	{
-		return Prefab(typeof(T).Name, go => Bound(go.AddComponent<T>()));
+		return Prefab(typeof(T).Name, go =>
+		{
+			T cell = Bound(go.AddComponent<T>());
+			for (int i = 0; i < buttonsAndHandlers.Length; i += 2)
+			{
+				OnClick((Button)SceneBinder.Get(cell, buttonsAndHandlers[i]), cell, buttonsAndHandlers[i + 1]);
+			}
+		});
 	}
 
-	/// <summary>A shop tile (UIItemView, UIOtherView).</summary>
-	private static GameObject ShopItemPrefab<T>() where T : Component
+	/// <summary>A shop tile (UIItemView, UIOtherView) and the handler of its buy button.</summary>
+	private static GameObject ShopItemPrefab<T>(string buyHandler) where T : Component
 	{
-		return CellPrefab<T>();
+		return CellPrefab<T>("_BuyButton", buyHandler);
 	}
 
 	/// <summary>An equipment icon on the HUD: an image with its bonus text below it.</summary>
@@ -339,16 +359,21 @@ public static partial class Scenes
 		{
 			SelectProductView view = go.AddComponent<SelectProductView>();
 			SceneBinder.Set(view, "_TransformProItem", SelectItemPrefab().transform);
+			// Both panels start hidden: UpdateView shows one once the page has a raw material.
 			Transform unlock = Node(go.transform, "_TransformPnlUnlock");
+			unlock.gameObject.SetActive(false);
 			SceneBinder.Set(view, "_TransformPnlUnlock", unlock);
 			SceneBinder.Set(view, "_TransformProParent", Node(unlock, "_TransformProParent"));
 			Transform locked = Node(go.transform, "_TransformPnlLock");
+			locked.gameObject.SetActive(false);
 			SceneBinder.Set(view, "_TransformPnlLock", locked);
 			Button gold = UiButton(locked, "_TransformBtnGold");
+			OnClick(gold, view, "BtnBuyCash");
 			SceneBinder.Set(view, "_TransformBtnGold", gold.transform);
 			SceneBinder.Set(view, "_TextBtnGold", Leaf<Text>(gold.transform, "_TextBtnGold"));
 			SceneBinder.Set(view, "_TextBtnGoldCount", Leaf<Text>(gold.transform, "_TextBtnGoldCount"));
 			Button money = UiButton(locked, "_TransformBtnMoney");
+			OnClick(money, view, "BtnBuySuperCash");
 			SceneBinder.Set(view, "_TransformBtnMoney", money.transform);
 			SceneBinder.Set(view, "_TextBtnMoney", Leaf<Text>(money.transform, "_TextBtnMoney"));
 			SceneBinder.Set(view, "_TextBtnMoneyCount", Leaf<Text>(money.transform, "_TextBtnMoneyCount"));
@@ -356,7 +381,11 @@ public static partial class Scenes
 		});
 	}
 
-	/// <summary>A product row of the product choice: its buy, sell, select and unlock buttons.</summary>
+	/// <summary>
+	/// A product row of the product choice: its buy, sell, select and unlock buttons, hidden until
+	/// RefreshView shows those the product needs. The buy, super cash buy and select buttons call
+	/// the handlers of the refresh that the page uses; sell and unlock have no handler of that set.
+	/// </summary>
 	private static GameObject SelectItemPrefab()
 	{
 		return Prefab("SelectProductItem", go =>
@@ -364,8 +393,13 @@ public static partial class Scenes
 			SelectProductItem item = go.AddComponent<SelectProductItem>();
 			foreach (string field in new[] { "_TransformBtnSell", "_TransformBtnBuy", "_TransformBtnSelect", "_TransformBtnMoneyBuy", "_TransformBtnUnlock" })
 			{
-				SceneBinder.Set(item, field, UiButton(go.transform, field).transform);
+				Button button = UiButton(go.transform, field);
+				button.gameObject.SetActive(false);
+				SceneBinder.Set(item, field, button.transform);
 			}
+			OnClick(((Transform)SceneBinder.Get(item, "_TransformBtnBuy")).GetComponent<Button>(), item, "GoldBuyCallBack");
+			OnClick(((Transform)SceneBinder.Get(item, "_TransformBtnMoneyBuy")).GetComponent<Button>(), item, "MoneyBuyCallBack");
+			OnClick(((Transform)SceneBinder.Get(item, "_TransformBtnSelect")).GetComponent<Button>(), item, "SelectProcessMaterial");
 			Bound(item);
 		});
 	}

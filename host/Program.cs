@@ -72,7 +72,14 @@ public static class Program
 			{
 				int dot = words[0].LastIndexOf('.');
 				Component target = Find(words[0].Substring(0, dot));
-				object result = Call(target, words[0].Substring(dot + 1), words.Skip(1).ToArray());
+				string handler = words[0].Substring(dot + 1);
+				string off = OffButton(target, handler);
+				if (off != null)
+				{
+					output.WriteLine("? " + line + ": its button " + off);
+					return;
+				}
+				object result = Call(target, handler, words.Skip(1).ToArray());
 				if (result != null)
 				{
 					output.WriteLine(result);
@@ -93,25 +100,52 @@ public static class Program
 
 	/// <summary>
 	/// A tap on the object: the pointer goes down over it for a frame, then up (with a click for
-	/// UI elements), and the object gets the pointer messages colliders get.
+	/// UI elements); the object gets the pointer messages colliders get while it has an enabled one.
 	/// </summary>
 	public static void Tap(GameObject target)
 	{
+		bool collider = target.GetComponents<Collider>().Any(c => c.enabled) || target.GetComponents<Collider2D>().Any(c => c.enabled);
 		Input.s_Position = Camera.main.WorldToScreenPoint(target.transform.position);
 		Input.s_DownFrame = Time.frameCount + 1;
 		UnityEngine.EventSystems.PointerEventData pointer = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-		Engine.SendToAll(target, "OnMouseDown");
+		if (collider)
+		{
+			Engine.SendToAll(target, "OnMouseDown");
+		}
 		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
 		Engine.Frame();
 		Input.s_UpFrame = Time.frameCount + 1;
-		Engine.SendToAll(target, "OnMouseUp");
+		if (collider)
+		{
+			Engine.SendToAll(target, "OnMouseUp");
+		}
 		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
-		Engine.SendToAll(target, "OnMouseUpAsButton");
+		if (collider)
+		{
+			Engine.SendToAll(target, "OnMouseUpAsButton");
+		}
 		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
 		Engine.Frame();
 	}
 
-	/// <summary>"Type[i]": the i-th active component of that type, in hierarchy order.</summary>
+	/// <summary>
+	/// Why the player can't reach the handler: it is bound to buttons (as in the editor), and each
+	/// of them is hidden or not interactable; null when it can be reached.
+	/// </summary>
+	private static string OffButton(Component target, string handler)
+	{
+		UnityEngine.UI.Button[] bound = UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Button>(true).Where(b => b.onClick.HasPersistentCall(target, handler)).ToArray();
+		if (bound.Length == 0 || bound.Any(b => b.IsActive() && b.IsInteractable()))
+		{
+			return null;
+		}
+		return bound[0].name + (bound[0].IsActive() ? " is not interactable" : " is hidden");
+	}
+
+	/// <summary>
+	/// "Type[i]": the i-th active component of that type, in hierarchy order; or, where no type has
+	/// that name, the transform of the i-th active object of that name.
+	/// </summary>
 	public static Component Find(string reference)
 	{
 		int index = 0;
@@ -123,7 +157,7 @@ public static class Program
 			index = int.Parse(reference.Substring(bracket + 1, reference.Length - bracket - 2));
 		}
 		Type type = FindType(typeName);
-		List<Component> found = Engine.FindActive(type).ToList();
+		List<Component> found = type != null ? Engine.FindActive(type) : Engine.FindActive(typeof(Transform)).Where(t => t.name == typeName).ToList();
 		if (index >= found.Count)
 		{
 			throw new ArgumentException("no active " + reference);
@@ -141,7 +175,7 @@ public static class Program
 				return type;
 			}
 		}
-		throw new ArgumentException("no type " + name);
+		return null;
 	}
 
 	private static object Call(Component target, string name, string[] args)

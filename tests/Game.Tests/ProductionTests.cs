@@ -8,9 +8,10 @@ public class ProductionTests
 	[Fact]
 	public void StationsProduceSellersSellPassOnIsSkippedAndAllIsRestored()
 	{
-		// A player past the first taps on transporter, producer and seller (the tutorial's part).
+		// A player past the first taps on transporter, producer and seller and the first upgrade
+		// (the tutorial's part; the next station's buy panel shows after it).
 		GameHost.StartGame();
-		for (TutorialSteps.TutorialStep step = TutorialSteps.TutorialStep.InitialDialog; step <= TutorialSteps.TutorialStep.ClickSeller; step++)
+		for (TutorialSteps.TutorialStep step = TutorialSteps.TutorialStep.InitialDialog; step <= TutorialSteps.TutorialStep.UpgradeWorkbench; step++)
 		{
 			PlayerData.SetTutorialDone(step, true);
 		}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -39,8 +40,10 @@ public class SelectProductTests
 		Assert.Equal("95K", PlayerData.Cash.ToString());
 		GameHost.Do("UIUnlockItemManager[0].BtnClose");
 
-		// Layer 1's product choice: iron bars (10110, made of iron ore) for 10K.
+		// Layer 1's product choice: iron bars (10110, made of iron ore) for 10K. The pages with no
+		// raw material show no rows.
 		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
+		Assert.All(Engine.FindActive<SelectProductView>().Where(v => (int)SceneBinder.Get(v, "mCurrentActiveItemId") == 0), v => Assert.Empty(v.GetComponentsInChildren<SelectProductItem>()));
 		GameHost.Do(Product(10110) + ".GoldBuyCallBack");
 		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10110"));
 		Assert.Equal(10110, PlayerPrefs.GetInt("WorkItemID-0-1"));

@@ -43,7 +43,8 @@ public class StationUpgradeTests
 		UIWorkItemLvUpManager panel = OpenUpgrade(1);
 		panel.BtnToggle10();
 		Assert.Equal("138", Field<Text>(panel, "_LabCashCost").text);
-		panel.BtnUpgrade();
+		Button upgrade = Field<Button>(panel, "_BtnCostUpgrade");
+		Program.Tap(upgrade.gameObject);
 		panel.BtnClose();
 		Assert.Equal("11", Field<Text>(Station(1), "_LabelLevel").text);
 		// Layer 2's cash price is 200.
@@ -53,11 +54,12 @@ public class StationUpgradeTests
 		Assert.True(Field<Transform>(Station(2), "_TransformPnlUnlock").gameObject.activeSelf);
 		Assert.Equal(61.8, PlayerData.Cash.Mantissa, 1);
 
-		// The next +10 costs about 272: the button is off, and tapping it changes nothing.
+		// The next +10 costs about 272: the button is off, and tapping it or calling its handler
+		// changes nothing.
 		panel = OpenUpgrade(1);
-		Button upgrade = Field<Button>(panel, "_BtnCostUpgrade");
 		Assert.False(upgrade.interactable);
 		Program.Tap(upgrade.gameObject);
+		Assert.Contains("_BtnCostUpgrade is not interactable", GameHost.Do("UIWorkItemLvUpManager[0].BtnUpgrade"));
 		Assert.Equal(61.8, PlayerData.Cash.Mantissa, 1);
 		panel.BtnClose();
 

@@ -20,9 +20,11 @@ public class TutorialTests
 		AssertHintOn(tutorial, transporter, "_transporterOutlineEffect");
 		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-1"));
 
-		// The tap saves the step; the goods it carries make the producer ask for its own tap.
+		// The tap saves the step (and lands on nothing else: the bonus pickup stands apart); the
+		// goods it carries make the producer ask for its own tap.
 		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
 		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-2"));
+		Assert.False(Singleton<ApplicationManager>.Instance.IsDialogEnable);
 		RunUntilDialog(tutorial);
 		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", GameHost.ScreenText());
 		Continue();
@@ -59,6 +61,11 @@ public class TutorialTests
 		// A repeat press: the transporter's dialog is already closed.
 		Continue();
 		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
+		// The tap removed the transporter's collider: a second tap reaches nothing (it would save the step again).
+		PlayerData.SetTutorialDone(TutorialSteps.TutorialStep.ClickTransporter, false);
+		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
+		Assert.False(PlayerData.IsTutorialDone(TutorialSteps.TutorialStep.ClickTransporter));
+		PlayerData.SetTutorialDone(TutorialSteps.TutorialStep.ClickTransporter, true);
 		RunUntilDialog(tutorial);
 		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", GameHost.ScreenText());
 		Assert.Empty(Engine.Exceptions);
