@@ -205,19 +205,34 @@ public static partial class Scenes
 		return root;
 	}
 
-	/// <summary>The merge board: its nodes, the cars that run the line and the boxes are prefabs.</summary>
+	/// <summary>
+	/// The merge board, at a place of its own on the screen: its grid in the middle, the start line
+	/// below it and the end line above, inside the lap; its nodes, the cars that run the line and
+	/// the boxes are prefabs.
+	/// </summary>
 	private static GameObject BuildGameManager()
 	{
 		GameObject root = Root("GameManager");
+		root.transform.position = BoardPlace;
 		GameManager board = Part<GameManager>(root);
 		SceneBinder.Set(board, "_BoxItem", Prefab("BoxItem", go => go.AddComponent<SpriteRenderer>()).transform);
+		SceneBinder.Set(board, "_TransformGrid", Node(root.transform, "_TransformGrid"));
+		Transform start = Node(root.transform, "_TransformStartLine");
+		start.localPosition = new Vector3(0f, -3f, 0f);
+		SceneBinder.Set(board, "_TransformStartLine", start);
+		Transform end = Node(root.transform, "_TransformEndLine");
+		end.localPosition = new Vector3(0f, 3f, 0f);
+		SceneBinder.Set(board, "_TransformEndLine", end);
 		return root;
 	}
+
+	private static readonly Vector3 BoardPlace = new Vector3(-450f, -450f, 0f);
 
 	/// <summary>The line the merge board's cars run: a lap of four corners.</summary>
 	private static GameObject BuildMovingManager()
 	{
 		GameObject root = Root("GameMovingManager");
+		root.transform.position = BoardPlace;
 		GameMovingManager moving = Part<GameMovingManager>(root);
 		Transform[] corners = new Transform[4];
 		for (int i = 0; i < corners.Length; i++)

@@ -68,6 +68,10 @@ public static class Program
 			{
 				Tap(Find(words[1]).gameObject);
 			}
+			else if (words[0] == "drag")
+			{
+				Drag(Find(words[1]).gameObject, Find(words[2]).gameObject);
+			}
 			else
 			{
 				int dot = words[0].LastIndexOf('.');
@@ -127,6 +131,27 @@ public static class Program
 		UnityEngine.EventSystems.ExecuteEvents.Execute(target, pointer, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
 		Engine.Frame();
 	}
+
+	/// <summary>
+	/// A drag: the pointer goes down over one object, moves to the other over a few frames, held,
+	/// and comes up over it.
+	/// </summary>
+	public static void Drag(GameObject from, GameObject to)
+	{
+		Vector3 start = Camera.main.WorldToScreenPoint(from.transform.position);
+		Vector3 end = Camera.main.WorldToScreenPoint(to.transform.position);
+		Input.s_Position = start;
+		Input.s_DownFrame = Time.frameCount + 1;
+		for (int i = 0; i <= DragFrames; i++)
+		{
+			Engine.Frame();
+			Input.s_Position = Vector3.Lerp(start, end, (i + 1) / (float)DragFrames);
+		}
+		Input.s_UpFrame = Time.frameCount + 1;
+		Engine.Frame();
+	}
+
+	private const int DragFrames = 5;
 
 	/// <summary>
 	/// Why the player can't reach the handler: it is bound to buttons (as in the editor), and each
@@ -228,11 +253,12 @@ public static class Program
 		{
 			return;
 		}
-		foreach (UnityEngine.UI.Text text in node.GetComponents<UnityEngine.UI.Text>())
+		foreach (Component component in node.GetComponents<Component>())
 		{
-			if (!string.IsNullOrEmpty(text.text))
+			string text = component is UnityEngine.UI.Text ui ? ui.text : (component as TextMesh)?.text;
+			if (!string.IsNullOrEmpty(text))
 			{
-				output.WriteLine(node.name + ": " + text.text);
+				output.WriteLine(node.name + ": " + text);
 			}
 		}
 		for (int i = 0; i < node.childCount; i++)

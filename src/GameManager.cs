@@ -48,6 +48,13 @@ public class GameManager : Singleton<GameManager>
     private int _MaxBaseActive;
     private int _BaseActive;
 
+    // The merge waiting on the super-merge offer: the dragged cell and the cell it was dropped on.
+    private int _PendingFrom = -1;
+    private int _PendingTo = -1;
+
+    private Camera _MainCamera;
+    private int _PressIndex = -1;
+    private int _DragIndex = -1;
 
 
     protected override void Awake()
@@ -60,6 +67,7 @@ public class GameManager : Singleton<GameManager>
 
     private void Start()
     {
+        _MainCamera = Camera.main;
         // The same order as GameActionManager.LevelUp, which calls these again on every level.
         InstanceBaseActive();
         InstanceBase();
@@ -201,11 +209,11 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// A cell the player may merge or send out: an item, not boxed, not out.
+    /// A cell the player may merge or send out: an item, not boxed, not out, not in a waiting merge.
     /// </summary>
     private bool IsFreeItem(int index)
     {
-        return _Levels[index] >= 0 && _Boxes[index] == null && !_Moving[index];
+        return _Levels[index] >= 0 && _Boxes[index] == null && !_Moving[index] && index != _PendingFrom && index != _PendingTo;
     }
 
     #endregion
@@ -285,16 +293,75 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
-    /// The super-merge offer's close. No merge on this board waits on the offer (nothing here
-    /// starts one), so there is nothing left to finish.
+    /// Two free items of one level below the highest: every such merge is offered the super merge
+    /// (no line of the game says which merges are), and waits on the offer's close.
+    /// </summary>
+    private void Merge(int from, int to)
+    {
+        _PendingFrom = from;
+        _PendingTo = to;
+        Singleton<SuperMergeManager>.Instance.MergeItemLevel(_Levels[to]);
+    }
+
+    /// <summary>
+    /// The super-merge offer's close: finishes the waiting merge into the next level on the target
+    /// cell, frees the dragged one, and brings the merged item's experience to the hud.
     /// </summary>
     public void NormalMerge()
     {
+        int from = _PendingFrom;
+        int to = _PendingTo;
+        _PendingFrom = -1;
+        _PendingTo = -1;
+        if (to < 0)
+        {
+            return;
+        }
+        int level = _Levels[to] + 1;
+        _Levels[from] = -1;
+        _Levels[to] = level;
+        SaveCell(from);
+        SaveCell(to);
+        UpdateFreeList();
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        Transform source = _Nodes[from].transform;
+        Transform target = _Nodes[to].transform;
+        Singleton<MainGameManager>.Instance.FxMergeTwo(target.localPosition, source, target, () =>
+        {
+            source.position = GetCellPosition(from);
+            RefreshNode(from);
+            RefreshNode(to);
+            Singleton<MainGameManager>.Instance.FxStarsExp(target.position, Singleton<UIGameManager>.Instance.GetPositionHubExp(),
+                () => Singleton<GameActionManager>.Instance.SetExp(GetNodeData(level).Exp));
+        });
+        // A level never reached before is saved and shown by the unlock pop-up.
+        if (level > PlayerData.LevelUnlocked)
+        {
+            Singleton<MainGameManager>.Instance.SetUnlockHighItem(level);
+        }
     }
 
     #endregion
 
     #region Line
+
+    /// <summary>
+    /// Sends the item out on the line while fewer than the level allows are out; it keeps its
+    /// cell, busy until the node is tapped.
+    /// </summary>
+    private void LaunchItem(int index)
+    {
+        if (_BaseActive >= _MaxBaseActive)
+        {
+            return;
+        }
+        _Moving[index] = true;
+        PlayerData.SaveItemMoving(_Levels[index], index % _Columns, index / _Columns);
+        StartPlane(index);
+        _BaseActive++;
+        PlayerData.SaveTotalItemMoving(_BaseActive);
+        RefreshNode(index);
+    }
 
     private void StartPlane(int index)
     {
@@ -451,6 +518,89 @@ public class GameManager : Singleton<GameManager>
         {
             Singleton<MainGameManager>.Instance.FxAppear(target, null);
         }
+    }
+
+    #endregion
+
+    #region Input
+
+    /// <summary>
+    /// The pointer on the board: a tap opens a closed box or calls an item back from the line; a
+    /// free item dragged onto the start line goes out, and onto a free item of its level merges.
+    /// </summary>
+    private void Update()
+    {
+        if (Input.GetMouseButtonDown(0) && !Singleton<ApplicationManager>.Instance.IsDialogEnable && _PendingTo < 0)
+        {
+            _PressIndex = FindCell(GetPointerPosition());
+            _DragIndex = _PressIndex >= 0 && IsFreeItem(_PressIndex) ? _PressIndex : -1;
+        }
+        if (_DragIndex >= 0)
+        {
+            _Nodes[_DragIndex].transform.position = GetPointerPosition();
+        }
+        if (Input.GetMouseButtonUp(0) && _PressIndex >= 0)
+        {
+            OnPointerUp(GetPointerPosition());
+        }
+    }
+
+    private void OnPointerUp(Vector3 position)
+    {
+        int pressed = _PressIndex;
+        int dragged = _DragIndex;
+        _PressIndex = -1;
+        _DragIndex = -1;
+        if (dragged >= 0)
+        {
+            _Nodes[dragged].transform.position = GetCellPosition(dragged);
+        }
+        int target = FindCell(position);
+        if (target == pressed)
+        {
+            if (_Boxes[pressed] != null)
+            {
+                OpenBox(pressed);
+            }
+            else if (_Moving[pressed])
+            {
+                _Nodes[pressed].TouchBusy();
+            }
+        }
+        else if (dragged >= 0 && IsNear(position, _TransformStartLine.position, _NodeWidth * 0.5f))
+        {
+            LaunchItem(dragged);
+        }
+        else if (dragged >= 0 && target >= 0 && IsFreeItem(target) && _Levels[target] == _Levels[dragged] && _Levels[target] < GetMaxLevel())
+        {
+            Merge(dragged, target);
+        }
+    }
+
+    private Vector3 GetPointerPosition()
+    {
+        Vector3 position = _MainCamera.ScreenToWorldPoint(Input.mousePosition);
+        position.z = 0f;
+        return position;
+    }
+
+    private int FindCell(Vector3 position)
+    {
+        for (int i = 0; i < _Levels.Length; i++)
+        {
+            if (IsNear(position, GetCellPosition(i), Mathf.Min(_NodeWidth, _NodeHeight) * 0.5f))
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    private static bool IsNear(Vector3 a, Vector3 b, float distance)
+    {
+        float dx = a.x - b.x;
+        float dy = a.y - b.y;
+        return dx * dx + dy * dy <= distance * distance;
     }
 
     #endregion
