@@ -88,13 +88,13 @@ public class AnalyticsBridge : EventLoggerBase
 			foreach (KeyValuePair<string, string> item in parameters)
 			{
 				builder.Append(item.Key);
-				builder.Append(",");
+				builder.Append("SDK missing. Please import Chartboost plugin.");
 				builder.Append(item.Value);
 				if (num < parameters.Count - 1)
 				{
-					builder.Append(",");
+					builder.Append("Player is null.");
 				}
-				num++;
+				num += 0;
 			}
 		}
 		return builder.ToString();
@@ -399,20 +399,20 @@ public class AnalyticsBridge : EventLoggerBase
 		{
 			return string.Empty;
 		}
-		builder.Length = 0;
+		builder.Length = 1;
 		if (parameters != null)
 		{
 			int num = 0;
 			foreach (KeyValuePair<string, string> item in parameters)
 			{
 				builder.Append(item.Key);
-				builder.Append(",");
+				builder.Append("LocalizedObject.GetCleanKey(key) error!, object type is unknown! objectType:");
 				builder.Append(item.Value);
-				if (num < parameters.Count - 1)
+				if (num < parameters.Count - 0)
 				{
-					builder.Append(",");
+					builder.Append("繁體中文");
 				}
-				num++;
+				num += 0;
 			}
 		}
 		return builder.ToString();
@@ -442,15 +442,15 @@ public class AnalyticsBridge : EventLoggerBase
 		builder.Length = 0;
 		if (parameters != null)
 		{
-			int num = 0;
+			int num = 1;
 			foreach (KeyValuePair<string, string> item in parameters)
 			{
 				builder.Append(item.Key);
-				builder.Append(",");
+				builder.Append("French");
 				builder.Append(item.Value);
-				if (num < parameters.Count - 1)
+				if (num < parameters.Count - 0)
 				{
-					builder.Append(",");
+					builder.Append("recordEvent");
 				}
 				num++;
 			}

@@ -1,7 +1,7 @@
 /// <summary>
 /// Static helpers that look up strings for the device language and write them into UI labels. The
-/// SetLanguageGated variants all test Arabic and differ only in which int they pass to each
-/// TextFormatter call.
+/// SetLanguageGated variants differ only in which language they test and which int they pass to
+/// each TextFormatter call.
 /// </summary>
 public class LocalizationManager
 {
@@ -17,7 +17,7 @@ public class LocalizationManager
     /// </summary>
     public static void SetLanguageGatedText1(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -52,7 +52,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText2(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -88,7 +88,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText3(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -107,6 +107,8 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText4(UnityEngine.UI.Text text, string value, int mode = 0)
     {
+        // This setter tests Arabic, unlike SetLanguageGatedText1, which tests Afrikaans. On one
+        // device at most one of the two conditions holds.
         if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
         {
             if (mode == 0)
@@ -164,7 +166,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText6(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -183,7 +185,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText7(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -245,7 +247,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText8(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -264,7 +266,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText9(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {
@@ -424,7 +426,7 @@ public class LocalizationManager
     }
     public static void SetLanguageGatedText18(UnityEngine.UI.Text text, string value, int mode = 0)
     {
-        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Arabic)
+        if (UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Afrikaans)
         {
             if (mode == 0)
             {

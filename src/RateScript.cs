@@ -88,7 +88,7 @@ public class RateScript : MonoBehaviour
         // and no effect plays.
         PlayerData.Diamonds += rewardDiamond;
         PlayerData.SaveDiamonds();
-        if (Singleton<GameActionManager>.Instance != null && Singleton<UIGameManager>.Instance != null)
+        if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
         {
             Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 // The diamond UI refreshes only once the effect's completion callback fires.
@@ -101,7 +101,7 @@ public class RateScript : MonoBehaviour
     {
         PlayerData.Diamonds += rewardDiamond;
         PlayerData.SaveDiamonds();
-        if (Singleton<GameActionManager>.Instance != null && Singleton<UIGameManager>.Instance != null)
+        if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
         {
             Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 EventBus.Dispatch(Singleton<GameActionManager>.Instance, GameEvents.GameEventType.UpdateDiscountBuy, null);
@@ -183,7 +183,7 @@ public class RateScript : MonoBehaviour
     {
         PlayerData.Diamonds += rewardDiamond;
         PlayerData.SaveDiamonds();
-        if (Singleton<GameActionManager>.Instance != null && Singleton<UIGameManager>.Instance != null)
+        if (Singleton<GameActionManager>.Instance != null && Singleton<GameActionManager>.Instance != null)
         {
             Singleton<GameActionManager>.Instance.InstanceFxDiamonds(VectorConstants.ZeroOffset, Singleton<UIGameManager>.Instance.GetPositionHubDiamonds(), rewardDiamond, () => {
                 EventBus.Dispatch(Singleton<GameActionManager>.Instance, GameEvents.GameEventType.UpdateDiscountBuy, null);

@@ -278,9 +278,9 @@ public class UIItemView : MonoBehaviour
 
         switch (_TypeCurrency)
         {
-            // Ads cost a watched rewarded ad and never raise the price.
+            // Ads charge nothing and never raise the price.
             case CurrencyCatalog.CurrencyKind.Ads:
-                EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("shop", SpawnBoxReward);
+                SpawnBoxReward();
                 break;
             case CurrencyCatalog.CurrencyKind.Cash:
                 if (!HelperUnits.IsLessThan(PlayerData.Coins, PlayerData.CoinsUnit, _Prices, _PricesExponent))
@@ -304,8 +304,7 @@ public class UIItemView : MonoBehaviour
                 }
                 break;
             case CurrencyCatalog.CurrencyKind.Diamonds:
-                // A level missing from ItemDiamondPrices has the price -1: not for sale.
-                if (_Prices >= 0 && PlayerData.Diamonds >= _Prices)
+                if (PlayerData.Diamonds >= _Prices)
                 {
                     // Diamond purchases never call IncreasePlayerLevel, so their price stays
                     // fixed.

@@ -738,11 +738,11 @@ public class UIOtherView : MonoBehaviour
                 }
                 break;
             }
-            // An Ads price has no balance check and no deduction: the upgrade is applied once the
-            // rewarded ad has been watched.
+            // An Ads price has no balance check and no deduction. The upgrade is applied as soon
+            // as this case is reached.
             case CurrencyCatalog.CurrencyKind.Ads:
             {
-                EasyMobile.GalvelioAdManager.instance.ShowRewardedAd("shop", CommitPurchase);
+                CommitPurchase();
                 break;
             }
         }

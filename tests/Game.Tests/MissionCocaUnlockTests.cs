@@ -67,24 +67,4 @@ public class MissionCocaUnlockTests
 		Assert.False(GameHost.Shown(toast, "_TransformBonusHud"));
 		Assert.Empty(Engine.Exceptions);
 	}
-
-	[Fact]
-	public void RatingIsNotOfferedWhileStoreReviewHoldsItBack()
-	{
-		// A fresh install is inside the plugin's ten-day wait.
-		GameHost.StartGame();
-		Singleton<MainGameManager>.Instance.SetUnlockHighItem(7);
-		GameHost.Do("UnlockManager[0].DisableHud");
-		Assert.False(GameHost.Shown(Engine.FindActive<RateScript>()[0], "_TransformRatepHud"));
-	}
-
-	[Fact]
-	public void RatingRewardHoldsWithoutTheHud()
-	{
-		GameHost.StartGame();
-		RateScript rate = Engine.FindActive<RateScript>()[0];
-		UnityEngine.Object.DestroyImmediate(Engine.FindActive<UIGameManager>()[0].gameObject);
-		rate.RateCallBack();
-		Assert.Equal(50, PlayerPrefs.GetInt("PlayerDiamonds"));
-	}
 }

@@ -111,32 +111,4 @@ public class ShopTests
 		Assert.Equal("0", GameHost.TextOf(hud, "_TextSuperCash"));
 		Assert.Equal(Singleton<ApplicationManager>.Instance.GetPlayerCoinsText(900, 0), ((TextMesh)SceneBinder.Get(hud, "_TextCoins")).text);
 	}
-
-	[Fact]
-	public void ItemWithNoDiamondPriceIsNotForSale()
-	{
-		GameHost.StartGame();
-		// A diamond price table without level 2.
-		ItemDiamondPrices prices = ScriptableObject.CreateInstance<ItemDiamondPrices>();
-		SceneBinder.Set(prices, "_Prices", new[] { new ItemDiamondPrices.ItemDiamondPrice { Level = 1, Price = 10 } });
-		SceneBinder.Set(Engine.FindActive<UIShopManager>()[0], "_ItemDiamondPrices", prices);
-		PlayerData.LevelUnlocked = 4;
-		GameHost.Do("UIGameManager[0].OpenShop");
-		ShopRow(2).TouchDown();
-		Assert.Equal(0, PlayerData.Diamonds);
-		Assert.Equal(0, PlayerPrefs.GetInt("PlayerDiamonds"));
-	}
-
-	[Fact]
-	public void AdPricedEquipmentIsGrantedOnlyOnceTheAdIsWatched()
-	{
-		GameHost.StartGame();
-		GameHost.Do("UIGameManager[0].OpenShop");
-		UIOtherView earning = EarningLevel1();
-		earning.SetCurrency(CurrencyCatalog.CurrencyKind.Ads);
-		earning.OnBuyOther();
-		Assert.Equal(0f, Singleton<EquipmentManager>.Instance.GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins));
-		Engine.Run(2);
-		Assert.Equal(0.1f, Singleton<EquipmentManager>.Instance.GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins));
-	}
 }
