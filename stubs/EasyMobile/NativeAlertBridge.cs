@@ -1,18 +1,10 @@
-// Stand-in for EasyMobile's native alert dialogs and toasts (Android/iOS native UI, not available here): records and logs each alert, and on the next frame reports that the player pressed its first button.
-using System.Collections.Generic;
-using EasyMobile.Internal;
+// Stand-in for EasyMobile's native alert dialogs and toasts (Android/iOS native UI, not available here): logs each alert and toast; an alert stays up until the player presses one of its buttons through the game's own callback, `MobileNativeAlert[0].AlertButtonClicked N` (0 is the first button).
 using UnityEngine;
 
 namespace EasyMobile
 {
     public static class NativeAlertBridge
     {
-        /// <summary>Every alert asked for: title, message, then the button texts.</summary>
-        public static readonly List<string[]> Shown = new List<string[]>();
-
-        /// <summary>Every toast asked for.</summary>
-        public static readonly List<string> Toasts = new List<string>();
-
         internal static void ShowOneButtonAlert(string title, string message, string button)
         {
             Show(new[] { title, message, button });
@@ -30,24 +22,12 @@ namespace EasyMobile
 
         internal static void DismissAlert(string message, bool isLong)
         {
-            Toasts.Add(message);
             Debug.Log("[Toast] " + message);
         }
 
         private static void Show(string[] alert)
         {
-            Shown.Add(alert);
             Debug.Log("[Alert] " + alert[0] + ": " + alert[1] + " [" + string.Join("] [", alert, 2, alert.Length - 2) + "]");
-            // The native dialog answers through UnitySendMessage after the caller has subscribed.
-            Helper.Init();
-            Helper.RunOnMainThread(PressFirstButton);
-        }
-
-        private static void PressFirstButton()
-        {
-            MobileNativeAlert alert = MobileNativeAlert.Instance;
-            if (alert != null)
-                alert.gameObject.SendMessage("AlertButtonClicked", "0");
         }
     }
 }

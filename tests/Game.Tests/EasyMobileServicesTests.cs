@@ -49,18 +49,19 @@ public class EasyMobileServicesTests
 		{
 			// Installed today: the 10-day delay after installation holds the dialog back.
 			Assert.False(StoreReview.CanRequestRating());
-			int shown = ReviewRequestBridge.Requests.Count;
 			StoreReview.RequestRating(false, () => rated = true);
-			Engine.Run(0.2f);
-			Assert.Equal(shown, ReviewRequestBridge.Requests.Count);
+			Assert.Null(StoreReview.DialogInstance);
 
-			// Eleven days later the player postpones: the request counts and the cooling-off starts.
+			// Eleven days later the dialog stays up until the player postpones: the request counts
+			// and the cooling-off starts.
 			SetDaysAgo("EM_APP_INSTALLATION_TIMESTAMP", 11);
 			Assert.True(StoreReview.CanRequestRating());
-			ReviewRequestBridge.Answer = 1;
 			StoreReview.RequestRating(false, () => rated = true);
 			Engine.Run(0.2f);
-			Assert.Equal(shown + 1, ReviewRequestBridge.Requests.Count);
+			Assert.NotNull(StoreReview.DialogInstance);
+			GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 1");
+			Engine.Run(0.2f);
+			Assert.Null(StoreReview.DialogInstance);
 			Assert.Equal(1, StoreReview.GetThisYearUsedRequests());
 			Assert.False(StoreReview.CanRequestRating());
 			Assert.False(rated);
@@ -68,8 +69,8 @@ public class EasyMobileServicesTests
 			// After the cooling-off the player rates: the store page opens and requests stop.
 			SetDaysAgo("EM_RATING_REQUEST_LAST_REQUEST_TIMESTAMP", 11);
 			Assert.True(StoreReview.CanRequestRating());
-			ReviewRequestBridge.Answer = 3;
 			StoreReview.RequestRating(false, () => rated = true);
+			GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 3");
 			Engine.Run(0.2f);
 			Assert.True(rated);
 			Assert.Contains(log, line => line.Contains("market://details?id="));
@@ -79,7 +80,6 @@ public class EasyMobileServicesTests
 		finally
 		{
 			Application.logMessageReceived -= record;
-			ReviewRequestBridge.Answer = 3;
 		}
 	}
 

@@ -42,8 +42,8 @@ public class MissionCocaUnlockTests
 		GameHost.Do("CocaManager[0].DisableHud");
 		Assert.False(GameHost.Shown(Engine.FindActive<UICocaManager>()[0], "_TransformHud"));
 
-		// A new item level: the pop-up shows the item; closing it offers the rating, and
-		// rating grants 50 diamonds.
+		// A new item level: the pop-up shows the item; closing it offers the rating, and the
+		// native dialog waits for the player, whose "Rate" grants 50 diamonds.
 		Singleton<MainGameManager>.Instance.SetUnlockHighItem(7);
 		string popup = GameHost.ScreenText();
 		Assert.Contains("_TextName: Level 7", popup);
@@ -52,6 +52,9 @@ public class MissionCocaUnlockTests
 		RateScript rate = Engine.FindActive<RateScript>()[0];
 		Assert.True(GameHost.Shown(rate, "_TransformRatepHud"));
 		GameHost.Do("RateScript[0].ClickOpenRateView");
+		Engine.Run(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("PlayerDiamonds"));
+		GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 3");
 		Engine.Run(1);
 		Assert.Equal(50, PlayerPrefs.GetInt("PlayerDiamonds"));
 		Assert.False(GameHost.Shown(rate, "_TransformRatepHud"));
