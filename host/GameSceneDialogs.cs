@@ -48,14 +48,14 @@ public static partial class Scenes
 	{
 		GameObject root = Root("WheelLuckyManager");
 		WheelLuckyManager wheel = Part<WheelLuckyManager>(root);
-		// Eight slots a turn (WheelLuckyData holds as many), five turns a spin.
+		// Four slots a turn (WheelLuckyData holds as many, one a prize kind the manager grants), five turns a spin.
 		SceneBinder.Set(wheel, "_MaxPartItem", WheelSlots);
 		SceneBinder.Set(wheel, "_MaxRoundRotation", 5);
 		SceneBinder.Set(wheel, "_SpeedRotation", 5f);
 		return root;
 	}
 
-	private const int WheelSlots = 8;
+	private const int WheelSlots = 4;
 
 	private static GameObject BuildBonusManager()
 	{

@@ -13,12 +13,12 @@ public class WheelBonusTests
 		GameHost.StartGame();
 		Engine.FindActive<UIGameManager>()[0].OpenWheelLucky();
 		WheelLuckyManager wheel = Engine.FindActive<WheelLuckyManager>()[0];
-		UnityEngine.Random.InitState(0);
+		UnityEngine.Random.InitState(1);
 		wheel.DoSpinLuckyWheel();
 		// The ad pays, the wheel turns to the drawn slot and the reward shows.
 		Engine.Run(20);
 		wheel.TapToGetReward();
-		// Seed 0 draws the first slot, 5 diamonds; one turn of three is used.
+		// Seed 1 draws the first slot, 5 diamonds; one turn of three is used.
 		Assert.Equal(5, PlayerPrefs.GetInt("PlayerDiamonds"));
 		Assert.Equal(2, PlayerPrefs.GetInt("PlayerNumberTurnSpin"));
 		StringWriter screen = new StringWriter();
