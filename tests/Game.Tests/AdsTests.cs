@@ -6,7 +6,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: ads, cross-promotion and analytics.</summary>
+/// <summary>Ads, cross-promotion and analytics.</summary>
 public class AdsTests
 {
 	private static int InterstitialsShown()
@@ -29,9 +29,6 @@ public class AdsTests
 	public void SpeedUpAdGrantsOnceAndRemoveAdsStopsInterstitials()
 	{
 		GameHost.StartGame();
-		List<string> log = new List<string>();
-		Application.LogCallback record = (text, stack, type) => log.Add(text);
-		Application.logMessageReceived += record;
 		try
 		{
 			// The speed-up dialog's ad: watched to the end, 180 boost seconds, granted once.
@@ -39,13 +36,13 @@ public class AdsTests
 			GameHost.Do("SpeedUpManager[0].FreeSpeedUp");
 			Engine.Run(1);
 			Assert.InRange(PlayerPrefs.GetInt("PlayerTime"), 175, 180);
-			Assert.Equal(1, log.Count(line => line == "RecordEvent[ key:show_rewarded_speedupCompleted count:1]"));
+			Assert.Equal(1, GameHost.Log.Count(line => line == "RecordEvent[ key:show_rewarded_speedupCompleted count:1]"));
 
 			// HUD taps now and then show an interstitial; each one closes and the next is loaded.
 			int before = InterstitialsShown();
 			TapSettings(300);
 			Assert.True(InterstitialsShown() - before >= 2);
-			Assert.Contains("RecordEvent[ key:show_interstitial count:1]", log);
+			Assert.Contains("RecordEvent[ key:show_interstitial count:1]", GameHost.Log);
 			Assert.True(Advertising.IsInterstitialAdReady());
 
 			// Remove-ads bought (the store told to answer paid): no interstitial any more.
@@ -63,7 +60,6 @@ public class AdsTests
 		}
 		finally
 		{
-			Application.logMessageReceived -= record;
 			InAppPurchasing.SetStandInAnswerPaid(false);
 		}
 	}
@@ -79,30 +75,20 @@ public class AdsTests
 		Assert.False(Engine.QuitRequested);
 
 		// A reply asking for a newer version, with "locked" left empty: OK opens the store.
-		List<string> log = new List<string>();
-		Application.LogCallback record = (text, stack, type) => log.Add(text);
-		Application.logMessageReceived += record;
-		try
-		{
-			SceneBinder.Set(moreGame, "videoVersion", "2.0");
-			moreGame.StartCoroutine(moreGame.CheckGameState());
-			Engine.Run(0.1);
-			Assert.True(panel.activeSelf);
-			moreGame.OnOkButtonClick();
-			Assert.Contains("Application.OpenURL: market://details?id=" + Application.identifier, log);
-			Assert.False(Engine.QuitRequested);
+		SceneBinder.Set(moreGame, "videoVersion", "2.0");
+		moreGame.StartCoroutine(moreGame.CheckGameState());
+		Engine.Run(0.1);
+		Assert.True(panel.activeSelf);
+		moreGame.OnOkButtonClick();
+		Assert.Contains("Application.OpenURL: market://details?id=" + Application.identifier, GameHost.Log);
+		Assert.False(Engine.QuitRequested);
 
-			// A reply that locks the game: the prompt has no "No", and OK quits.
-			SceneBinder.Set(moreGame, "isLocked", "0");
-			moreGame.StartCoroutine(moreGame.CheckGameState());
-			Engine.Run(0.1);
-			Assert.False(((GameObject)SceneBinder.Get(moreGame, "noBtn")).activeSelf);
-			moreGame.OnOkButtonClick();
-			Assert.True(Engine.QuitRequested);
-		}
-		finally
-		{
-			Application.logMessageReceived -= record;
-		}
+		// A reply that locks the game: the prompt has no "No", and OK quits.
+		SceneBinder.Set(moreGame, "isLocked", "0");
+		moreGame.StartCoroutine(moreGame.CheckGameState());
+		Engine.Run(0.1);
+		Assert.False(((GameObject)SceneBinder.Get(moreGame, "noBtn")).activeSelf);
+		moreGame.OnOkButtonClick();
+		Assert.True(Engine.QuitRequested);
 	}
 }

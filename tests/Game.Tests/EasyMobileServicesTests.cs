@@ -5,7 +5,7 @@ using EasyMobile;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 19: EasyMobile's services (notifications, rating request, push payloads).</summary>
+/// <summary>EasyMobile's services (notifications, rating request, push payloads).</summary>
 public class EasyMobileServicesTests
 {
 	private static void SetDaysAgo(string key, int days)
@@ -41,46 +41,36 @@ public class EasyMobileServicesTests
 	public void RatingRequestKeepsItsLimitsAndRateOpensTheStore()
 	{
 		GameHost.StartGame();
-		List<string> log = new List<string>();
-		Application.LogCallback record = (text, stack, type) => log.Add(text);
-		Application.logMessageReceived += record;
 		bool rated = false;
-		try
-		{
-			// Installed today: the 10-day delay after installation holds the dialog back.
-			Assert.False(StoreReview.CanRequestRating());
-			StoreReview.RequestRating(false, () => rated = true);
-			Assert.Null(StoreReview.DialogInstance);
+		// Installed today: the 10-day delay after installation holds the dialog back.
+		Assert.False(StoreReview.CanRequestRating());
+		StoreReview.RequestRating(false, () => rated = true);
+		Assert.Null(StoreReview.DialogInstance);
 
-			// Eleven days later the dialog stays up until the player postpones: the request counts
-			// and the cooling-off starts.
-			SetDaysAgo("EM_APP_INSTALLATION_TIMESTAMP", 11);
-			Assert.True(StoreReview.CanRequestRating());
-			StoreReview.RequestRating(false, () => rated = true);
-			Engine.Run(0.2f);
-			Assert.NotNull(StoreReview.DialogInstance);
-			GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 1");
-			Engine.Run(0.2f);
-			Assert.Null(StoreReview.DialogInstance);
-			Assert.Equal(1, StoreReview.GetThisYearUsedRequests());
-			Assert.False(StoreReview.CanRequestRating());
-			Assert.False(rated);
+		// Eleven days later the dialog stays up until the player postpones: the request counts
+		// and the cooling-off starts.
+		SetDaysAgo("EM_APP_INSTALLATION_TIMESTAMP", 11);
+		Assert.True(StoreReview.CanRequestRating());
+		StoreReview.RequestRating(false, () => rated = true);
+		Engine.Run(0.2f);
+		Assert.NotNull(StoreReview.DialogInstance);
+		GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 1");
+		Engine.Run(0.2f);
+		Assert.Null(StoreReview.DialogInstance);
+		Assert.Equal(1, StoreReview.GetThisYearUsedRequests());
+		Assert.False(StoreReview.CanRequestRating());
+		Assert.False(rated);
 
-			// After the cooling-off the player rates: the store page opens and requests stop.
-			SetDaysAgo("EM_RATING_REQUEST_LAST_REQUEST_TIMESTAMP", 11);
-			Assert.True(StoreReview.CanRequestRating());
-			StoreReview.RequestRating(false, () => rated = true);
-			GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 3");
-			Engine.Run(0.2f);
-			Assert.True(rated);
-			Assert.Contains(log, line => line.Contains("market://details?id="));
-			Assert.True(StoreReview.IsRatingRequestDisabled());
-			Assert.False(StoreReview.CanRequestRating());
-		}
-		finally
-		{
-			Application.logMessageReceived -= record;
-		}
+		// After the cooling-off the player rates: the store page opens and requests stop.
+		SetDaysAgo("EM_RATING_REQUEST_LAST_REQUEST_TIMESTAMP", 11);
+		Assert.True(StoreReview.CanRequestRating());
+		StoreReview.RequestRating(false, () => rated = true);
+		GameHost.Do("StoreReview[0].OnNativeRatingDialogCallback 3");
+		Engine.Run(0.2f);
+		Assert.True(rated);
+		Assert.Contains(GameHost.Log, line => line.Contains("market://details?id="));
+		Assert.True(StoreReview.IsRatingRequestDisabled());
+		Assert.False(StoreReview.CanRequestRating());
 	}
 
 	[Fact]

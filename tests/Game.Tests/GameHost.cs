@@ -1,12 +1,22 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Xunit;
 
 /// <summary>Starts the game as the host does, on a fresh data folder, and drives it.</summary>
 public static class GameHost
 {
+	/// <summary>What the game has logged since it last started.</summary>
+	public static readonly List<string> Log = new List<string>();
+
+	static GameHost()
+	{
+		Application.logMessageReceived += (text, stack, type) => Log.Add(text);
+	}
+
 	public static void StartFresh(string scene = "SceneInit")
 	{
 		string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
@@ -26,6 +36,7 @@ public static class GameHost
 	{
 		Engine.Reset();
 		SceneBinder.Reset();
+		Log.Clear();
 		// The stand-ins' test switches start as a player finds them: ads load, nothing is paid.
 		GoogleMobileAds.Api.AdStandIn.FailToLoad = false;
 		EasyMobile.InAppPurchasing.SetStandInAnswerPaid(false);
@@ -62,6 +73,24 @@ public static class GameHost
 		StringWriter output = new StringWriter();
 		Program.Execute(command, output);
 		return output.ToString();
+	}
+
+	/// <summary>The player taps the wall's or a station's button of that kind on that layer.</summary>
+	public static void Tap(ButtonSprites.ButtonAction action, int layer = 0)
+	{
+		ButtonSprites button = Engine.FindActive<ButtonSprites>().Find(b => b.buttonEnum == action && b._curLayer == layer);
+		Assert.True(button != null, "no " + action + " button");
+		Program.Tap(button.gameObject);
+	}
+
+	/// <summary>Runs the game frame by frame until done holds; fails if five minutes pass first.</summary>
+	public static void RunUntil(Func<bool> done)
+	{
+		for (int frame = 0; frame < 30 * 300 && !done(); frame++)
+		{
+			Engine.Frame();
+		}
+		Assert.True(done());
 	}
 
 	/// <summary>The texts on screen, as the host's `screen` prints them.</summary>

@@ -13,7 +13,7 @@ public class LevelUpTests
 		PlayerData.Cash = new BigNumber(3000, 0);
 
 		// Transport: one level costs the base price 50; then max buys every level the rest pays for.
-		Tap(ButtonSprites.ButtonAction.TransportLvUp);
+		GameHost.Tap(ButtonSprites.ButtonAction.TransportLvUp);
 		UITransportLvUpManager transport = Engine.FindActive<UITransportLvUpManager>()[0];
 		transport.Toggle1ButtonCallBack();
 		Assert.Equal("50", ((Text)SceneBinder.Get(transport, "_textBtnGold")).text);
@@ -33,7 +33,7 @@ public class LevelUpTests
 
 		// Market: the same from a fresh purse.
 		PlayerData.Cash = new BigNumber(3000, 0);
-		Tap(ButtonSprites.ButtonAction.MarketLvUp);
+		GameHost.Tap(ButtonSprites.ButtonAction.MarketLvUp);
 		UIMarketLvUpManager market = Engine.FindActive<UIMarketLvUpManager>()[0];
 		market.Toggle1ButtonCallBack();
 		Assert.Equal("60", ((Text)SceneBinder.Get(market, "_textBtnGold")).text);
@@ -49,16 +49,6 @@ public class LevelUpTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// The player taps the wall's level-up button of that kind.
-	private static void Tap(ButtonSprites.ButtonAction action)
-	{
-		ButtonSprites button = Engine.FindActive<ButtonSprites>().Find(b => b.buttonEnum == action);
-		foreach (string message in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" })
-		{
-			Engine.SendToAll(button.gameObject, message);
-		}
-	}
-
 	// The workers MainGameManager has spawned (sellers stay hidden until the tutorial shows them).
 	private static int Workers(string list)
 	{
@@ -69,12 +59,12 @@ public class LevelUpTests
 	public void CloseHidesItsOwnScreenAndFreesTheDialog()
 	{
 		GameHost.StartGame();
-		Tap(ButtonSprites.ButtonAction.TransportLvUp);
+		GameHost.Tap(ButtonSprites.ButtonAction.TransportLvUp);
 		UITransportLvUpManager transport = Engine.FindActive<UITransportLvUpManager>()[0];
 		transport.BtnClose();
 		Assert.False(((Transform)SceneBinder.Get(transport, "_TransformLvUp")).gameObject.activeInHierarchy);
 
-		Tap(ButtonSprites.ButtonAction.MarketLvUp);
+		GameHost.Tap(ButtonSprites.ButtonAction.MarketLvUp);
 		UIMarketLvUpManager market = Engine.FindActive<UIMarketLvUpManager>()[0];
 		market.BtnClose();
 		Assert.False(((Transform)SceneBinder.Get(market, "_TransformLvUp")).gameObject.activeInHierarchy);

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 15: the missions panel, the coca exchange, the unlock pop-up with the rating, toasts.</summary>
+/// <summary>The missions panel, the coca exchange, the unlock pop-up with the rating, toasts.</summary>
 public class MissionCocaUnlockTests
 {
 	/// <summary>The rating plugin waits ten days after the install; this player installed a month ago.</summary>

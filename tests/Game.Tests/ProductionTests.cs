@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The production line: stations produce, transporters carry, sellers sell (issue 8).</summary>
+/// <summary>The production line: stations produce, transporters carry, sellers sell.</summary>
 public class ProductionTests
 {
 	[Fact]
@@ -28,10 +28,10 @@ public class ProductionTests
 		// Station 2 is bought, so station 1 may pass its goods on; it is switched while it holds
 		// unsold cash and the seller is walking.
 		BigNumber price = WorkItemCostConfigData.GetUnlockCostCash(2);
-		RunUntil(() => PlayerData.Cash.IsGreaterOrEqualApprox(price));
+		GameHost.RunUntil(() => PlayerData.Cash.IsGreaterOrEqualApprox(price));
 		Program.Execute("UIWorkItemView[1].BuyWorkByGold", TextWriter.Null);
 		Transform sellerBar = (Transform)SceneBinder.Get(Engine.FindActive<MarketWorkerMoving>()[0], "_TransformProgressBg");
-		RunUntil(() => PlayerData.GetWorkItemCash(1).Mantissa > 0 && !sellerBar.gameObject.activeSelf);
+		GameHost.RunUntil(() => PlayerData.GetWorkItemCash(1).Mantissa > 0 && !sellerBar.gameObject.activeSelf);
 		Program.Execute("UIWorkItemView[0].ChangeNextProcessItem", TextWriter.Null);
 		double unsold = PlayerData.GetWorkItemCash(1).Mantissa;
 		Engine.Run(40);
@@ -49,14 +49,5 @@ public class ProductionTests
 		UIWorkItemView station = Engine.FindActive<UIWorkItemView>()[0];
 		Assert.True(((Transform)SceneBinder.Get(station, "_TransformPnlLeft")).gameObject.activeSelf);
 		Assert.Equal(PlayerData.GetExpendMaterial(1, 0).ToString(), station._LabelExpendCount[0].text);
-	}
-
-	private static void RunUntil(System.Func<bool> done)
-	{
-		for (int frame = 0; frame < 30 * 300 && !done(); frame++)
-		{
-			Engine.Frame();
-		}
-		Assert.True(done());
 	}
 }

@@ -7,15 +7,6 @@ using Xunit;
 /// <summary>Unlock a raw material, and choose what a layer produces.</summary>
 public class SelectProductTests
 {
-	/// <summary>A player past the tutorial (the product choice shows once it is done).</summary>
-
-	private static void Tap(ButtonSprites.ButtonAction action, int layer = 0)
-	{
-		int index = Engine.FindActive<ButtonSprites>().FindIndex(b => b.buttonEnum == action && b._curLayer == layer);
-		Assert.True(index >= 0, "no " + action + " button");
-		GameHost.Do("tap ButtonSprites[" + index + "]");
-	}
-
 	private static string Cell(int itemId)
 	{
 		return "UnlockItemCell[" + Engine.FindActive<UnlockItemCell>().FindIndex(c => (int)SceneBinder.Get(c, "_ItemId") == itemId) + "]";
@@ -33,14 +24,14 @@ public class SelectProductTests
 		PlayerData.Cash = new BigNumber(100, 1);
 
 		// Iron ore (10100) costs 5K on the wall's material panel.
-		Tap(ButtonSprites.ButtonAction.unlockMaterialView);
+		GameHost.Tap(ButtonSprites.ButtonAction.unlockMaterialView);
 		GameHost.Do(Cell(10100) + ".BtnBuyCash");
 		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10100"));
 		Assert.Equal("95K", PlayerData.Cash.ToString());
 		GameHost.Do("UIUnlockItemManager[0].BtnClose");
 
 		// Layer 1's product choice: iron bars (10110, made of iron ore) for 10K.
-		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
+		GameHost.Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
 		GameHost.Do(Product(10110) + ".GoldBuyCallBack");
 		Assert.Equal(1, PlayerPrefs.GetInt("ItemUnlock_10110"));
 		Assert.Equal(10110, PlayerPrefs.GetInt("WorkItemID-0-1"));
@@ -60,7 +51,7 @@ public class SelectProductTests
 	public void ShortOfSuperCashTheDiamondShopOpensAndNothingIsUnlocked()
 	{
 		GameHost.StartPastTutorial();
-		Tap(ButtonSprites.ButtonAction.unlockMaterialView);
+		GameHost.Tap(ButtonSprites.ButtonAction.unlockMaterialView);
 		GameHost.Do(Cell(10100) + ".BtnBuySuperCash");
 		Assert.Equal(0, PlayerPrefs.GetInt("ItemUnlock_10100"));
 		UIDiamondManager shop = Engine.FindActive<UIDiamondManager>()[0];
@@ -69,12 +60,13 @@ public class SelectProductTests
 	}
 
 	[Fact]
-	public void CraftOnAProductRowSendsTheMaterialToItsView()
+	public void CraftOnAProductRowMakesItTheLayersProduct()
 	{
-		// BuyProcessItem's payload is the material id that each material's view compares with its own.
 		GameHost.StartPastTutorial();
-		Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
+		GameHost.Tap(ButtonSprites.ButtonAction.SelectProduct, 1);
 		GameHost.Do(Product(10020) + ".CraftCallBack");
+		// Cloth (10020) is now what layer 1 makes; each material's view was told by id.
+		Assert.Equal(10020, PlayerPrefs.GetInt("WorkItemID-0-1"));
 		Assert.Empty(Engine.Exceptions);
 	}
 }

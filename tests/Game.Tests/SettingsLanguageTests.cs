@@ -11,13 +11,10 @@ public class SettingsLanguageTests
 		return (AudioSource)SceneBinder.Get(Singleton<SoundManager>.Instance, "_SoundAudioSource");
 	}
 
-	/// <summary>A player past the tutorial (the wall's material panel answers once it is done).</summary>
-
 	/// <summary>The name the wall's material panel shows for iron ore.</summary>
 	private static string IronOreName()
 	{
-		ButtonSprites wall = Engine.FindActive<ButtonSprites>().Find(b => b.buttonEnum == ButtonSprites.ButtonAction.unlockMaterialView);
-		Program.Tap(wall.gameObject);
+		GameHost.Tap(ButtonSprites.ButtonAction.unlockMaterialView);
 		UnlockItemCell cell = Engine.FindActive<UnlockItemCell>().Find(c => (int)SceneBinder.Get(c, "_ItemId") == 10100);
 		string name = GameHost.TextOf(cell, "_LabName");
 		GameHost.Do("UIUnlockItemManager[0].BtnClose");

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 14: the diamond and gold shop, store purchases, the item shop and equipment.</summary>
+/// <summary>The diamond and gold shop, store purchases, the item shop and equipment.</summary>
 public class ShopTests
 {
 	private static DiamondItemView Tile(string pack)

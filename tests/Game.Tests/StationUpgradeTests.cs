@@ -26,7 +26,7 @@ public class StationUpgradeTests
 	/// <summary>Taps the station's level button: the upgrade panel opens on that layer.</summary>
 	private static UIWorkItemLvUpManager OpenUpgrade(int layer)
 	{
-		Program.Tap(Station(layer).GetComponentsInChildren<ButtonSprites>().First(b => b.buttonEnum == ButtonSprites.ButtonAction.LevelUp).gameObject);
+		GameHost.Tap(ButtonSprites.ButtonAction.LevelUp, layer);
 		return Engine.FindActive<UIWorkItemLvUpManager>().Single();
 	}
 

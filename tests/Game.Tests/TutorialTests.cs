@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The tutorial: dialogs, the taps that complete its steps, the hints, resuming (issue 17).</summary>
+/// <summary>The tutorial: dialogs, the taps that complete its steps, the hints, resuming.</summary>
 public class TutorialTests
 {
 	[Fact]
@@ -23,7 +23,7 @@ public class TutorialTests
 		// The tap saves the step; the goods it carries make the producer ask for its own tap.
 		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
 		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-2"));
-		RunUntilDialog(tutorial);
+		GameHost.RunUntil(tutorial.GetMessageTutorial);
 		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", GameHost.ScreenText());
 		Continue();
 		Transform producer = (Transform)SceneBinder.Get(tutorial, "producerTarget");
@@ -40,7 +40,7 @@ public class TutorialTests
 		// A continue pressed before any dialog has queued a step does nothing.
 		Assert.False(tutorial.GetMessageTutorial());
 		tutorial.ContinueTutorial();
-		RunUntilDialog(tutorial);
+		GameHost.RunUntil(tutorial.GetMessageTutorial);
 		Assert.Contains("_TextMessageDisplay: Tap the seller to turn products into cash.", GameHost.ScreenText());
 		Continue();
 		Transform seller = (Transform)SceneBinder.Get(tutorial, "sellerTarget");
@@ -59,7 +59,7 @@ public class TutorialTests
 		// A repeat press: the transporter's dialog is already closed.
 		Continue();
 		Program.Execute("tap StoreWorkerMoving[0]", TextWriter.Null);
-		RunUntilDialog(tutorial);
+		GameHost.RunUntil(tutorial.GetMessageTutorial);
 		Assert.Contains("_TextMessageDisplay: Tap the workshop to make products.", GameHost.ScreenText());
 		Assert.Empty(Engine.Exceptions);
 	}
@@ -79,14 +79,4 @@ public class TutorialTests
 		Assert.True(effect.gameObject.activeInHierarchy);
 		Assert.Equal(target, effect.parent);
 	}
-
-	private static void RunUntilDialog(TutorialManager tutorial)
-	{
-		for (int i = 0; i < 120 && !tutorial.GetMessageTutorial(); i++)
-		{
-			Engine.Run(0.5);
-		}
-		Assert.True(tutorial.GetMessageTutorial());
-	}
-
 }
