@@ -59,24 +59,6 @@ namespace DG.Tweening
             duration += interval;
         }
 
-        internal void DoPrepend(Tween t)
-        {
-            if (creationLocked || t == null || !t.active || t.isSequenced) return;
-            float shift = t.delay + (t.loops < 0 ? t.duration : t.FullDuration);
-            DoPrependInterval(shift);
-            DoInsert(0f, t);
-        }
-
-        internal void DoPrependInterval(float interval)
-        {
-            if (creationLocked) return;
-            foreach (Item item in _items) item.start += interval;
-            duration += interval;
-            _lastInsertTime = 0f;
-        }
-
-        internal float LastInsertTime => _lastInsertTime;
-
         internal override void Startup()
         {
             _appliedPosition = 0f;

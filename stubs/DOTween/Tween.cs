@@ -14,7 +14,6 @@ namespace DG.Tweening
         internal object target;
         internal TweenCallback onStart;
         internal TweenCallback onPlay;
-        internal TweenCallback onPause;
         internal TweenCallback onUpdate;
         internal TweenCallback onStepComplete;
         internal TweenCallback onComplete;

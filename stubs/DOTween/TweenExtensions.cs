@@ -8,28 +8,11 @@ namespace DG.Tweening
 {
     public static class TweenExtensions
     {
-        public static void Complete(this Tween t, bool withCallbacks = false)
-        {
-            if (t == null || !t.active || t.isSequenced) return;
-            TweenManager.Complete(t, withCallbacks);
-        }
-
         /// <summary>Kills the tween, completing it first (end values, OnComplete) if asked.</summary>
         public static void Kill(this Tween t, bool complete = false)
         {
             if (t == null || !t.active || t.isSequenced) return;
             TweenManager.Kill(t, complete);
-        }
-
-        public static T Pause<T>(this T t) where T : Tween
-        {
-            if (t == null || !t.active || t.isSequenced) return t;
-            if (t.isPlaying)
-            {
-                t.isPlaying = false;
-                t.Fire(t.onPause);
-            }
-            return t;
         }
 
         public static T Play<T>(this T t) where T : Tween
@@ -42,22 +25,6 @@ namespace DG.Tweening
             }
             return t;
         }
-
-        public static void Restart(this Tween t, bool includeDelay = true)
-        {
-            if (t == null || !t.active || t.isSequenced) return;
-            t.DoRewind();
-            if (!includeDelay)
-            {
-                t.elapsedDelay = t.delay;
-                t.delayComplete = true;
-            }
-            t.isPlaying = true;
-        }
-
-        public static bool IsActive(this Tween t) => t != null && t.active;
-
-        public static bool IsPlaying(this Tween t) => t != null && t.active && t.isPlaying;
 
         /// <summary>Sends a path tween to a waypoint (0 is where the path started), starting it first if needed.</summary>
         public static void GotoWaypoint(this Tween t, int waypointIndex, bool andPlay = false)

@@ -44,38 +44,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetId<T>(this T t, object objectId) where T : Tween
-        {
-            if (t == null || !t.active) return t;
-            t.id = objectId;
-            return t;
-        }
-
         public static T SetTarget<T>(this T t, object target) where T : Tween
         {
             if (t == null || !t.active) return t;
             t.target = target;
-            return t;
-        }
-
-        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween
-        {
-            if (t == null || !t.active || t.creationLocked) return t;
-            t.autoKill = autoKillOnCompletion;
-            return t;
-        }
-
-        public static T OnStart<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t == null || !t.active) return t;
-            t.onStart = action;
-            return t;
-        }
-
-        public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t == null || !t.active) return t;
-            t.onUpdate = action;
             return t;
         }
 
@@ -94,32 +66,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t == null || !t.active) return t;
-            t.onKill = action;
-            return t;
-        }
-
         public static Sequence Append(this Sequence s, Tween t)
         {
             if (s == null || !s.active) return s;
             s.DoInsert(s.duration, t);
-            return s;
-        }
-
-        /// <summary>Inserts the tween at the same time as the last tween or interval added.</summary>
-        public static Sequence Join(this Sequence s, Tween t)
-        {
-            if (s == null || !s.active) return s;
-            s.DoInsert(s.LastInsertTime, t);
-            return s;
-        }
-
-        public static Sequence Insert(this Sequence s, float atPosition, Tween t)
-        {
-            if (s == null || !s.active) return s;
-            s.DoInsert(atPosition, t);
             return s;
         }
 

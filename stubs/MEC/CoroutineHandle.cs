@@ -17,9 +17,6 @@ namespace MEC
         /// <summary>False for the default handle (no coroutine).</summary>
         public bool IsValid => _id != 0;
 
-        /// <summary>True while the coroutine has not finished or been killed.</summary>
-        public bool IsRunning => Timing.IsRunning(this);
-
         public bool Equals(CoroutineHandle other) => _id == other._id;
 
         public override bool Equals(object other) => other is CoroutineHandle h && Equals(h);

@@ -33,9 +33,6 @@ namespace MEC
         private static float _deltaTime;
         private static readonly List<Exception> _caught = new List<Exception>();
 
-        /// <summary>Seconds of scaled time since the controller started.</summary>
-        public static float LocalTime => _localTime;
-
         public static Timing Instance
         {
             get
@@ -75,19 +72,6 @@ namespace MEC
             return new CoroutineHandle(routine.id);
         }
 
-        /// <summary>Kills every coroutine. Returns how many.</summary>
-        public static int KillCoroutines()
-        {
-            int count = 0;
-            foreach (Routine r in _routines)
-            {
-                if (!r.done) count++;
-                r.done = true;
-            }
-            _routines.Clear();
-            return count;
-        }
-
         public static int KillCoroutines(CoroutineHandle handle)
         {
             Routine r = Find(handle);
@@ -95,20 +79,6 @@ namespace MEC
             r.done = true;
             _routines.Remove(r);
             return 1;
-        }
-
-        public static int KillCoroutines(string tag)
-        {
-            if (tag == null) return 0;
-            int count = 0;
-            foreach (Routine r in _routines.ToArray())
-            {
-                if (r.done || r.tag != tag) continue;
-                r.done = true;
-                _routines.Remove(r);
-                count++;
-            }
-            return count;
         }
 
         public static bool IsRunning(CoroutineHandle handle) => Find(handle) != null;

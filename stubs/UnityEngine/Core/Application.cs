@@ -40,6 +40,5 @@ namespace UnityEngine
 
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 		public static void Quit() { Engine.RequestQuit(0); }
-		public static void Quit(int exitCode) { Engine.RequestQuit(exitCode); }
 	}
 }

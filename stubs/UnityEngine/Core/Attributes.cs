@@ -31,13 +31,6 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-	public sealed class MinAttribute : PropertyAttribute
-	{
-		public readonly float min;
-		public MinAttribute(float min) { this.min = min; }
-	}
-
-	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public class TooltipAttribute : PropertyAttribute
 	{
 		public readonly string tooltip;
@@ -70,9 +63,7 @@ namespace UnityEngine
 	public sealed class AddComponentMenu : Attribute
 	{
 		public string componentMenu { get; private set; }
-		public int componentOrder { get; private set; }
 		public AddComponentMenu(string menuName) { componentMenu = menuName; }
-		public AddComponentMenu(string menuName, int order) { componentMenu = menuName; componentOrder = order; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, Inherited = false)]

@@ -48,15 +48,6 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public bool CompareTag(string tag) { return this.tag == tag; }
 
-		public Scene scene
-		{
-			get
-			{
-				GameObject root = m_Transform.root.gameObject;
-				return root.m_IsAsset ? default(Scene) : SceneManager.GetSceneByHandle(root.m_SceneHandle);
-			}
-		}
-
 		public bool activeSelf { get { return m_ActiveSelf; } }
 		public bool activeInHierarchy
 		{
@@ -67,7 +58,6 @@ namespace UnityEngine
 				return p == null || p.gameObject.activeInHierarchy;
 			}
 		}
-		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -87,17 +77,6 @@ namespace UnityEngine
 				if (type.IsInstanceOfType(c) && !c.m_Destroyed) return c;
 			return null;
 		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-				if (c.GetType().Name == type && !c.m_Destroyed) return c;
-			return null;
-		}
-		public bool TryGetComponent<T>(out T component)
-		{
-			component = GetComponent<T>();
-			return component != null;
-		}
 
 		public T[] GetComponents<T>()
 		{
@@ -106,22 +85,9 @@ namespace UnityEngine
 				if (c is T t && !c.m_Destroyed) list.Add(t);
 			return list.ToArray();
 		}
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
-			results.AddRange(GetComponents<T>());
-		}
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_Components)
-				if (type.IsInstanceOfType(c) && !c.m_Destroyed) list.Add(c);
-			return list.ToArray();
-		}
 
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			if (!includeInactive && !activeInHierarchy) return null;
@@ -135,26 +101,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			CollectInChildren(list, includeInactive);
-			return list.ToArray();
-		}
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
-		{
-			result.Clear();
-			CollectInChildren(result, includeInactive);
-		}
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in GetComponentsInChildren<Component>(includeInactive))
-				if (type.IsInstanceOfType(c)) list.Add(c);
-			return list.ToArray();
-		}
 		void CollectInChildren<T>(List<T> list, bool includeInactive)
 		{
 			if (!includeInactive && !activeInHierarchy) return;
@@ -166,7 +112,6 @@ namespace UnityEngine
 
 		public T GetComponentInParent<T>() { return GetComponentInParent<T>(false); }
 		public T GetComponentInParent<T>(bool includeInactive) { return (T)(object)GetComponentInParent(typeof(T), includeInactive); }
-		public Component GetComponentInParent(Type type) { return GetComponentInParent(type, false); }
 		public Component GetComponentInParent(Type type, bool includeInactive)
 		{
 			for (Transform t = m_Transform; t != null; t = t.m_Parent)
@@ -176,17 +121,6 @@ namespace UnityEngine
 				if (c != null) return c;
 			}
 			return null;
-		}
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			for (Transform t = m_Transform; t != null; t = t.m_Parent)
-			{
-				if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-				list.AddRange(t.gameObject.GetComponents<T>());
-			}
-			return list.ToArray();
 		}
 
 		// ---- messages ----
@@ -223,35 +157,6 @@ namespace UnityEngine
 			foreach (Transform child in go.m_Transform.m_Children.ToArray())
 				found |= Broadcast(child.gameObject, methodName, parameter);
 			return found;
-		}
-
-		// ---- finding ----
-		public static GameObject Find(string name)
-		{
-			if (name == null) return null;
-			if (name.Contains("/"))
-			{
-				string path = name.TrimStart('/');
-				int slash = path.IndexOf('/');
-				string rootName = slash < 0 ? path : path.Substring(0, slash);
-				foreach (GameObject root in Engine.RootObjects)
-				{
-					if (root.name != rootName) continue;
-					if (slash < 0) { if (root.activeInHierarchy) return root; continue; }
-					Transform t = root.transform.Find(path.Substring(slash + 1));
-					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-				}
-				return null;
-			}
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.tag == tag && go.activeInHierarchy) return go;
-			return null;
 		}
 	}
 }

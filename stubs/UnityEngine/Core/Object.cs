@@ -77,9 +77,6 @@ namespace UnityEngine
 			Engine.DestroyNow(obj);
 		}
 
-		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			if (IsNullOrDestroyed(target)) return;
@@ -95,26 +92,6 @@ namespace UnityEngine
 		}
 
 		// ---- instantiation ----
-		public static Object Instantiate(Object original)
-		{
-			return Engine.InstantiateObject(original, null, false, null, null);
-		}
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Engine.InstantiateObject(original, parent, false, null, null);
-		}
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Engine.InstantiateObject(original, parent, instantiateInWorldSpace, null, null);
-		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Engine.InstantiateObject(original, null, true, position, rotation);
-		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			return Engine.InstantiateObject(original, parent, true, position, rotation);
-		}
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Engine.InstantiateObject(original, null, false, null, null);
@@ -123,22 +100,9 @@ namespace UnityEngine
 		{
 			return (T)Engine.InstantiateObject(original, parent, false, null, null);
 		}
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Engine.InstantiateObject(original, parent, worldPositionStays, null, null);
-		}
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Engine.InstantiateObject(original, null, true, position, rotation);
-		}
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Engine.InstantiateObject(original, parent, true, position, rotation);
-		}
 
 		// ---- finding ----
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T), false); }
-		public static T FindObjectOfType<T>(bool includeInactive) where T : Object { return (T)FindObjectOfType(typeof(T), includeInactive); }
 		public static Object FindObjectOfType(Type type) { return FindObjectOfType(type, false); }
 		public static Object FindObjectOfType(Type type, bool includeInactive)
 		{
@@ -151,11 +115,6 @@ namespace UnityEngine
 			List<T> list = new List<T>();
 			foreach (Object o in Engine.FindObjects(typeof(T), includeInactive)) list.Add((T)o);
 			return list.ToArray();
-		}
-		public static Object[] FindObjectsOfType(Type type) { return FindObjectsOfType(type, false); }
-		public static Object[] FindObjectsOfType(Type type, bool includeInactive)
-		{
-			return new List<Object>(Engine.FindObjects(type, includeInactive)).ToArray();
 		}
 	}
 }

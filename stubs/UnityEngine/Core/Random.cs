@@ -11,9 +11,6 @@ namespace UnityEngine
 		internal static void Reset() { InitState(0); }
 
 		public static void InitState(int seed) { s_Seed = seed; s_Random = new System.Random(seed); }
-		[Obsolete] public static int seed { get { return s_Seed; } set { InitState(value); } }
-
-		public static float value { get { return (float)s_Random.NextDouble(); } }
 
 		public static float Range(float minInclusive, float maxInclusive)
 		{
@@ -25,24 +22,5 @@ namespace UnityEngine
 			if (maxExclusive <= minInclusive) return minInclusive;
 			return s_Random.Next(minInclusive, maxExclusive);
 		}
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				double a = s_Random.NextDouble() * Math.PI * 2, r = Math.Sqrt(s_Random.NextDouble());
-				return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r));
-			}
-		}
-		public static Vector3 insideUnitSphere
-		{
-			get
-			{
-				Vector3 v;
-				do v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (v.sqrMagnitude > 1f);
-				return v;
-			}
-		}
-		public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
 	}
 }

@@ -34,7 +34,6 @@ namespace UnityEngine
 				return m_Text;
 			}
 		}
-		public byte[] bytes { get { return m_Bytes; } }
 		public override string ToString() { return text; }
 	}
 
@@ -145,7 +144,6 @@ namespace UnityEngine
 			foreach (Object o in LoadAll(path, typeof(T))) list.Add((T)o);
 			return list.ToArray();
 		}
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
 		public static Object[] LoadAll(string path, Type systemTypeInstance)
 		{
 			List<Object> list = new List<Object>();
@@ -170,27 +168,11 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-		public static ResourceRequest LoadAsync(string path, Type type)
-		{
-			ResourceRequest r = new ResourceRequest(Load(path, type));
-			r.Complete();
-			return r;
-		}
-
 		public static AsyncOperation UnloadUnusedAssets()
 		{
 			AsyncOperation op = new AsyncOperation();
 			op.Complete();
 			return op;
 		}
-	}
-
-	public class ResourceRequest : AsyncOperation
-	{
-		readonly Object m_Asset;
-		internal ResourceRequest(Object asset) { m_Asset = asset; }
-		public Object asset { get { return m_Asset; } }
 	}
 }

@@ -15,19 +15,7 @@ namespace UnityEngine.SceneManagement
 		internal int m_Handle;
 		internal Scene(int handle) { m_Handle = handle; }
 
-		public int handle { get { return m_Handle; } }
 		public string name { get { SceneManager.SceneData d = SceneManager.Data(m_Handle); return d == null ? null : d.name; } }
-		public string path { get { SceneManager.SceneData d = SceneManager.Data(m_Handle); return d == null ? null : "Assets/Scenes/" + d.name + ".unity"; } }
-		public int buildIndex { get { SceneManager.SceneData d = SceneManager.Data(m_Handle); return d == null ? -1 : d.buildIndex; } }
-		public bool IsValid() { return SceneManager.Data(m_Handle) != null; }
-
-		public GameObject[] GetRootGameObjects()
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Engine.RootObjects)
-				if (go.m_SceneHandle == m_Handle) list.Add(go);
-			return list.ToArray();
-		}
 
 		public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
 		public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
@@ -88,7 +76,6 @@ namespace UnityEngine.SceneManagement
 			return s_Loaded.TryGetValue(handle, out d) ? d : null;
 		}
 
-		internal static Scene GetSceneByHandle(int handle) { return new Scene(handle); }
 		internal static int CreationHandle { get { return s_BuildingHandle != 0 ? s_BuildingHandle : s_ActiveHandle; } }
 
 		internal static void Register(string name, Action build)
@@ -105,19 +92,10 @@ namespace UnityEngine.SceneManagement
 			return null;
 		}
 
-		static string NameOf(int buildIndex)
-		{
-			foreach (Builder b in s_Builders)
-				if (b.buildIndex == buildIndex) return b.name;
-			return null;
-		}
-
 		public static Scene GetActiveScene() { return new Scene(s_ActiveHandle); }
 
 		// Loading is done at the end of the current frame (or at the start of the next frame when asked between frames), as Unity does.
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-		public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex, LoadSceneMode.Single); }
-		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(NameOf(sceneBuildIndex) ?? ("#" + sceneBuildIndex), mode); }
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
 		{
 			if (Find(sceneName) == null) { NotInBuild(sceneName); return; }
@@ -125,8 +103,6 @@ namespace UnityEngine.SceneManagement
 		}
 
 		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single); }
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(NameOf(sceneBuildIndex) ?? ("#" + sceneBuildIndex), mode); }
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			if (Find(sceneName) == null) { NotInBuild(sceneName); return null; }

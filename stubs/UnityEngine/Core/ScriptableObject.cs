@@ -6,13 +6,6 @@ namespace UnityEngine
 	public class ScriptableObject : Object
 	{
 		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-		public static ScriptableObject CreateInstance(string className)
-		{
-			foreach (Type t in typeof(ScriptableObject).Assembly.GetTypes())
-				if ((t.Name == className || t.FullName == className) && typeof(ScriptableObject).IsAssignableFrom(t))
-					return CreateInstance(t);
-			return null;
-		}
 		public static ScriptableObject CreateInstance(Type type)
 		{
 			ScriptableObject so = (ScriptableObject)Activator.CreateInstance(type, true);
@@ -21,6 +14,5 @@ namespace UnityEngine
 			Engine.CallIfDefined(so, "OnEnable");
 			return so;
 		}
-
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass (Unity's Java bridge, not available here): there is no Java, so each call is logged and returns the default value.
+// Stand-in for UnityEngine.AndroidJavaObject (Unity's Java bridge, not available here): there is no Java, so each call is logged and returns the default value.
 using System;
 
 namespace UnityEngine
@@ -27,10 +27,5 @@ namespace UnityEngine
 		public void Dispose()
 		{
 		}
-	}
-
-	public class AndroidJavaClass : AndroidJavaObject
-	{
-		public AndroidJavaClass(string className) : base(className) { }
 	}
 }

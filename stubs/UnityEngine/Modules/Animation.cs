@@ -1,14 +1,8 @@
-// Stand-in for UnityEngine.Animator, AnimatorStateInfo, Animation and AnimationClip (Unity engine, not available here): they keep the state or clip last played; nothing moves.
+// Stand-in for UnityEngine.Animator, Animation and AnimationClip (Unity engine, not available here): they keep the state or clip last played; nothing moves.
 namespace UnityEngine
 {
 	public class AnimationClip : Object
 	{
-	}
-
-	public struct AnimatorStateInfo
-	{
-		internal string m_Name;
-
 	}
 
 	public class Animator : Behaviour
@@ -19,7 +13,6 @@ namespace UnityEngine
 		{
 			m_State = stateName;
 		}
-
 	}
 
 	public sealed class Animation : Behaviour
@@ -32,11 +25,6 @@ namespace UnityEngine
 			if (animation == null) return false;
 			m_Playing = animation;
 			return true;
-		}
-
-		public bool IsPlaying(string name)
-		{
-			return m_Playing != null && m_Playing == name;
 		}
 	}
 }

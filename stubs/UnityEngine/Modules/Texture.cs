@@ -80,19 +80,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Color[] GetPixels()
-		{
-			Color[] result = new Color[m_Pixels.Length];
-			for (int i = 0; i < result.Length; i++) result[i] = m_Pixels[i];
-			return result;
-		}
-
-		public void SetPixels(Color[] colors)
-		{
-			if (colors == null || colors.Length != m_Pixels.Length) throw new ArgumentException("Array size must be at least width*height");
-			for (int i = 0; i < colors.Length; i++) m_Pixels[i] = Stored(colors[i]);
-		}
-
 		public Color32[] GetPixels32()
 		{
 			return (Color32[])m_Pixels.Clone();
@@ -125,8 +112,6 @@ namespace UnityEngine
 
 		/// <summary>Nothing to upload: the pixels are already what a reader sees.</summary>
 		public void Apply() { }
-
-		public void Apply(bool updateMipmaps) { }
 
 		public byte[] EncodeToPNG()
 		{

@@ -1,21 +1,10 @@
-// Stand-in for UnityEngine.UI.Image (Unity UI, not available here): keeps its sprite, colour, type and fill amount, draws nothing.
+// Stand-in for UnityEngine.UI.Image (Unity UI, not available here): keeps its sprite, colour and fill amount, draws nothing.
 namespace UnityEngine.UI
 {
 	public class Image : MaskableGraphic
 	{
-		public enum Type
-		{
-			Simple = 0,
-			Sliced = 1,
-			Tiled = 2,
-			Filled = 3
-		}
-
 		[SerializeField]
 		Sprite m_Sprite;
-
-		[SerializeField]
-		Type m_Type = Type.Simple;
 
 		[SerializeField]
 		float m_FillAmount = 1f;
@@ -24,12 +13,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_Sprite; }
 			set { m_Sprite = value; }
-		}
-
-		public Type type
-		{
-			get { return m_Type; }
-			set { m_Type = value; }
 		}
 
 		/// <summary>Clamped to 0..1 as in Unity.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.Text (Unity UI, not available here): keeps its text, colour and font size, draws nothing.
+// Stand-in for UnityEngine.UI.Text (Unity UI, not available here): keeps its text and colour, draws nothing.
 namespace UnityEngine.UI
 {
 	public class Text : MaskableGraphic
@@ -6,20 +6,11 @@ namespace UnityEngine.UI
 		[SerializeField]
 		string m_Text = "";
 
-		[SerializeField]
-		int m_FontSize = 14;
-
 		/// <summary>As in Unity, setting null stores an empty string.</summary>
 		public virtual string text
 		{
 			get { return m_Text; }
 			set { m_Text = value ?? ""; }
-		}
-
-		public int fontSize
-		{
-			get { return m_FontSize; }
-			set { m_FontSize = value; }
 		}
 	}
 }
