@@ -48,14 +48,14 @@ public static partial class Scenes
 	{
 		GameObject root = Root("WheelLuckyManager");
 		WheelLuckyManager wheel = Part<WheelLuckyManager>(root);
-		// Eight slots a turn (WheelLuckyData holds as many), five turns a spin.
+		// Four slots a turn (WheelLuckyData holds as many, one a prize kind the manager grants), five turns a spin.
 		SceneBinder.Set(wheel, "_MaxPartItem", WheelSlots);
 		SceneBinder.Set(wheel, "_MaxRoundRotation", 5);
 		SceneBinder.Set(wheel, "_SpeedRotation", 5f);
 		return root;
 	}
 
-	private const int WheelSlots = 8;
+	private const int WheelSlots = 4;
 
 	private static GameObject BuildBonusManager()
 	{
@@ -146,7 +146,7 @@ public static partial class Scenes
 		Board(offline, "_OfflineBoard", "_TextOfflineTime", "_LabelOfflineTitle1", "_LabelOfflineCash", "_TextRevenue", "_LabelOfflineAd", "_TextAdRevenue",
 			"_LabelOfflineTotal1", "_TextTotalRevenue", "_LabelOfflineCollect1", "_WatchAds", "_LabelOfflineWatch", "_LabelOfflineCollect2", "_AdLoadingPanel");
 		Button watch = UiButton(offline.transform, "_WatchAds");
-		OnClick(watch, Object.FindObjectOfType<OfflineManager>(true), "WatchAdsForRevenue");
+		OnClick(watch, (OfflineManager)Object.FindObjectOfType(typeof(OfflineManager), true), "WatchAdsForRevenue");
 		SceneBinder.Set(offline, "_WatchAds", watch);
 		Dialog<UIMessageManager>(canvas, "_TransformBonusHud");
 
