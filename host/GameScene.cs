@@ -20,7 +20,7 @@ public static partial class Scenes
 		List<GameObject> roots = new List<GameObject>();
 
 		// Services first: the event dispatchers that EventBus posts through, languages, sound,
-		// pools, ads and purchases. Awake runs in this order.
+		// pools, sign-in, ads and purchases. Awake runs in this order.
 		roots.Add(Single<ActionEventDispatcher>());
 		roots.Add(Single<MissionEventDispatcher>());
 		roots.Add(Single<SmartLocalization.LanguageManager>());
@@ -31,7 +31,9 @@ public static partial class Scenes
 		roots.Add(Single<EM_Manager>());
 		roots.Add(Single<Advertising>());
 		roots.Add(Single<Notifications>());
+		roots.Add(Single<GameServices>());
 		roots.Add(BuildAds());
+		roots.Add(Single<AdsManager>());
 		roots.Add(BuildIap());
 		roots.Add(BuildApplication());
 

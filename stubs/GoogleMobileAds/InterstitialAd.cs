@@ -1,4 +1,4 @@
-// Stand-in for GoogleMobileAds.Api.InterstitialAd (Google Mobile Ads SDK, not available here): loads at once; Show reports it opened and closed.
+// Stand-in for GoogleMobileAds.Api.InterstitialAd (Google Mobile Ads SDK, not available here): loads at once; Show pauses the app, reports it opened and closed, and resumes the app.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -42,7 +42,8 @@ namespace GoogleMobileAds.Api
         }
 
         /// <summary>
-        /// A loaded ad is used up by showing it: it opens and is closed by the player.
+        /// A loaded ad is used up by showing it: it opens and is closed by the player. As on a
+        /// phone, the full-screen ad pauses the app and the app resumes once it is closed.
         /// </summary>
         public void Show()
         {
@@ -50,10 +51,12 @@ namespace GoogleMobileAds.Api
                 return;
             loaded = false;
             AdStandIn.Shown.Add("interstitial:" + adUnitId);
+            UnityEngine.Engine.Pause(true);
             if (OnAdOpening != null)
                 OnAdOpening(this, EventArgs.Empty);
             if (OnAdClosed != null)
                 OnAdClosed(this, EventArgs.Empty);
+            UnityEngine.Engine.Pause(false);
         }
 
         public void Destroy()

@@ -68,6 +68,33 @@ public class AdsTests
 		}
 	}
 
+	/// <summary>Opens the shop and closes it; how many ads closing it showed.</summary>
+	private static int VisitShop()
+	{
+		GameHost.Do("UIGameManager[0].OpenShop");
+		int before = AdStandIn.Shown.Count;
+		GameHost.Do("UIShopManager[0].Close");
+		Engine.Frame();
+		return AdStandIn.Shown.Count - before;
+	}
+
+	[Fact]
+	public void LeavingTheShopPastItsGateShowsOneFullScreenAdAndResetsTheGate()
+	{
+		GameHost.StartPastTutorial();
+		// Four visits and two minutes pass the gate; the ad watched, the gate counts from zero again.
+		for (int round = 0; round < 2; round++)
+		{
+			for (int i = 0; i < 4; i++)
+			{
+				Assert.Equal(0, VisitShop());
+			}
+			Engine.Run(120);
+			Assert.Equal(1, VisitShop());
+		}
+		Assert.Empty(Engine.Exceptions);
+	}
+
 	[Fact]
 	public void MoreGameFindsNoServerThenItsUpdatePromptOpensTheStoreAndItsLockQuits()
 	{

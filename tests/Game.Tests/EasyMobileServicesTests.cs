@@ -84,6 +84,21 @@ public class EasyMobileServicesTests
 	}
 
 	[Fact]
+	public void GameServicesTriesToSignInOnEachStartUpToItsCapOfThree()
+	{
+		GameHost.StartGame();
+		Assert.Equal(1, PlayerPrefs.GetInt("SGLIB_ANDROID_LOGIN_REQUEST_NUMBER"));
+		for (int start = 2; start <= 4; start++)
+		{
+			GameHost.QuitAndRestart();
+			Engine.Run(3);
+		}
+		// Never signed in here: the fourth start finds the cap and makes no attempt.
+		Assert.Equal(3, PlayerPrefs.GetInt("SGLIB_ANDROID_LOGIN_REQUEST_NUMBER"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void ApsPayloadWhoseApsIsNotAnObjectStillGivesTheCustomUrl()
 	{
 		var payload = new Dictionary<string, object>

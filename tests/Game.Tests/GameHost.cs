@@ -32,6 +32,9 @@ public static class GameHost
 		UnityEngine.Purchasing.StandardPurchasingModule.TestAnswerPaid = false;
 		// PlayerData.Load runs once a launch; a new launch starts with its per-layer table empty.
 		PlayerData.SpeedUpByLayer.Clear();
+		// So does the shop's full-screen ad gate: no visit counted, no ad shown yet.
+		AudioSettings.LastIndex = 0;
+		AudioSettings.FadeDuration = 0f;
 		Scenes.Register();
 		Engine.Start(scene);
 	}
