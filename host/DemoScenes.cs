@@ -1,8 +1,9 @@
 // The EasyMobile demo scenes, built in code: the names DemoUtils' scene loads use, each with the
-// "EasyMobile" services object (EM_Manager, Advertising, Notifications; the first one kept across
-// loads, later copies destroy themselves) and a canvas holding the demo's controller and its
-// DemoUtils. Scenes DemoUtils names whose controllers aren't in the source (GameServicesDemo,
-// GifDemo, UtilitiesDemo, NativeUIDemo, GameServicesDemo_SavedGames) are not built.
+// game scene's sound object, the "EasyMobile" services object (EM_Manager, Advertising,
+// Notifications; the first one kept across loads, later copies destroy themselves) and a canvas
+// holding the demo's controller and its DemoUtils. Scenes DemoUtils names whose controllers aren't
+// in the source (GameServicesDemo, GifDemo, UtilitiesDemo, NativeUIDemo,
+// GameServicesDemo_SavedGames) are not built.
 using EasyMobile;
 using EasyMobile.Demo;
 using UnityEngine;
@@ -19,9 +20,12 @@ public static partial class Scenes
 		Engine.RegisterScene("SharingDemo", BuildSharingDemo);
 	}
 
-	/// <summary>The EasyMobile services object every demo scene holds.</summary>
+	/// <summary>The EasyMobile services object every demo scene holds, after the sound object (DemoUtils.PlayButtonSound plays through it).</summary>
 	private static GameObject DemoServices()
 	{
+		GameObject sound = BuildSound();
+		BindAll();
+		Activate(sound);
 		GameObject go = Root("EasyMobile");
 		Add<EM_Manager>(go);
 		Add<Advertising>(go);

@@ -1,27 +1,23 @@
-using EasyMobile.Demo;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class DemoScenesTests
 {
 	[Fact]
-	public void DemoHomeButtonLoadsTheSharingDemo()
+	public void EachDemoSceneIsReachedFromTheStartAndItsButtonsPress()
 	{
-		// The game's BeforeSceneLoad rule (HelperUnits.LoadScene) sends any other first scene to
-		// the init scene, so the demo home is reached by loading it once the game is up.
+		// Started in the demo home, a DemoUtils load given before the first frame follows the
+		// game's rule (HelperUnits.LoadScene) that sends a first start through the init scene.
 		GameHost.StartFresh("DemoHome");
-		Engine.Run(3);
-		Assert.Equal("SceneDev", GameHost.ActiveScene);
-		SceneManager.LoadScene("DemoHome");
-		Engine.Run(1);
-		Assert.Equal("DemoHome", GameHost.ActiveScene);
-
-		Engine.FindActive<DemoUtils>()[0].SharingDemo();
-		Engine.Run(1);
-
-		Assert.Equal("SharingDemo", GameHost.ActiveScene);
-		Assert.Single(Engine.FindActive<SharingDemo>());
+		foreach (var (button, scene) in new[] { ("AdvertisingDemo", "AdvertisingDemo"), ("InAppPurchaseDemo", "InAppPurchasingDemo"),
+			("NotificationsDemo", "NotificationsDemo"), ("SharingDemo", "SharingDemo"), ("GoHome", "DemoHome") })
+		{
+			// Each demo button plays its sound, then does its job.
+			GameHost.Do("DemoUtils[0].PlayButtonSound");
+			GameHost.Do("DemoUtils[0]." + button);
+			Engine.Run(1);
+			Assert.Equal(scene, GameHost.ActiveScene);
+		}
 		Assert.Empty(Engine.Exceptions);
 	}
 }
