@@ -61,7 +61,7 @@ namespace UnityEngine
 			RunInitMethods(RuntimeInitializeLoadType.AfterSceneLoad);
 		}
 
-		/// <summary>One frame: pending Starts, Update, Invokes, coroutines, LateUpdate, end-of-frame coroutines, deferred destroys, scene loads.</summary>
+		/// <summary>One frame: pending Starts, Update, Invokes, coroutines, LateUpdate, OnRenderImage on cameras, end-of-frame coroutines, deferred destroys, scene loads.</summary>
 		public static void Frame()
 		{
 			if (s_InFrame) throw new InvalidOperationException("Engine.Frame() called from inside a frame.");
@@ -80,6 +80,7 @@ namespace UnityEngine
 				RunInvokes();
 				RunCoroutines(false);
 				ForEachStarted("LateUpdate");
+				RenderCameras();
 				RunCoroutines(true);
 				ProcessDestroys();
 				SceneManager.ProcessPending(true);
@@ -408,6 +409,23 @@ namespace UnityEngine
 				if (!mb.m_Started || !mb.m_Enabled || mb.m_Destroyed || !mb.m_GameObject.m_Live) continue;
 				MethodInfo m = FindMethod(mb.GetType(), method, null);
 				if (m != null) Invoke(mb, m, null, method);
+			}
+		}
+
+		static readonly object[] s_TwoArgs = new object[2];
+
+		// Rendering draws nothing here: OnRenderImage gets a blank screen-sized image, the screen (null) as target.
+		static void RenderCameras()
+		{
+			RenderTexture screen = null;
+			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+			{
+				if (!mb.m_Started || !mb.m_Enabled || mb.m_Destroyed || !mb.m_GameObject.m_Live) continue;
+				MethodInfo m = FindMethod(mb.GetType(), "OnRenderImage", s_TwoArgs);
+				Camera cam = m == null ? null : mb.GetComponent<Camera>();
+				if (cam == null || !cam.enabled) continue;
+				screen = screen ?? new RenderTexture(Screen.width, Screen.height, 0);
+				Invoke(mb, m, new object[] { screen, null }, "OnRenderImage");
 			}
 		}
 
