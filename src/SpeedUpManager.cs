@@ -203,6 +203,7 @@ public class SpeedUpManager : Singleton<SpeedUpManager>, IHudController
 
     private void AddSpeedUP180()
     {
+        TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.WatchAds, false);
         AddSpeedUP(180);
     }
 }

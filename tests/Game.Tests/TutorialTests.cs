@@ -64,6 +64,31 @@ public class TutorialTests
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	[Fact]
+	public void TheSpeedUpAdWatchedCompletesTheLastStepAndItsArrowStaysGone()
+	{
+		GameHost.StartPastTutorial();
+		PlayerData.SetTutorialDone(TutorialSteps.TutorialStep.WatchAds, false);
+		GameHost.QuitAndRestart();
+		Engine.Run(3);
+		Assert.Contains("_TextMessageDisplay: Watch an ad to get a bonus.", GameHost.ScreenText());
+		Continue();
+		Assert.True(GameHost.Shown(Singleton<TutorialManager>.Instance, "_UIArrow"));
+
+		// The bottom Ads button opens the speed-up dialog, whose ad is watched to the end.
+		GameHost.Do("UIGameManager[0].OpenSpeedUp");
+		GameHost.Do("SpeedUpManager[0].FreeSpeedUp");
+		Engine.Run(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("TutorialId-11"));
+		Assert.False(GameHost.Shown(Singleton<TutorialManager>.Instance, "_UIArrow"));
+
+		GameHost.QuitAndRestart();
+		Engine.Run(3);
+		Assert.DoesNotContain("Watch an ad to get a bonus.", GameHost.ScreenText());
+		Assert.False(GameHost.Shown(Singleton<TutorialManager>.Instance, "_UIArrow"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
 	private static void Continue()
 	{
 		Program.Execute("TutorialManager[0].ContinueTutorial", TextWriter.Null);
