@@ -5,11 +5,6 @@ using Xunit;
 
 public class GifTests
 {
-	static void RunUntil(System.Func<bool> done)
-	{
-		for (int i = 0; i < 200 && !done(); i++) { Engine.Run(0.05); Thread.Sleep(10); }
-	}
-
 	[Fact]
 	public void FramesRecordedOnTheCameraExportToAGifOfThatManyFramesThatPlaysAndUploadsInError()
 	{
@@ -25,7 +20,8 @@ public class GifTests
 		string done = null; float lastProgress = -1;
 		EasyMobile.GifExporter.ExportGif(clip, "recorded", 100, System.Threading.ThreadPriority.Normal,
 			(c, p) => lastProgress = p, (c, path) => done = path);
-		RunUntil(() => done != null);
+		// The encoder works on a thread of its own: each frame leaves it a moment of real time.
+		GameHost.RunUntil(() => { Thread.Sleep(1); return done != null; });
 
 		Assert.Equal(Path.Combine(Application.persistentDataPath, "recorded.gif"), done);
 		Assert.True(lastProgress >= 0.5f);
@@ -71,7 +67,7 @@ public class GifTests
 		// With no network here, the upload of the written GIF ends in its error callback.
 		string error = null;
 		EasyMobile.Giphy.Upload(new LoginSession { UserId = done }, null, null, e => error = e);
-		RunUntil(() => error != null);
+		GameHost.RunUntil(() => { Thread.Sleep(1); return error != null; });
 		Assert.False(string.IsNullOrEmpty(error));
 	}
 }
