@@ -297,8 +297,8 @@ public static partial class Scenes
 		SceneBinder.Set(main, "_WorkerParent", workers);
 		SceneBinder.Set(main, "_TransformBgNode", PagePrefab().transform);
 		SceneBinder.Set(main, "_TransformTop", WallPrefab().transform);
-		SceneBinder.Set(main, "_WorkerItem", StoreWorkerPrefab().transform);
-		SceneBinder.Set(main, "_MarketItem", MarketWorkerPrefab().transform);
+		SceneBinder.Set(main, "_WorkerItem", WorkerPrefab<StoreWorkerMoving>().transform);
+		SceneBinder.Set(main, "_MarketItem", WorkerPrefab<MarketWorkerMoving>(seller => ((Transform)SceneBinder.Get(seller, "_TransformGold")).gameObject.SetActive(false)).transform);
 		SceneBinder.Set(main, "_ItemWidth", 1080);
 		SceneBinder.Set(main, "_ItemHeight", StationPitch * 5);
 		SceneBinder.Set(main, "_TopWallHeight", 600);

@@ -226,36 +226,24 @@ public static partial class Scenes
 		});
 	}
 
-	/// <summary>A transporter (MainGameManager._WorkerItem): carries materials down the stations.</summary>
-	private static GameObject StoreWorkerPrefab()
+	/// <summary>
+	/// A worker (MainGameManager._WorkerItem, the transporter that carries materials down the
+	/// stations, and _MarketItem, the seller that collects their cash): its skeleton, a collider for
+	/// the player's tap, and its progress bar, hidden; then whatever else the worker keeps hidden.
+	/// </summary>
+	private static GameObject WorkerPrefab<T>(Action<T> finish = null) where T : Component
 	{
-		return Prefab("StoreWorkerMoving", go =>
+		return Prefab(typeof(T).Name, go =>
 		{
 			Skeleton(go);
 			go.AddComponent<BoxCollider>();
-			StoreWorkerMoving worker = go.AddComponent<StoreWorkerMoving>();
+			T worker = go.AddComponent<T>();
 			Transform bar = Node(go.transform, "_TransformProgressBg");
 			SceneBinder.Set(worker, "_TransformProgressBg", bar);
 			SceneBinder.Set(worker, "_ImageProgress", Leaf<Image>(bar, "_ImageProgress"));
 			bar.gameObject.SetActive(false);
 			Bound(worker);
-		});
-	}
-
-	/// <summary>A seller (MainGameManager._MarketItem): collects the stations' cash and sells it.</summary>
-	private static GameObject MarketWorkerPrefab()
-	{
-		return Prefab("MarketWorkerMoving", go =>
-		{
-			Skeleton(go);
-			go.AddComponent<BoxCollider>();
-			MarketWorkerMoving worker = go.AddComponent<MarketWorkerMoving>();
-			Transform bar = Node(go.transform, "_TransformProgressBg");
-			SceneBinder.Set(worker, "_TransformProgressBg", bar);
-			SceneBinder.Set(worker, "_ImageProgress", Leaf<Image>(bar, "_ImageProgress"));
-			bar.gameObject.SetActive(false);
-			Bound(worker);
-			((Transform)SceneBinder.Get(worker, "_TransformGold")).gameObject.SetActive(false);
+			finish?.Invoke(worker);
 		});
 	}
 
