@@ -85,7 +85,7 @@ internal class AdColonyStubNetwork : IAdController {
 	}
 
 	public bool IsAdAvailable () {
-		return true;
+		return false;
 	}
 
 	public void WarnKoreanLocale () {
@@ -146,7 +146,7 @@ internal class AdColonyStubNetwork : IAdController {
 	}
 
 	public bool IsShowing {
-		get { return true; }
+		get { return false; }
 	}
 
 	public void ReportLeadError (AdSettings settings) {
@@ -352,7 +352,7 @@ internal class AdColonyStubNetwork : IAdController {
 	}
 
 	public bool IsRewardVideoReady () {
-		return true;
+		return false;
 	}
 
 	public void ReportCallbackEntry (AdSettings settings) {
@@ -505,7 +505,7 @@ internal class AdColonyStubNetwork : IAdController {
 	}
 
 	public bool IsLoaded {
-		get { return true; }
+		get { return false; }
 	}
 
 	/// <summary>
