@@ -61,7 +61,12 @@ public class AdsManager : Singleton<AdsManager>
 			RefreshBanner ();
 	}
 
-	// Closed ads are handled when the game resumes
+	// Closed ads are handled on the next frame, or when the game resumes
+	void Update ()
+	{
+		OnApplicationPause (false);
+	}
+
 	void OnApplicationPause (bool pauseStatus)
 	{
 		if (pauseStatus)
@@ -418,6 +423,10 @@ public class AdsManager : Singleton<AdsManager>
 			return;
 		}
 
+		_StaticInterstitial.Destroy ();
+		_StaticInterstitial = new InterstitialAd (_StaticInterstitialId);
+		RegisterFullScreenEvents ();
+
 		AdRequest request = new AdRequest.Builder ().Build ();
 		_StaticInterstitial.LoadAd (request);
 		Debug.Log ("[Ad Manager] RefreshInterstitial!");
@@ -429,6 +438,10 @@ public class AdsManager : Singleton<AdsManager>
 		if (IsVideoAdsAvailable) {
 			return;
 		}
+
+		_VideoInterstitial.Destroy ();
+		_VideoInterstitial = new InterstitialAd (_VideoInterstitialId);
+		RegisterVideoEvents ();
 
 		AdRequest request = new AdRequest.Builder ().Build ();
 		_VideoInterstitial.LoadAd (request);
