@@ -90,7 +90,15 @@ public class AsyncImageDownload : MonoBehaviour
 		UnityEngine.Debug.Log("downloading new image :" + ImageCacheDirectory + sourceUrl.GetHashCode());
 		WWW request = new WWW(sourceUrl);
 		yield return request;
-		Texture2D texture = request.texture;
+		if (!string.IsNullOrEmpty(request.error))
+		{
+			yield break;
+		}
+		Texture2D texture = new Texture2D(2, 2);
+		if (!texture.LoadImage(request.bytes))
+		{
+			yield break;
+		}
 		byte[] pngBytes = texture.EncodeToPNG();
 		File.WriteAllBytes(ImageCacheDirectory + sourceUrl.GetHashCode(), pngBytes);
 		// The rectangle covers the whole texture, and the pivot is the bottom-left corner.

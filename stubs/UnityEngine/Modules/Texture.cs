@@ -119,7 +119,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Replaces size and pixels with a decoded PNG; false (texture unchanged) when the data is not a PNG this can read.</summary>
-		internal bool LoadPng(byte[] data)
+		public bool LoadImage(byte[] data)
 		{
 			int w, h;
 			Color32[] pixels = PngCodec.Decode(data, out w, out h);

@@ -58,7 +58,7 @@ namespace UnityEngine
 				if (m_Texture == null)
 				{
 					m_Texture = new Texture2D(8, 8);
-					m_Texture.LoadPng(Result.Bytes);
+					m_Texture.LoadImage(Result.Bytes);
 				}
 				return m_Texture;
 			}
