@@ -80,13 +80,14 @@ public class AtlasRegionAttacher : MonoBehaviour {
 
 		var sourceSkin = skeleton.Data.FindSkin(overrideSkinName);
 		int rSlotIndex = skeleton.FindSlotIndex(TargetSlotName);
-		var anAttachment = sourceSkin.GetAttachment(rSlotIndex, TargetSlotName);
+		string rAttachmentName = skeleton.Data.FindSlot(TargetSlotName).AttachmentName;
+		var anAttachment = sourceSkin.GetAttachment(rSlotIndex, rAttachmentName);
 
 		var newRegion = atlas.FindRegion(SetRegionName);
 		var remStakeType = anAttachment.GetRemappedClone(newRegion, true, true, scale);
 		// This writes into the skeleton data's skin, so later lookups of this slot return the
 		// clone.
-		sourceSkin.SetAttachment(rSlotIndex, TargetSlotName, remStakeType);
+		sourceSkin.SetAttachment(rSlotIndex, rAttachmentName, remStakeType);
 
 		if (repack) {
 			Skin repacked = new Skin("repacked skin");
