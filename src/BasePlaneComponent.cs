@@ -700,7 +700,7 @@ public class BasePlaneComponent : NodeComponent
             _RendererItem.enabled = false;
         }
 
-        return base.ClearState();
+        return base.Lock();
     }
 
     public NodeComponent RefreshSpriteAndSetUp(ItemNodeData ItemNodeData)
