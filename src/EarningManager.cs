@@ -78,7 +78,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void SubscribeEarningCoinsAlt()
 	{
-		EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateEarningCoins, RefreshDiscountProfit);
+		EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
 		RefreshEarningOffline(default(object));
 	}
 
@@ -580,7 +580,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void UnsubscribeSpeedUp()
 	{
-		EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.SpeedUp, new Action<object>(RefreshEarningOffline));
+		EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.SpeedUp, new Action<object>(RefreshDiscountOffline));
 	}
 
 	public int ProfitPerSecUnitValue()
