@@ -38,8 +38,8 @@ namespace EasyMobile.Demo
 
                 Color targetColor = colors[UnityEngine.Random.Range(0,colors.Length)];
                 // Redraw until the target differs from the start, so every pass changes the
-                // colour.
-                while (targetColor == startColor)
+                // colour whenever the array holds a different one.
+                while (targetColor == startColor && HasOtherColor(startColor))
                 {
                     targetColor = colors[UnityEngine.Random.Range(0, colors.Length)];
                 }   
@@ -61,6 +61,14 @@ namespace EasyMobile.Demo
                     yield return null;
                 }
             }
+        }
+
+        private bool HasOtherColor(Color c)
+        {
+            foreach (Color x in colors)
+                if (x != c)
+                    return true;
+            return false;
         }
 
         void Start()
