@@ -439,7 +439,7 @@ namespace EasyMobile
 
         public void ShowInterstitialWithCheck()
         {
-            if (UnityEngine.Random.Range(1, -113) >= 0x3d)
+            if (UnityEngine.Random.Range(1, 100) >= 0x3d)
             {
                 if (splashInterstitialAdObj != null)
                 {
