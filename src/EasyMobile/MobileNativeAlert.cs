@@ -150,7 +150,7 @@ namespace EasyMobile
         internal static MobileNativeAlert ShowAlertWithDefaultIcon(string title, string message)
         {
             // This string is passed as the single button's label.
-            return EnsureAndShowAlert(title, message, "fx_item_diamonds");
+            return EnsureAndShowAlert(title, message, "OK");
         }
 
         internal static MobileNativeAlert EnsureThreeButtonAlert(string title, string message, string yes, string no, string cancel)
