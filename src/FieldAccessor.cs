@@ -21,7 +21,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindPrivateField(string name)
 	{
-		return typeof(T).GetField(name, ~(BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public));
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
 	}
 
 	public A GetAttribute<A>(FieldInfo field) where A : Attribute
@@ -39,7 +39,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindPublicOnlyField(string name)
 	{
-		return typeof(T).GetField(name, ~(BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.FlattenHierarchy));
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
 	}
 
 	public FieldInfo FindNonPublicStaticField(string name)
@@ -49,7 +49,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindPublicField(string name)
 	{
-		return typeof(T).GetField(name, ~(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy));
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy);
 	}
 
 	public FieldInfo FindFieldIgnoringCase(string name)
@@ -61,7 +61,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindInstanceFieldNoFlatten(string name)
 	{
-		return typeof(T).GetField(name, ~(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public));
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 	}
 
 	public FieldInfo FindStaticFieldFlat(string name)
@@ -71,7 +71,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindInheritedField(string name)
 	{
-		return typeof(T).GetField(name, ~(BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Static));
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
 	}
 
 	/// <summary>
@@ -85,7 +85,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindPublicInstanceField(string name)
 	{
-		return typeof(T).GetField(name, ~(BindingFlags.Static | BindingFlags.Public));
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Public);
 	}
 
 	public FieldInfo FindDeclaredField(string name)
@@ -131,7 +131,7 @@ public class FieldAccessor<T> where T : class, new()
 
 	public FieldInfo FindFlattenedInstanceField(string name)
 	{
-		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.FlattenHierarchy);
+		return typeof(T).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
 	}
 
 	public void SetClampedFloat<U>(Expression<Func<T, U>> expression, float value)
