@@ -171,6 +171,7 @@ internal class GifExporter
     /// is created lazily on first export and is never cleared.
     /// </summary>
     private static Dictionary<int, GCHandle[]> pinnedFrames;
+    private static readonly object pinnedFramesLock = new object();
 
     // Native callbacks
     private delegate void ProgressCallback(int exportId, float progress);
@@ -221,12 +222,15 @@ internal class GifExporter
 
         // Lazy creation. The dictionary is shared by all exports and is never recreated once it
         // exists.
-        if (pinnedFrames == null)
-            pinnedFrames = new Dictionary<int, GCHandle[]>();
-        // Throws ArgumentException if an export with the same id is still pending, and the handles
-        // pinned just above are then never freed. Each export id must be unique until its
-        // completion arrives.
-        pinnedFrames.Add(exportId, handles);
+        lock (pinnedFramesLock)
+        {
+            if (pinnedFrames == null)
+                pinnedFrames = new Dictionary<int, GCHandle[]>();
+            // Throws ArgumentException if an export with the same id is still pending, and the handles
+            // pinned just above are then never freed. Each export id must be unique until its
+            // completion arrives.
+            pinnedFrames.Add(exportId, handles);
+        }
 
         if (progressHandler == null)
             progressHandler = new ProgressCallback(OnProgressPrimary);
@@ -272,9 +276,12 @@ internal class GifExporter
             pointers[i] = handles[i].AddrOfPinnedObject();
         }
 
-        if (pinnedFrames == null)
-            pinnedFrames = new Dictionary<int, GCHandle[]>();
-        pinnedFrames.Add(exportId, handles);
+        lock (pinnedFramesLock)
+        {
+            if (pinnedFrames == null)
+                pinnedFrames = new Dictionary<int, GCHandle[]>();
+            pinnedFrames.Add(exportId, handles);
+        }
 
         if (progressHandler == null)
             progressHandler = new ProgressCallback(OnProgress);
@@ -318,9 +325,12 @@ internal class GifExporter
             pointers[i] = handles[i].AddrOfPinnedObject();
         }
 
-        if (pinnedFrames == null)
-            pinnedFrames = new Dictionary<int, GCHandle[]>();
-        pinnedFrames.Add(exportId, handles);
+        lock (pinnedFramesLock)
+        {
+            if (pinnedFrames == null)
+                pinnedFrames = new Dictionary<int, GCHandle[]>();
+            pinnedFrames.Add(exportId, handles);
+        }
 
         if (progressHandler == null)
             progressHandler = new ProgressCallback(OnProgress);
@@ -364,9 +374,12 @@ internal class GifExporter
             pointers[i] = handles[i].AddrOfPinnedObject();
         }
 
-        if (pinnedFrames == null)
-            pinnedFrames = new Dictionary<int, GCHandle[]>();
-        pinnedFrames.Add(exportId, handles);
+        lock (pinnedFramesLock)
+        {
+            if (pinnedFrames == null)
+                pinnedFrames = new Dictionary<int, GCHandle[]>();
+            pinnedFrames.Add(exportId, handles);
+        }
 
         if (progressHandler == null)
             progressHandler = new ProgressCallback(OnProgressQuaternary);
@@ -410,9 +423,12 @@ internal class GifExporter
             pointers[i] = handles[i].AddrOfPinnedObject();
         }
 
-        if (pinnedFrames == null)
-            pinnedFrames = new Dictionary<int, GCHandle[]>();
-        pinnedFrames.Add(exportId, handles);
+        lock (pinnedFramesLock)
+        {
+            if (pinnedFrames == null)
+                pinnedFrames = new Dictionary<int, GCHandle[]>();
+            pinnedFrames.Add(exportId, handles);
+        }
 
         if (progressHandler == null)
             progressHandler = new ProgressCallback(OnProgress);
@@ -456,9 +472,12 @@ internal class GifExporter
             pointers[i] = handles[i].AddrOfPinnedObject();
         }
 
-        if (pinnedFrames == null)
-            pinnedFrames = new Dictionary<int, GCHandle[]>();
-        pinnedFrames.Add(exportId, handles);
+        lock (pinnedFramesLock)
+        {
+            if (pinnedFrames == null)
+                pinnedFrames = new Dictionary<int, GCHandle[]>();
+            pinnedFrames.Add(exportId, handles);
+        }
 
         if (progressHandler == null)
             progressHandler = new ProgressCallback(OnProgressOctonary);
@@ -492,60 +511,75 @@ internal class GifExporter
         if (Completed != null)
             Completed(exportId, path);
 
-        // Deallocate resources
-        foreach (var item in pinnedFrames[exportId])
-            item.Free();
+        lock (pinnedFramesLock)
+        {
+            // Deallocate resources
+            foreach (var item in pinnedFrames[exportId])
+                item.Free();
 
-        // Removing the entry lets a later export reuse this id without Add throwing.
-        pinnedFrames.Remove(exportId);
+            // Removing the entry lets a later export reuse this id without Add throwing.
+            pinnedFrames.Remove(exportId);
+        }
     }
 
     /// <summary>
     /// Same contract as OnCompleted: notify first, then unpin every frame of the export and drop
     /// its entry. Throws KeyNotFoundException if no export with this id is pending.
     /// </summary>
+    [MonoPInvokeCallback(typeof(CompletionCallback))]
     private static void OnCompletedShared(int exportId, string path)
     {
         if (Completed != null)
             Completed(exportId, path);
 
-        // Deallocate resources
-        foreach (var item in pinnedFrames[exportId])
-            item.Free();
+        lock (pinnedFramesLock)
+        {
+            // Deallocate resources
+            foreach (var item in pinnedFrames[exportId])
+                item.Free();
 
-        pinnedFrames.Remove(exportId);
+            pinnedFrames.Remove(exportId);
+        }
     }
 
     /// <summary>
     /// Same contract as OnCompleted. Throws KeyNotFoundException if the id has no pinned entry.
     /// </summary>
+    [MonoPInvokeCallback(typeof(CompletionCallback))]
     private static void OnCompletedTertiary(int exportId, string path)
     {
         if (Completed != null)
             Completed(exportId, path);
 
-        // Deallocate resources
-        GCHandle[] handles = pinnedFrames[exportId];
-        for (int i = 0; i < handles.Length; i++)
-            handles[i].Free();
+        lock (pinnedFramesLock)
+        {
+            // Deallocate resources
+            GCHandle[] handles = pinnedFrames[exportId];
+            for (int i = 0; i < handles.Length; i++)
+                handles[i].Free();
 
-        pinnedFrames.Remove(exportId);
+            pinnedFrames.Remove(exportId);
+        }
     }
 
     /// <summary>
     /// Same contract as OnCompleted, indexing the handle array directly.
     /// </summary>
+    [MonoPInvokeCallback(typeof(CompletionCallback))]
     private static void OnCompletedSeptenary(int exportId, string path)
     {
         if (Completed != null)
             Completed(exportId, path);
 
-        // Deallocate resources
-        GCHandle[] handles = pinnedFrames[exportId];
-        for (int i = 0; i < handles.Length; i++)
-            handles[i].Free();
+        lock (pinnedFramesLock)
+        {
+            // Deallocate resources
+            GCHandle[] handles = pinnedFrames[exportId];
+            for (int i = 0; i < handles.Length; i++)
+                handles[i].Free();
 
-        pinnedFrames.Remove(exportId);
+            pinnedFrames.Remove(exportId);
+        }
     }
 
     /// <summary>
@@ -560,6 +594,7 @@ internal class GifExporter
             ProgressChanged(exportId, progress);
     }
 
+    [MonoPInvokeCallback(typeof(ProgressCallback))]
     private static void OnProgressPrimary(int exportId, float progress)
     {
         if (ProgressChanged != null)
