@@ -4,9 +4,9 @@ internal static class JavaStaticCaller
 {
 	internal static void CallStatic(string className, string methodName, params object[] args)
 	{
-		// An instance is built through the Java class's no-argument constructor, so one must
-		// exist; disposal releases it.
-		using (AndroidJavaObject androidJavaObject = new AndroidJavaObject(className, new object[0]))
+		// The Java class is reached directly, so no instance or constructor is needed;
+		// disposal releases the class reference.
+		using (AndroidJavaClass androidJavaObject = new AndroidJavaClass(className))
 		{
 			androidJavaObject.CallStatic(methodName, args);
 		}
@@ -15,7 +15,7 @@ internal static class JavaStaticCaller
 	internal static T CallStatic<T>(string className, string methodName, params object[] args)
 	{
 		T result;
-		using (AndroidJavaObject androidJavaObject = new AndroidJavaObject(className, new object[0]))
+		using (AndroidJavaClass androidJavaObject = new AndroidJavaClass(className))
 		{
 			result = androidJavaObject.CallStatic<T>(methodName, args);
 		}

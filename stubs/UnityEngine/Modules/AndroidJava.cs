@@ -1,16 +1,15 @@
-// Stand-in for UnityEngine.AndroidJavaObject (Unity's Java bridge, not available here): there is no Java, so each call is logged and returns the default value.
+// Stand-in for UnityEngine.AndroidJavaClass (Unity's Java bridge, not available here): there is no Java, so each call is logged and returns the default value.
 using System;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaClass : IDisposable
 	{
 		readonly string m_ClassName;
 
-		public AndroidJavaObject(string className, params object[] args)
+		public AndroidJavaClass(string className)
 		{
 			m_ClassName = className;
-			Debug.Log("[Java stand-in] new " + className + " (no Java here)");
 		}
 
 		public void CallStatic(string methodName, params object[] args)
