@@ -235,10 +235,14 @@ public class LocalizationManager
         if (languageNode != null)
         {
             System.Xml.XmlNodeList children = languageNode.ChildNodes;
-            // The foreach casts each child to XmlElement, so the section may hold only elements,
-            // not comments or bare text.
-            foreach(System.Xml.XmlElement element in children)
+            // The foreach skips children that are not elements, such as comments or bare text.
+            foreach(System.Xml.XmlNode node in children)
             {
+                System.Xml.XmlElement element = node as System.Xml.XmlElement;
+                if (element == null)
+                {
+                    continue;
+                }
                 // Add throws on a repeated name, so each key may appear only once per section.
                 // Calling this again after a successful load also throws, on the first key.
                 Translations.Add(element.Name, element.InnerText);
