@@ -10,17 +10,16 @@ using UnityEngine;
 public class MissionIcon : ScriptableObject
 {
 	/// <summary>
-	/// Starts at index 1, so entry 0 is never considered. A mission listed only in entry 0 returns
-	/// null here, even though FindIconForMission02 finds it. With 3 entries, indices 1 and 2 are
+	/// Scans from index 0, so every entry counts. With 3 entries, indices 0, 1 and 2 are
 	/// checked.
 	/// </summary>
 	public Sprite FindIconForMission01(EventId missionId)
 	{
-		// With zero or one entry the loop body never runs and the method returns null.
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		// With zero entries the loop body never runs and the method returns null.
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			// The scan stops at the first match. If two entries share a mission, the earlier one
-			// wins, except that entry 0 is skipped here.
+			// wins.
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
 				// An entry with an unassigned Icon still ends the scan and returns null. Later
@@ -34,8 +33,7 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Scans from index 0, so every entry counts. Otherwise it matches FindIconForMission01, which
-	/// skips entry 0.
+	/// Scans from index 0, so every entry counts, as in FindIconForMission01.
 	/// </summary>
 	public Sprite FindIconForMission02(EventId missionId)
 	{
@@ -74,11 +72,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0, as in FindIconForMission01.
+	/// Scans from index 0, so every entry counts, as in FindIconForMission01.
 	/// </summary>
 	public Sprite FindIconForMission05(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -89,11 +87,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission06(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -140,11 +138,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission10(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -155,11 +153,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission11(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -194,11 +192,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission14(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -221,11 +219,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission16(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -236,11 +234,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission17(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -251,11 +249,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission18(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -266,11 +264,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission19(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -281,11 +279,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission20(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -308,11 +306,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission22(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -347,11 +345,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission25(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -410,11 +408,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission30(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -425,11 +423,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission31(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -452,11 +450,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission33(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -467,11 +465,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission34(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -494,11 +492,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission36(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -521,11 +519,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission38(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -536,11 +534,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission39(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -575,11 +573,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission42(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -590,11 +588,11 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Starts at index 1 and skips entry 0.
+	/// Scans from index 0, so every entry counts.
 	/// </summary>
 	public Sprite FindIconForMission43(EventId missionId)
 	{
-		for (int j = 1; j < this._MissionIconProperties.Length; j++)
+		for (int j = 0; j < this._MissionIconProperties.Length; j++)
 		{
 			if (this._MissionIconProperties[j].MissionId == missionId)
 			{
@@ -605,8 +603,7 @@ public class MissionIcon : ScriptableObject
 	}
 
 	/// <summary>
-	/// Filled in the asset rather than in code. Entry order matters, because the first match wins
-	/// and some lookups ignore entry 0.
+	/// Filled in the asset rather than in code. Entry order matters, because the first match wins.
 	/// </summary>
 	[SerializeField]
 	private MissionIcon.MissionIconProperty[] _MissionIconProperties;
