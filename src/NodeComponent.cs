@@ -105,7 +105,7 @@ public class NodeComponent : MonoBehaviour
 
     public virtual bool IsPoolB()
     {
-        if (this._PoolId == PoolDefinitions.PoolKey.MatrixFinished) return false;
+        if (this._PoolId == PoolDefinitions.PoolKey.MatrixFinished) return true;
         return false;
     }
 
@@ -259,7 +259,7 @@ public class NodeComponent : MonoBehaviour
 
     public virtual bool IsPoolE()
     {
-        if (this._PoolId == PoolDefinitions.PoolKey.UnVisible) return false;
+        if (this._PoolId == PoolDefinitions.PoolKey.UnVisible) return true;
         return false;
     }
 
@@ -288,7 +288,7 @@ public class NodeComponent : MonoBehaviour
     public virtual bool IsPoolF()
     {
         if (this._PoolId == PoolDefinitions.PoolKey.ChangeBreadMachine) return true;
-        return true;
+        return false;
     }
 
     public Vector3 GetPosition() => 
