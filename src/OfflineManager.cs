@@ -93,6 +93,8 @@ public class OfflineManager : Singleton<OfflineManager>, IHudController
         this._coinFormula = new BigNumber(PlayerData.IdleCash.Mantissa, PlayerData.IdleCash.Exponent);
         // Max offline income if viewing ads
         double timeMaxSecondCounting = PlayerData.PlayTime;
+        _revenueMaxSeconds = new BigNumber();
+        _TotalRevenue = new BigNumber();
         if (timeMaxSecondCounting > 0)
         {
             // Banked bonus time is spent only up to the real time away. For example, 1000 banked
