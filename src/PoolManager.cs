@@ -76,7 +76,10 @@ public class PoolManager : Singleton<PoolManager>
                 int i = 0;
                 while (i < list.Count)
                 {
-                    UnityEngine.Object.Destroy(list[i].gameObject);
+                    if (list[i] != null)
+                    {
+                        UnityEngine.Object.Destroy(list[i].gameObject);
+                    }
                     i++;
                 }
             }
