@@ -12,7 +12,7 @@ public static class PoolManagerFacade {
 	}
 
 	public static Transform GetPoolInstance(PoolDefinitions.PoolKey key, bool activate = true) {
-		return Singleton<PoolManager>.InstanceAwake().GetPools(key, activate);
+		return !Singleton<PoolManager>.InstanceAwake() ? null : Singleton<PoolManager>.Instance.GetPools(key, activate);
 	}
 
 	public static PoolManager RegisterPoolRegister(PoolRegister register) {
