@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using UnityEngine;
 /// <summary>
@@ -62,7 +63,7 @@ public class ProductConfigData : MonoBehaviour
 		List<ProductionTier> productList = new List<ProductionTier>();
 		// A value that fails to parse stays 0, but a missing child element throws on Value.
 		int.TryParse(owner.Element("SourceID").Value, out sourceId);
-		float.TryParse(owner.Element("SourcePrice").Value, out sourcePrice);
+		float.TryParse(owner.Element("SourcePrice").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out sourcePrice);
 		int.TryParse(owner.Element("SourcePriceUnit").Value, out sourcePriceUnit);
 		int.TryParse(owner.Element("SourceMoney").Value, out sourceMoney);
 		IEnumerable<XElement> elements = owner.Element("ProductList").Elements();
@@ -91,9 +92,9 @@ public class ProductConfigData : MonoBehaviour
 		int productSellUnit = 0;
 		int productMoney = 0;
 		int.TryParse(product.Element("ProductID").Value, out productId);
-		float.TryParse(product.Element("ProductPrice").Value, out productPrice);
+		float.TryParse(product.Element("ProductPrice").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out productPrice);
 		int.TryParse(product.Element("ProductUnit").Value, out productUnit);
-		float.TryParse(product.Element("ProductSell").Value, out productSell);
+		float.TryParse(product.Element("ProductSell").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out productSell);
 		int.TryParse(product.Element("ProductSellUnit").Value, out productSellUnit);
 		int.TryParse(product.Element("ProductMoney").Value, out productMoney);
 		ProductionTier ld = new ProductionTier
