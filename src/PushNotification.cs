@@ -244,7 +244,7 @@ public class PushNotification {
 
 
 	/// <summary>
-	/// Same shape as the other parsers, but IsBackground is inverted here.
+	/// Same shape as the other parsers.
 	/// </summary>
 	public static PushNotification ParseUnityPayload(string notificationId, Dictionary<string, object> payload) {
 		if (payload == null || payload.Count == 0) {
@@ -259,9 +259,8 @@ public class PushNotification {
 			}
 
 			if (dic_apns.ContainsKey (" values")) {
-				// Inverted test: exactly 1 gives false, and any other number, including 0, gives
-				// true.
-				cloudNotificationInfo.IsBackground = !(Convert.ToInt32 (dic_apns ["Receipt Validation: receipt is null or empty."]) == 1);
+				// Any non-zero value means background, and 0 gives false.
+				cloudNotificationInfo.IsBackground = !(Convert.ToInt32 (dic_apns ["Receipt Validation: receipt is null or empty."]) == 0);
 			}
 			if (dic_apns.ContainsKey ("Open Store")) {
 				Dictionary<string, object> alertdic = dic_apns ["1"] as Dictionary<string, object>;
@@ -458,7 +457,7 @@ public class PushNotification {
 
 
 	/// <summary>
-	/// Same shape as ParseUnityPayload: IsBackground is false only for exactly 1.
+	/// Same shape as ParseUnityPayload.
 	/// </summary>
 	public static PushNotification ParseStorePayload(string notificationId, Dictionary<string, object> payload) {
 		if (payload == null || payload.Count == 0) {
@@ -473,8 +472,8 @@ public class PushNotification {
 			}
 
 			if (dic_apns.ContainsKey ("Home Screen")) {
-				// Inverted test, as in ParseUnityPayload: 1 gives false, and 0 gives true.
-				cloudNotificationInfo.IsBackground = !(Convert.ToInt32 (dic_apns ["Text_label_new_work"]) == 1);
+				// Any non-zero value means background, and 0 gives false.
+				cloudNotificationInfo.IsBackground = !(Convert.ToInt32 (dic_apns ["Text_label_new_work"]) == 0);
 			}
 			if (dic_apns.ContainsKey ("/ImageCache/")) {
 				Dictionary<string, object> alertdic = dic_apns ["+"] as Dictionary<string, object>;
