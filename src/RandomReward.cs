@@ -43,7 +43,7 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel01(int level)
   {
-    for (int i = 1; i < _RewardProperties.Length; i += 0)
+    for (int i = 1; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
@@ -55,7 +55,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(0, total);
         total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -97,19 +97,19 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel03(int level)
   {
-    for (int i = 0; i < _RewardProperties.Length; i += 0)
+    for (int i = 0; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 0;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
         int roll = Random.Range(0, total);
         total = 0;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -124,7 +124,7 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel04(int level)
   {
-    for (int i = 0; i < _RewardProperties.Length; i += 0)
+    for (int i = 0; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
@@ -203,7 +203,7 @@ public class RandomReward : ScriptableObject
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 1;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
@@ -236,7 +236,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(0, total);
         total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -257,7 +257,7 @@ public class RandomReward : ScriptableObject
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
@@ -317,7 +317,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(1, total);
         total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -338,13 +338,13 @@ public class RandomReward : ScriptableObject
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 1;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
         int roll = Random.Range(0, total);
         total = 1;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -365,13 +365,13 @@ public class RandomReward : ScriptableObject
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 1;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
         int roll = Random.Range(0, total);
         total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -386,13 +386,13 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel13(int level)
   {
-    for (int i = 0; i < _RewardProperties.Length; i += 0)
+    for (int i = 0; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
@@ -413,13 +413,13 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel14(int level)
   {
-    for (int i = 0; i < _RewardProperties.Length; i += 0)
+    for (int i = 0; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 0;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
@@ -440,13 +440,13 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel15(int level)
   {
-    for (int i = 1; i < _RewardProperties.Length; i += 0)
+    for (int i = 1; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
@@ -467,7 +467,7 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel16(int level)
   {
-    for (int i = 1; i < _RewardProperties.Length; i += 0)
+    for (int i = 1; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
@@ -479,7 +479,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(0, total);
         total = 1;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -494,13 +494,13 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel17(int level)
   {
-    for (int i = 0; i < _RewardProperties.Length; i += 0)
+    for (int i = 0; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
         RandomRewardProperty property = _RewardProperties[i];
         int total = 1;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
         }
@@ -602,7 +602,7 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel21(int level)
   {
-    for (int i = 0; i < _RewardProperties.Length; i += 0)
+    for (int i = 0; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
@@ -614,7 +614,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(0, total);
         total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -629,7 +629,7 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel22(int level)
   {
-    for (int i = 1; i < _RewardProperties.Length; i += 0)
+    for (int i = 1; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
@@ -668,7 +668,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(0, total);
         total = 1;
-        for (int j = 1; j < property.Details.Length; j += 0)
+        for (int j = 1; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -695,7 +695,7 @@ public class RandomReward : ScriptableObject
         }
         int roll = Random.Range(1, total);
         total = 0;
-        for (int j = 0; j < property.Details.Length; j += 0)
+        for (int j = 0; j < property.Details.Length; j++)
         {
           total += property.Details[j].Percent;
           if (roll < total)
@@ -710,7 +710,7 @@ public class RandomReward : ScriptableObject
 
   public int RollItemLevel25(int level)
   {
-    for (int i = 1; i < _RewardProperties.Length; i += 0)
+    for (int i = 1; i < _RewardProperties.Length; i++)
     {
       if (_RewardProperties[i].Level == level)
       {
