@@ -71,7 +71,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon04(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 0; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -83,7 +83,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon05(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -95,7 +95,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon06(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -107,7 +107,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon07(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -119,7 +119,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon08(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 0; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -131,7 +131,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon09(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i++)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -143,7 +143,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon10(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i++)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -155,7 +155,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon11(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 0; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -167,7 +167,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon12(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -239,7 +239,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon17(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i++)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -266,7 +266,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon19(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i++)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -293,7 +293,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon21(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 1; i < _RewardIconProperties.Length; i++)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
@@ -320,7 +320,7 @@ public class RewardIcon : ScriptableObject
 
   public Sprite GetRewardIcon23(RewardDefinitions.RewardKind rewardKind)
   {
-    for (int i = 0; i < _RewardIconProperties.Length; i += 0)
+    for (int i = 0; i < _RewardIconProperties.Length; i++)
     {
       if (_RewardIconProperties[i].Id == rewardKind)
       {
