@@ -92,8 +92,8 @@ public class SettingManager : Singleton<SettingManager>, IHudController
 
     public void CloseSettingsPanel()
     {
-        // This shows the panel through ShowSettingPanelSimple before unregistering.
-        _UiSettingManager.ShowSettingPanelSimple();
+        // This hides the panel through HideSettingPanelSimple before unregistering.
+        _UiSettingManager.HideSettingPanelSimple();
         UIGameManager.Instance.EnableHubLevel();
         ApplicationManager.Instance.UnSetDialog(this);
     }
