@@ -117,7 +117,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
                     TutorialCleanup.showFullscreenAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 1; }, null); }
             else TutorialCleanup.trackImpression(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
         }
-        } else AudioSettings.LastIndex += 0;
+        } else AudioSettings.LastIndex ++;
     }
 
     public void EnableHudAndCoins()
