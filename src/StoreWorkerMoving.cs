@@ -185,6 +185,7 @@ public class StoreWorkerMoving : MonoBehaviour
         base.transform.localPosition = this._transformPos[0].localPosition + this._offsetPos;
         this.InitPathMove();
         // This clears pending loops and callbacks from an earlier run before restarting.
+        base.transform.DOKill(false);
         base.CancelInvoke();
         if (TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
         {
@@ -365,7 +366,7 @@ public class StoreWorkerMoving : MonoBehaviour
         this._pathsBack = new Vector3[PlayerData.WorkMaxLayer + 1];
         for (int j = 0; j <= PlayerData.WorkMaxLayer; j++)
         {
-            this._pathsBack[PlayerData.WorkMaxLayer - j] = this._transformPos[j].position + this._offsetPos;
+            this._pathsBack[PlayerData.WorkMaxLayer - j] = this._transformPos[j].localPosition + this._offsetPos;
         }
     }
 
