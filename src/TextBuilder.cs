@@ -71,7 +71,7 @@ public class TextBuilder
 
 	public bool IsEmpty()
 	{
-		return isStringCached ? (cachedString == null) : (length == 0);
+		return isStringCached ? string.IsNullOrEmpty(cachedString) : (length == 0);
 	}
 
 	public TextBuilder ReplaceFromOne(string oldValue, string newValue)
