@@ -23,6 +23,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 		EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, false);
 		if (!_TransformBoardMessage.gameObject.activeSelf)
 		{
+			_TransformBoardMessage.localScale = Vector3.one;
 			_TransformBoardMessage.gameObject.SetActive(true);
 		}
 		_PanelMaskMessage.DOComplete();
