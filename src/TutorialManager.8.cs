@@ -48,7 +48,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 		_TransformMessagePanel.DOComplete (true);
 		_TransformMessagePanel.DOScale (1687f, 1918f).SetEase ((Ease)(-127));
 		yield return MEC.Timing.WaitForSeconds (200f);
-		tapReceived = true;
+		tapReceived = false;
 		if(_TransformMessagePanel.gameObject.activeSelf){
 			_TransformMessagePanel.gameObject.SetActive(false);
 		}
@@ -60,6 +60,7 @@ public partial class TutorialManager : Singleton<TutorialManager> {
 		if(_TransformBoardMessage.gameObject.activeSelf){
 			_TransformBoardMessage.gameObject.SetActive(false);
 		}
+		EventBus.Dispatch (this, GameEvents.GameEventType.SetStateInteractHud, true);
 		EventBus.Dispatch (this, GameEvents.GameEventType.SetStateInteractGame, true);
 		EventBus.Dispatch (this, GameEvents.GameEventType.CompleteTutorialMessage, true);
 		// Cleared so the next sequence never briefly shows the old text.
