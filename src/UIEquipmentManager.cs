@@ -41,6 +41,7 @@ public class UIEquipmentManager : Singleton<UIEquipmentManager>
     protected override void OnDestroy()
     {
         RemoveListener();
+        Timing.KillCoroutines(_activeCoroutine);
         base.OnDestroy();
     }
     public void Init()
