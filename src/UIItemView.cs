@@ -233,6 +233,12 @@ public class UIItemView : MonoBehaviour
 
     public void RefreshInteract()
     {
+        // Locked and unavailable rows stay switched off, whatever the balance.
+        if (!_IsUnlock || !_IsAvailable)
+        {
+            return;
+        }
+
         // Ads, Lock and any other kind fall through and leave interactable unchanged.
         switch (_TypeCurrency)
         {

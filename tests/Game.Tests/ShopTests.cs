@@ -75,6 +75,11 @@ public class ShopTests
 		Assert.Equal(2, PlayerData.GetShopBuyTime(1));
 		Assert.Equal(1000 - 100 - 115, PlayerData.Coins, 3);
 		Assert.Equal("132", GameHost.TextOf(ShopRow(1), "_TextPrices"));
+		// With coins for any row, a buy refreshes every row's button: rows still locked stay off.
+		PlayerData.Coins = 100000;
+		ShopRow(1).TouchDown();
+		Assert.Contains(Engine.FindActive<UIItemView>(), v => v.GetLevel() > 4);
+		Assert.All(Engine.FindActive<UIItemView>().Where(v => v.GetLevel() > 4), v => Assert.False(((Button)SceneBinder.Get(v, "_BuyButton")).interactable));
 
 		// Equipment: buying earning level 1 spends coins and raises its percent.
 		PlayerData.Coins = 100;
