@@ -374,8 +374,13 @@ public class UIShopManager : MonoBehaviour
 
             _RectContentViewItem.localPosition = _CurrentAnchoredPosition;
             _LoadIsMove = false;
-            // UpdateItem recycles at most one row per call.
-            UpdateItem();
+            // UpdateItem recycles at most one row per call, so repeat until no row moves.
+            int previousIndexNode;
+            do
+            {
+                previousIndexNode = _IndexNode;
+                UpdateItem();
+            } while (previousIndexNode != _IndexNode);
             // Return so the other tab's content is not also moved this frame.
             return;
         }
@@ -410,7 +415,13 @@ public class UIShopManager : MonoBehaviour
 
             _RectContentViewOther.localPosition = _CurrentAnchoredPositionOther;
             _LoadIsMove = false;
-            UpdateOther();
+            // UpdateOther recycles at most one row per call, so repeat until no row moves.
+            int previousIndexNodeOther;
+            do
+            {
+                previousIndexNodeOther = _IndexNodeOther;
+                UpdateOther();
+            } while (previousIndexNodeOther != _IndexNodeOther);
         }
     }
 
