@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using UnityEngine;
 using System.Collections;
@@ -50,7 +51,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("WorkItemCashUnit_{0}_{1}").Value, out intValue1);
         int.TryParse(element.Element("{0}({1})").Value, out intValue2);
         int.TryParse(element.Element("el-GR").Value, out intValue3);
-        float.TryParse(element.Element("Init Completed").Value, out floatValue);
+        float.TryParse(element.Element("Init Completed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("es-CL").Value, out intValue4);
         var data = new ProductData2();
         data.IFLEHMKALIO(intValue1);
@@ -70,7 +71,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("Alert").Value, out intValue1);
         int.TryParse(element.Element("ar-JO").Value, out intValue2);
         int.TryParse(element.Element("SDK missing. Please import Google Play Games plugin for Unity.").Value, out intValue3);
-        float.TryParse(element.Element("nist1-la.ustiming.org").Value, out floatValue);
+        float.TryParse(element.Element("nist1-la.ustiming.org").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("Alert").Value, out intValue4);
         var data = new ProductData2();
         data.FDCNHCGFELD = intValue1;
@@ -93,9 +94,9 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("ItemID").Value, out itemId);
         int.TryParse(element.Element("OriginalMaterialID").Value, out originalMaterialId);
         int.TryParse(element.Element("UnlockConditionID").Value, out unlockConditionId);
-        // float.TryParse without a culture argument uses the current culture. The decimal
-        // separator in UnlockPrice must match the device locale, or the price parses as 0.
-        float.TryParse(element.Element("UnlockPrice").Value, out unlockPrice);
+        // float.TryParse with the invariant culture reads UnlockPrice with a dot as the decimal
+        // separator, whatever the device locale.
+        float.TryParse(element.Element("UnlockPrice").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out unlockPrice);
         int.TryParse(element.Element("UnlockPriceUnit").Value, out unlockPriceUnit);
         // These are the fields that GetNeedCash, GetNeedSuperCash, GetMaterialList and
         // GetProcessMaterialList read: FDCNHCGFELD is ItemID (the dictionary key in
@@ -122,7 +123,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("0").Value, out intValue1);
         int.TryParse(element.Element("LoadScores FAILED: unknown leaderboard name.").Value, out intValue2);
         int.TryParse(element.Element("[Mission Manager] Remove the event with ID: {0}").Value, out intValue3);
-        float.TryParse(element.Element("af_content_id").Value, out floatValue);
+        float.TryParse(element.Element("af_content_id").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("- Package Name: ").Value, out intValue4);
         var data = new ProductData2();
         data.IFLEHMKALIO(intValue1);
@@ -142,7 +143,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("SDK missing. Please enable Unity Ads service.").Value, out intValue1);
         int.TryParse(element.Element("Text_label_new_work").Value, out intValue2);
         int.TryParse(element.Element("OriginalMaterialID").Value, out intValue3);
-        float.TryParse(element.Element("hh:mm:ss").Value, out floatValue);
+        float.TryParse(element.Element("hh:mm:ss").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("This is a sample Android toast").Value, out intValue4);
         var data = new ProductData2();
         data.EMFLHFENMCE(intValue1);
@@ -317,10 +318,13 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
             {
-                return null;
+                return item;
             }
             var processItem = GetProcessLockedItem(item.FDCNHCGFELD);
-            return processItem;
+            if (processItem != null)
+            {
+                return processItem;
+            }
         }
         return null;
     }
