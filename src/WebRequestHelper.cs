@@ -67,10 +67,10 @@ public class WebRequestHelper
         {
             foreach (KeyValuePair<string, object> current in parameters)
             {
-                stringBuilder.Append(current.Key);
+                stringBuilder.Append(Uri.EscapeDataString(current.Key));
                 stringBuilder.Append("=");
-                // A null value throws here, and values are appended as plain text.
-                stringBuilder.Append(current.Value.ToString());
+                // A null value throws here, and values are appended URL-encoded.
+                stringBuilder.Append(Uri.EscapeDataString(current.Value.ToString()));
                 stringBuilder.Append("&");
             }
         }
