@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 
 public static class XmlConfigLoader
 {
@@ -33,11 +35,11 @@ public static class XmlConfigLoader
         LoadDocument(configName);
         List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
         XmlNodeList childNodes = currentDocument.SelectSingleNode(configName).ChildNodes;
-        foreach (XmlElement item in childNodes)
+        foreach (XmlElement item in childNodes.OfType<XmlElement>())
         {
             XmlNodeList childNodes2 = item.ChildNodes;
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            foreach (XmlElement item2 in childNodes2)
+            foreach (XmlElement item2 in childNodes2.OfType<XmlElement>())
             {
                 dictionary.Add(item2.Name, item2.InnerText);
             }
@@ -52,7 +54,7 @@ public static class XmlConfigLoader
         Dictionary<string, string> dictionary = new Dictionary<string, string>();
         XmlNode xmlNode = currentDocument.SelectSingleNode(configName);
         XmlNodeList childNodes = xmlNode.SelectSingleNode(recordName).ChildNodes;
-        foreach (XmlElement item in childNodes)
+        foreach (XmlElement item in childNodes.OfType<XmlElement>())
         {
             dictionary.Add(item.Name, item.InnerText);
         }
@@ -69,14 +71,14 @@ public static class XmlConfigLoader
     public static float GetFloat(Dictionary<string, string> record, string key, int defaultValue = 0)
     {
         float result = 0f;
-        result = ((!float.TryParse(record[key], out result)) ? ((float)defaultValue) : result);
+        result = ((!float.TryParse(record[key], NumberStyles.Float, CultureInfo.InvariantCulture, out result)) ? ((float)defaultValue) : result);
         return result;
     }
 
     public static double GetDouble(Dictionary<string, string> record, string key, int defaultValue = 0)
     {
         double result = 0.0;
-        result = ((!double.TryParse(record[key], out result)) ? ((double)defaultValue) : result);
+        result = ((!double.TryParse(record[key], NumberStyles.Float, CultureInfo.InvariantCulture, out result)) ? ((double)defaultValue) : result);
         return result;
     }
 }
