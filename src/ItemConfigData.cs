@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using System.Xml.Linq;
 using System;
@@ -22,7 +23,7 @@ public class ItemConfigData : MonoBehaviour {
 		int ProductNum=0;
 		List<GridPosition> ExpendList=new List<GridPosition>();
 		int.TryParse(Item.Element("ItemID").Value,out ItemID);
-		float.TryParse(Item.Element("PriceSell").Value,out PriceSell);
+		float.TryParse(Item.Element("PriceSell").Value, NumberStyles.Float, CultureInfo.InvariantCulture,out PriceSell);
 		int.TryParse(Item.Element("PriceSellUnit").Value,out PriceSellUnit);
 		int.TryParse(Item.Element("ProductNum").Value,out ProductNum);
 		IEnumerable fds=Item.Element("ExpendList").Elements();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using UnityEngine;
 
@@ -20,16 +21,16 @@ public class MarketLvConfigData : MonoBehaviour
         int.TryParse(node.Element("Level").Value, out level);
 
         float crashMult = 0f;
-        float.TryParse(node.Element("CrashMult").Value, out crashMult);
+        float.TryParse(node.Element("CrashMult").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out crashMult);
 
         int count = 0;
         int.TryParse(node.Element("Count").Value, out count);
 
         float capacityMult = 0f;
-        float.TryParse(node.Element("CapacityMult").Value, out capacityMult);
+        float.TryParse(node.Element("CapacityMult").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out capacityMult);
 
         float capacityRevise = 0f;
-        float.TryParse(node.Element("CapacityRevise").Value, out capacityRevise);
+        float.TryParse(node.Element("CapacityRevise").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out capacityRevise);
 
         return new LevelRecord
         {

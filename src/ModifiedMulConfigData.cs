@@ -1,5 +1,6 @@
 using System.Xml.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine; 
 
 public class ModifiedMulConfigData : MonoBehaviour {
@@ -32,7 +33,7 @@ public class ModifiedMulConfigData : MonoBehaviour {
 		int lv = 0 ;
 		float modifiedMul = 0f ;
 		int.TryParse( element.Element ("Lv").Value , out lv );
-		float.TryParse( element.Element ("ModifiedMul").Value , out modifiedMul );
+		float.TryParse( element.Element ("ModifiedMul").Value , NumberStyles.Float, CultureInfo.InvariantCulture, out modifiedMul );
 		ModifiedMulEntry entry = 	new  ModifiedMulEntry
 		{
 			Lv = lv,

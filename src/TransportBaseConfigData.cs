@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Timers;
 using System.Xml.Linq;
 using UnityEngine.UI;
@@ -40,10 +41,10 @@ public class TransportBaseConfigData : MonoBehaviour
     float speedAddition = 0.0f;
     float baseCapacity = 0.0f;
     // Unparsable text yields 0; a missing child element throws.
-    float.TryParse(element.Element((XName) "BaseCrash").Value, out baseCrash);
-    float.TryParse(element.Element((XName) "BaseSpeed").Value, out baseSpeed);
-    float.TryParse(element.Element((XName) "SpeedAddition").Value, out speedAddition);
-    float.TryParse(element.Element((XName) "BaseCapacity").Value, out baseCapacity);
+    float.TryParse(element.Element((XName) "BaseCrash").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseCrash);
+    float.TryParse(element.Element((XName) "BaseSpeed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseSpeed);
+    float.TryParse(element.Element((XName) "SpeedAddition").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out speedAddition);
+    float.TryParse(element.Element((XName) "BaseCapacity").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseCapacity);
     ConfigRecord record = new ConfigRecord();
     record.BaseCrash = baseCrash;
     record.BaseSpeed = baseSpeed;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using UnityEngine;
 
@@ -118,10 +119,10 @@ public class TransportLvConfigData : MonoBehaviour
 	{
 		// A missing element throws. Unparsable text leaves the field at 0.
 		int.TryParse(element.Element("Level").Value, out int num);
-		float.TryParse(element.Element("CrashMult").Value, out float num2);
+		float.TryParse(element.Element("CrashMult").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out float num2);
 		int.TryParse(element.Element("TransportCount").Value, out int num3);
-		float.TryParse(element.Element("CapacityMult").Value, out float num4);
-		float.TryParse(element.Element("CapacityRevise").Value, out float num5);
+		float.TryParse(element.Element("CapacityMult").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out float num4);
+		float.TryParse(element.Element("CapacityRevise").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out float num5);
 		return new TransportLevelData
 		{
 			Level = num,
