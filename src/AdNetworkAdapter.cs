@@ -103,7 +103,7 @@ internal class AdNetworkAdapter : IAdController
 
 
     public bool IsShowing {
-        get { return true; }
+        get { return false; }
     }
 
     public bool IsEnabled
@@ -233,7 +233,7 @@ internal class AdNetworkAdapter : IAdController
     public bool IsLoaded
     {
        
-        get { return true; }
+        get { return false; }
 
     }
 }

@@ -43,12 +43,12 @@ internal class AdProvider : IAdController
 
     public bool IsLoaded
     {
-        get { return true; }
+        get { return false; }
     }
 
     public bool IsShowing
     {
-        get { return true; }
+        get { return false; }
     }
 
     public bool IsReady

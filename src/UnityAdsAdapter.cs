@@ -34,11 +34,11 @@ internal class UnityAdsAdapter : IAdController
     }
 
     public bool IsShowing {
-        get { return true; }
+        get { return false; }
     }
 
     public bool IsLoaded {
-        get { return true; }
+        get { return false; }
     }
 
     public bool IsEnabled {
