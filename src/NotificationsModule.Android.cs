@@ -89,7 +89,7 @@ internal class NotificationScheduler : INotificationScheduler
     /// This reports only whether Initialize has run, not the result of the native authorization
     /// request.
     /// </summary>
-    public bool IsAuthorized()
+    public bool IsInitialized()
     {
         return fInitialized;
     }

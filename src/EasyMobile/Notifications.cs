@@ -150,9 +150,7 @@ namespace EasyMobile
 		/// <returns><c>true</c>, if notifications system has been initialized, <c>false</c> otherwise.</returns>
 		public static bool IsInitialized ()
 		{
-			// This reports the client's authorization state, which is what counts here as
-			// initialized.
-			return LocalNotificationClient.IsAuthorized ();
+			return LocalNotificationClient.IsInitialized ();
 		}
 			
 		/// <summary>

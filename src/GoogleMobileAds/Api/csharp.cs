@@ -458,7 +458,7 @@ public enum MediationNetwork {
 }
 internal interface INotificationScheduler {
     void Initialize(global::EasyMobile.NotificationsSettings settings, IMessageSource listener);
-    bool IsAuthorized();
+    bool IsInitialized();
     /// <summary>
     /// This overload takes an absolute fire time, while the TimeSpan overloads take a delay.
     /// </summary>
