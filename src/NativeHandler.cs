@@ -12,25 +12,24 @@ public class LabelAttribute : PropertyAttribute
 }
 
 /// <summary>
-/// Maps view-control calls onto app lifecycle events in the native class: interactable becomes
-/// pause, visible becomes focus, refresh becomes quit.
+/// Forwards the app's lifecycle events (pause, focus, quit) to the native class.
 /// </summary>
 public class NativeCallForwarder : IViewControl
 {
 
     const string AppUtilClassName = "com.sglib.easymobile.androidnative.AppUtil";
 
-    public void SetInteractable(bool value)
+    public void ForwardPause(bool value)
     {
         JavaStaticCaller.CallStatic(NativeCallForwarder.AppUtilClassName, "OnApplicationPause", value);
     }
 
-    public void SetVisible(bool value)
+    public void ForwardFocus(bool value)
     {
         JavaStaticCaller.CallStatic(NativeCallForwarder.AppUtilClassName, "OnApplicationFocus", value);
     }
 
-    public void Refresh()
+    public void ForwardQuit()
     {
         JavaStaticCaller.CallStatic(NativeCallForwarder.AppUtilClassName, "OnApplicationQuit");
     }

@@ -84,17 +84,17 @@ namespace EasyMobile
 
         private void OnApplicationFocus(bool focus)
         {
-            NativeForwarder.SetVisible(focus);
+            NativeForwarder.ForwardFocus(focus);
         }
 
         private void OnApplicationPause(bool paused)
         {
-            NativeForwarder.SetInteractable(paused);
+            NativeForwarder.ForwardPause(paused);
         }
 
         private void OnApplicationQuit()
         {
-            NativeForwarder.Refresh();
+            NativeForwarder.ForwardQuit();
         }
 
         private void OnDestroy()

@@ -115,9 +115,9 @@ public struct SlotAnchor {
     public global::UnityEngine.Transform Anchor;
 }
 public interface IViewControl {
-    void SetVisible(bool visible);
-    void SetInteractable(bool interactable);
-    void Refresh();
+    void ForwardFocus(bool focus);
+    void ForwardPause(bool paused);
+    void ForwardQuit();
 }
 public interface IHudController {
     void DisableHud();
