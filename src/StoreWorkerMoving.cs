@@ -141,7 +141,7 @@ public class StoreWorkerMoving : MonoBehaviour
             {
                 this._isRawmaterialCompeleMove = true;
             }
-            base.transform.DOLocalPath(this._pathsTran, t, PathType.Linear, PathMode.TopDown2D, 10, Color.green).OnStepComplete(new TweenCallback(this.CheckOutMaterialState));
+            base.transform.DOLocalPath(this._pathsTran, t, PathType.Linear, PathMode.TopDown2D, 10, Color.green).OnStepComplete(this.CheckOutMaterialState);
         }
         else
         {
@@ -150,7 +150,7 @@ public class StoreWorkerMoving : MonoBehaviour
             this._TextCount.gameObject.SetActive(false);
             // The return duration is one leg's time per layer, so the walk back keeps the outward
             // pace.
-            base.transform.DOLocalPath(this._pathsBack, t * (float)PlayerData.WorkMaxLayer, PathType.Linear, PathMode.TopDown2D, 10, Color.green).OnStepComplete(new TweenCallback(this.InitProductFirst));
+            base.transform.DOLocalPath(this._pathsBack, t * PlayerData.WorkMaxLayer, PathType.Linear, PathMode.TopDown2D, 10, Color.green).OnStepComplete(this.InitProductFirst);
         }
     }
 

@@ -41,10 +41,10 @@ public class TransportBaseConfigData : MonoBehaviour
     float speedAddition = 0.0f;
     float baseCapacity = 0.0f;
     // Unparsable text yields 0; a missing child element throws.
-    float.TryParse(element.Element((XName) "BaseCrash").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseCrash);
-    float.TryParse(element.Element((XName) "BaseSpeed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseSpeed);
-    float.TryParse(element.Element((XName) "SpeedAddition").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out speedAddition);
-    float.TryParse(element.Element((XName) "BaseCapacity").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseCapacity);
+    float.TryParse(element.Element("BaseCrash").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseCrash);
+    float.TryParse(element.Element("BaseSpeed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseSpeed);
+    float.TryParse(element.Element("SpeedAddition").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out speedAddition);
+    float.TryParse(element.Element("BaseCapacity").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out baseCapacity);
     ConfigRecord record = new ConfigRecord();
     record.BaseCrash = baseCrash;
     record.BaseSpeed = baseSpeed;

@@ -71,14 +71,14 @@ public static class XmlConfigLoader
     public static float GetFloat(Dictionary<string, string> record, string key, int defaultValue = 0)
     {
         float result = 0f;
-        result = ((!float.TryParse(record[key], NumberStyles.Float, CultureInfo.InvariantCulture, out result)) ? ((float)defaultValue) : result);
+        result = ((!float.TryParse(record[key], NumberStyles.Float, CultureInfo.InvariantCulture, out result)) ? defaultValue : result);
         return result;
     }
 
     public static double GetDouble(Dictionary<string, string> record, string key, int defaultValue = 0)
     {
         double result = 0.0;
-        result = ((!double.TryParse(record[key], NumberStyles.Float, CultureInfo.InvariantCulture, out result)) ? ((double)defaultValue) : result);
+        result = ((!double.TryParse(record[key], NumberStyles.Float, CultureInfo.InvariantCulture, out result)) ? defaultValue : result);
         return result;
     }
 }
