@@ -78,7 +78,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void SubscribeEarningCoinsAlt()
 	{
-		EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
+		EventBus.AddListener(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
 		RefreshEarningOffline(default(object));
 	}
 
@@ -167,18 +167,18 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void SubscribeSpeedUp()
 	{
-		EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.SpeedUp, RefreshDiscountOffline);
+		EventBus.AddListener(this, GameEvents.GameEventType.SpeedUp, RefreshDiscountOffline);
 		RefreshDiscountProfit(default(object));
 	}
 
 	private void UnsubscribeEarningCoins()
 	{
-		EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
+		EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
 	}
 
 	private void UnsubscribeAdLoading()
 	{
-		EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.AdLoadingCompleted, OnAdLoadingCompleted);
+		EventBus.RemoveListener(this, GameEvents.GameEventType.AdLoadingCompleted, OnAdLoadingCompleted);
 	}
 
 	private void InitItemsOnRunLine()
@@ -199,7 +199,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void SubscribeEarningCoins()
 	{
-		EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
+		EventBus.AddListener(this, GameEvents.GameEventType.UpdateEarningCoins, OnUpdateEarningCoins);
 		// Calculate once straight away so the rate and label are correct without waiting for the
 		// first event.
 		OnUpdateEarningCoins(default(object));
@@ -226,7 +226,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void SubscribeRunLineOffer()
 	{
-		EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshRunLineOffer, new Action<object>(RefreshDiscountOffline));
+		EventBus.AddListener(this, GameEvents.GameEventType.RefreshRunLineOffer, new Action<object>(RefreshDiscountOffline));
 		RefreshDiscountIdle(null);
 	}
 
@@ -580,7 +580,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void UnsubscribeSpeedUp()
 	{
-		EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.SpeedUp, new Action<object>(RefreshDiscountOffline));
+		EventBus.RemoveListener(this, GameEvents.GameEventType.SpeedUp, new Action<object>(RefreshDiscountOffline));
 	}
 
 	public int ProfitPerSecUnitValue()

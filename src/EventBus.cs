@@ -92,14 +92,4 @@ public static class EventBus
 	{
 		RemoveListener(sender, eventType, callback);
 	}
-
-	public static void GNBDJFEPHFC(this MonoBehaviour sender, GameEvents.GameEventType eventType, Action<object> callback)
-	{
-		AddListener(sender, eventType, callback);
-	}
-
-	public static void GGDOGEILJLL(this MonoBehaviour sender, GameEvents.GameEventType eventType, Action<object> callback)
-	{
-		RemoveListener(sender, eventType, callback);
-	}
 }

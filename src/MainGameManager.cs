@@ -239,16 +239,16 @@ public class MainGameManager : Singleton<MainGameManager>
 
     private void AddObserver()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.TransportLvUp, ResetTransport);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.MarketLvUp, ResetMerchant);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateCash, OnUpdateGold);
+        EventBus.AddListener(this, GameEvents.GameEventType.TransportLvUp, ResetTransport);
+        EventBus.AddListener(this, GameEvents.GameEventType.MarketLvUp, ResetMerchant);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateCash, OnUpdateGold);
     }
 
     private void RemoveObserver()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.TransportLvUp, ResetTransport);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.MarketLvUp, ResetMerchant);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateCash, OnUpdateGold);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.TransportLvUp, ResetTransport);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.MarketLvUp, ResetMerchant);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateCash, OnUpdateGold);
     }
 
     private void InstanceStoreWorkers()

@@ -529,24 +529,24 @@ public class UIGameManager : Singleton<UIGameManager>
         _OnRefreshCoins = OnRefreshCoins;
         _fOnRefreshInteractUi = OnRefreshInteractUiEvent;
         _fOnRefreshLanguage = OnRefreshLanguage;
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
+        EventBus.AddListener(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
     }
 
     private void UnregisterEvents()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
     }
 
     [SerializeField]

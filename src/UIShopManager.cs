@@ -133,7 +133,7 @@ public class UIShopManager : MonoBehaviour
 
     private void RegisterEvents()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateDiscountBuy,
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateDiscountBuy,
             new Action<object>(OnUpdateDiscountBuy));
         // Run once right away so _DiscountBuy and the row prices reflect the current discount
         // before any event arrives.
@@ -143,7 +143,7 @@ public class UIShopManager : MonoBehaviour
     private void UnregisterEvents()
     {
         // Same event type and handler method as in RegisterEvents.
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateDiscountBuy,
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateDiscountBuy,
             new Action<object>(OnUpdateDiscountBuy));
     }
 

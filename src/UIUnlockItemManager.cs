@@ -45,7 +45,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterMaterialRefreshEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
     public void RefreshCellsFromZero()
     {
@@ -134,11 +134,11 @@ public class UIUnlockItemManager : MonoBehaviour
 
     private void RegisterActivateItemEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.ACTIVATE_UNLOCK_ITEM, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.ACTIVATE_UNLOCK_ITEM, OnUnlockMaterial);
     }
     private void RegisterSetActiveEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.SetActiveUnlockItem, OnSetActiveUnlockItem);
+        EventBus.AddListener(this, GameEvents.GameEventType.SetActiveUnlockItem, OnSetActiveUnlockItem);
     }
     public void BtnClose()
     {
@@ -346,7 +346,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
     private void RegisterProductStateEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateProductState, OnProductStateUpdated);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateProductState, OnProductStateUpdated);
     }
     /// <summary>
     /// The payload is ignored. Every UpdateProductState event refreshes all cells, including cell
@@ -452,7 +452,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void UnregisterEvents()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
 
     private void OnSetActiveUnlockItem(object CMEBGODHLLB)
@@ -513,7 +513,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterProductEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.ProductState, OnProductEvent);
+        EventBus.AddListener(this, GameEvents.GameEventType.ProductState, OnProductEvent);
     }
     public void ShowAndPlayCells()
     {
@@ -611,7 +611,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
     private void RegisterEvents()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
     /// <summary>
     /// Includes cell 0. InitCells starts at 1.
@@ -637,11 +637,11 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterPurchaseItemEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockUpdatePurchaseItemUI, OnPurchaseItemUpdated);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockUpdatePurchaseItemUI, OnPurchaseItemUpdated);
     }
     private void RegisterCharacterUIEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockUpdateCharacterUI, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockUpdateCharacterUI, OnUnlockMaterial);
     }
     public void ShowView()
     {
@@ -742,7 +742,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterSubscribeEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateAllSubscribe, OnSubscriptionsUpdated);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateAllSubscribe, OnSubscriptionsUpdated);
     }
     /// <summary>
     /// Same loop as ResetCellsFromZero; it covers every cell, including cell 0.

@@ -76,8 +76,8 @@ public class UIWorkFiveView : MonoBehaviour
     private static readonly int ItemCount = 5;
     private void UnregisterEvents()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockWork, OnUnlockWork);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateCash, OnUpdateCash);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UnlockWork, OnUnlockWork);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateCash, OnUpdateCash);
     }
     public void UnlockWorkItem()
     {
@@ -119,8 +119,8 @@ public class UIWorkFiveView : MonoBehaviour
     }
     private void RegisterEvents()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockWork, OnUnlockWork);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateCash, OnUpdateCash);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockWork, OnUnlockWork);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateCash, OnUpdateCash);
     }
     public void UpdateWaitBuyWorkState()
     {

@@ -486,24 +486,24 @@ public class WallWideItem : MonoBehaviour
     {
         // A new delegate is built for each removal. This still matches the registered one because
         // C# delegates compare equal when they have the same method and target.
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.TransportLvUp, new System.Action<object>(OnTransportLvUp));
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.MarketLvUp, new System.Action<object>(OnMarketLvUp));
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockMaterial, new System.Action<object>(OnUnlockMaterial));
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.AnimGetRaw, new System.Action<object>(OnAnimGetRaw));
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.AddCashAnim, new System.Action<object>(OnAddCashAnim));
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockWork, new System.Action<object>(OnUnlockWork));
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshLanguage, new System.Action<object>(OnRefreshLanguage));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.TransportLvUp, new System.Action<object>(OnTransportLvUp));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.MarketLvUp, new System.Action<object>(OnMarketLvUp));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UnlockMaterial, new System.Action<object>(OnUnlockMaterial));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.AnimGetRaw, new System.Action<object>(OnAnimGetRaw));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.AddCashAnim, new System.Action<object>(OnAddCashAnim));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UnlockWork, new System.Action<object>(OnUnlockWork));
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, new System.Action<object>(OnRefreshLanguage));
     }
 
     private void AddEventListeners()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.TransportLvUp, new System.Action<object>(OnTransportLvUp));
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.MarketLvUp, new System.Action<object>(OnMarketLvUp));
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockMaterial, new System.Action<object>(OnUnlockMaterial));
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.AnimGetRaw, new System.Action<object>(OnAnimGetRaw));
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.AddCashAnim, new System.Action<object>(OnAddCashAnim));
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockWork, new System.Action<object>(OnUnlockWork));
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshLanguage, new System.Action<object>(OnRefreshLanguage));
+        EventBus.AddListener(this, GameEvents.GameEventType.TransportLvUp, new System.Action<object>(OnTransportLvUp));
+        EventBus.AddListener(this, GameEvents.GameEventType.MarketLvUp, new System.Action<object>(OnMarketLvUp));
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockMaterial, new System.Action<object>(OnUnlockMaterial));
+        EventBus.AddListener(this, GameEvents.GameEventType.AnimGetRaw, new System.Action<object>(OnAnimGetRaw));
+        EventBus.AddListener(this, GameEvents.GameEventType.AddCashAnim, new System.Action<object>(OnAddCashAnim));
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockWork, new System.Action<object>(OnUnlockWork));
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshLanguage, new System.Action<object>(OnRefreshLanguage));
     }
 
     /// <summary>
