@@ -26,11 +26,6 @@ public static class TutorialGuide
         return PlayerData.IsTutorialDone(step);
     }
 
-    public static bool PIGEGEIGOMD(MonoBehaviour sender, TutorialStep step)
-    {
-        return PlayerData.IsTutorialDone(step);
-    }
-
     #endregion
     #region Show a step at a target
 
@@ -94,11 +89,6 @@ public static class TutorialGuide
     }
 
     public static void Play(MonoBehaviour sender, TutorialStep step, Transform target, int index)
-    {
-        ShowStep(sender, step, target, index);
-    }
-
-    public static void CBIMDDAIAMJ(MonoBehaviour sender, TutorialStep step, Transform target, int index)
     {
         ShowStep(sender, step, target, index);
     }

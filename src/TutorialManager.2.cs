@@ -9,7 +9,7 @@ public partial class TutorialManager : Singleton<TutorialManager>
     {
         // Delays the dialog start to the next frame.
         yield return 0f;
-        TutorialGuide.CBIMDDAIAMJ(this, TutorialSteps.TutorialStep.InitialDialog, null, 1);
+        TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.InitialDialog, null, 1);
     }
 
     private IEnumerator<float> RunTutorialSteps()

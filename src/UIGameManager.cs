@@ -274,16 +274,16 @@ public class UIGameManager : Singleton<UIGameManager>
     private void SetupTutorial()
     {
         Singleton<TutorialManager>.Instance.SetBottomDiamond(_bottomDiamond);
-        if (!TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.ClaimFreeDiamond))
+        if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClaimFreeDiamond))
         {
-            TutorialGuide.CBIMDDAIAMJ(this, TutorialSteps.TutorialStep.ClaimFreeDiamond, null, 1);
+            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.ClaimFreeDiamond, null, 1);
         }
         Singleton<TutorialManager>.Instance.SetBottomAds(_bottomAds);
         // The ads button is active only when the ClaimFreeDiamond check returns true.
-        _bottomAds.gameObject.SetActive(TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.ClaimFreeDiamond));
-        if (!TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.WatchAds))
+        _bottomAds.gameObject.SetActive(TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClaimFreeDiamond));
+        if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.WatchAds))
         {
-            TutorialGuide.CBIMDDAIAMJ(this, TutorialSteps.TutorialStep.WatchAds, null, 1);
+            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.WatchAds, null, 1);
         }
     }
 

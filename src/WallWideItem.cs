@@ -188,7 +188,7 @@ public class WallWideItem : MonoBehaviour
         updateProgress();
         // When this tutorial check returns false, both level labels are hidden and handed to
         // TutorialManager to be shown after the workbench upgrade step.
-        if (!TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.UpgradeWorkbench))
+        if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench))
         {
             GameObject transportLvGo = _textBtnLevel.transform.parent.gameObject;
             GameObject marketLvGo = _textMarketBtnLevel.transform.parent.gameObject;
