@@ -468,7 +468,7 @@ public class MainGameManager : Singleton<MainGameManager>
     {
         if (!isPaused)
         {
-            TutorialCleanup.CJINKMCJBBC(this);
+            TutorialCleanup.RefreshFullScreenAds(this);
         }
         else
         {

@@ -53,7 +53,7 @@ public static class TutorialCleanup
     /// Requests the full-screen and video ads again, so the next gate finds one ready. A request is
     /// skipped when that ad is already loaded.
     /// </summary>
-    public static void CJINKMCJBBC(MonoBehaviour sender)
+    public static void RefreshFullScreenAds(MonoBehaviour sender)
     {
         if (object.ReferenceEquals(Singleton<AdsManager>.InstanceAwake(), null))
         {
@@ -65,6 +65,6 @@ public static class TutorialCleanup
 
     public static void Release(MonoBehaviour sender)
     {
-        CJINKMCJBBC(sender);
+        RefreshFullScreenAds(sender);
     }
 }

@@ -24,6 +24,6 @@ public partial class TutorialManager : Singleton<TutorialManager>
         if (!GameMovingManager.Instance.IsMovingCars()) yield return Timing.WaitUntilDone(Timing.RunCoroutine(DelayedHintRoutine(true)));
         if (!GameMovingManager.Instance.IsMovingCars()) yield return Timing.WaitUntilDone(Timing.RunCoroutine(DelayedHintRoutine(false)));
         CompleteCurrentTutorial();
-        TutorialCleanup.CJINKMCJBBC(this);
+        TutorialCleanup.RefreshFullScreenAds(this);
     }
 }
