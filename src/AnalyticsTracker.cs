@@ -27,11 +27,6 @@ public static class AnalyticsTracker
         PlaySound(sender, soundEvent);
     }
 
-    public static void MIPCCKDAMEA(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
-    {
-        PlaySound(sender, soundEvent);
-    }
-
     public static void PlayUISound(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
     {
         PlaySound(sender, soundEvent);
@@ -99,7 +94,7 @@ public static class AnalyticsTracker
     /// Same rules as SoundManager.PlayMusic: loop sets the clip to loop, and with restartIfSame
     /// false a track already playing under the same clip name is left running.
     /// </summary>
-    public static void GAJKMKFHEKD(MonoBehaviour sender, AudioDefinitions.MusicContext musicContext, bool loop, bool restartIfSame)
+    public static void PlayMusic(MonoBehaviour sender, AudioDefinitions.MusicContext musicContext, bool loop, bool restartIfSame)
     {
         if (object.ReferenceEquals(Singleton<SoundManager>.InstanceAwake(), null))
         {
@@ -133,15 +128,6 @@ public static class AnalyticsTracker
             return;
         }
         Singleton<SoundManager>.Instance.SetStateMusic(isOn);
-    }
-
-    /// <summary>
-    /// The ad-time switch: false silences the music while an ad plays, and the ad's end passes the
-    /// player's music setting back.
-    /// </summary>
-    public static void PJNNLGNMIGB(bool isOn)
-    {
-        SetMusicGroup(isOn);
     }
 
     #endregion

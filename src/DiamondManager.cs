@@ -37,7 +37,7 @@ public class DiamondManager : Singleton<DiamondManager>, IHudController
 
 	public void DisableHud()
 	{
-		AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+		AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
 		Singleton<ApplicationManager>.Instance.UnSetDialog(this);
 		_UiDiamondManager.DisableHud();
 		Singleton<UIGameManager>.Instance.EnableHubLevel();

@@ -62,7 +62,7 @@ public class GameActionManager : Singleton<GameActionManager>
                             {
                                 onComplete();
                             }
-                            AnalyticsTracker.MIPCCKDAMEA(Singleton<GameActionManager>.Instance, AudioDefinitions.SoundEvent.Coins);
+                            AnalyticsTracker.PlaySound(Singleton<GameActionManager>.Instance, AudioDefinitions.SoundEvent.Coins);
                         });
                 })
                 .SetEase(Ease.InBack);
@@ -95,7 +95,7 @@ public class GameActionManager : Singleton<GameActionManager>
                         {
                             PoolManagerFacade.AddPoolInstance(PoolDefinitions.PoolKey.FxItem_Diamond, diamond);
                             Singleton<GameActionManager>.Instance.InstanceFxFireWork(diamond.position);
-                            AnalyticsTracker.MIPCCKDAMEA(Singleton<GameActionManager>.Instance, AudioDefinitions.SoundEvent.Diamonds);
+                            AnalyticsTracker.PlaySound(Singleton<GameActionManager>.Instance, AudioDefinitions.SoundEvent.Diamonds);
                             if (isLast && onComplete != null)
                             {
                                 onComplete();

@@ -275,7 +275,7 @@ public class MainGameManager : Singleton<MainGameManager>
 
     private void RegisterBackgroundMusic()
     {
-        AnalyticsTracker.GAJKMKFHEKD(this, AudioDefinitions.MusicContext.Background, true, true);
+        AnalyticsTracker.PlayMusic(this, AudioDefinitions.MusicContext.Background, true, true);
     }
 
     private void EnableOfflineProfit()

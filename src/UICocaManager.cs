@@ -190,7 +190,7 @@ public class UICocaManager : MonoBehaviour
     {
         // The sound event is sent before the manager is checked. The click therefore makes its
         // sound even when no CocaManager instance exists.
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         // Instance is read once for the check and again for the call. When it is null, the click
         // is sound only and does not throw.
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
@@ -198,37 +198,37 @@ public class UICocaManager : MonoBehaviour
 
     public void OnExploseGoldClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedF()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnExploseGoldClickedG()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
@@ -239,49 +239,49 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void OnTapButtonClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapButtonClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapButtonClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnMergeCompletedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
@@ -290,67 +290,67 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void OnBackwardClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedF()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedG()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedH()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedI()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedJ()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBackwardClickedK()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
@@ -360,188 +360,188 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void OnNoneClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MaxValue();
     }
 
     public void OnNoneClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.PlusValue();
     }
 
     public void OnNoneClickedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedF()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedG()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedH()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnNoneClickedI()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedF()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxAppearClickedG()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         // MinusValue, the same target as Minus, but with the BoxAppear sound.
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinusValue();
     }
 
     public void OnBoxOpenClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxOpenClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnBoxOpenClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.PlusValue();
     }
 
     public void OnDiamondsClickedF()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnDiamondsClickedG()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedB()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedC()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedD()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedE()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
     public void OnTapCraftClickedF()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
@@ -551,7 +551,7 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void Plus()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.PlusValue();
     }
 
@@ -561,7 +561,7 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void Min()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinValue();
     }
 
@@ -570,7 +570,7 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void Max()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MaxValue();
     }
 
@@ -580,13 +580,13 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void Exchange()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.ExchangeValue();
     }
 
     public void Minus()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null) Singleton<CocaManager>.Instance.MinusValue();
     }
 
@@ -596,7 +596,7 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void Close()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(false);
     }
 
@@ -606,7 +606,7 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void ShowHudOnMergeCompleted()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(true);
     }
 
@@ -615,7 +615,7 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void OnDiamondsClickedA()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(false);
     }
 
@@ -625,31 +625,31 @@ public class UICocaManager : MonoBehaviour
     /// </summary>
     public void OnExploseGoldShowHud()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(true);
     }
 
     public void OnBoxAppearShowHud()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(true);
     }
 
     public void OnBoxOpenShowHud()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(true);
     }
 
     public void OnBoxOpenHideHud()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(false);
     }
 
     public void OnDiamondsHideHud()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         if (_TransformHud != null) _TransformHud.gameObject.SetActive(false);
     }
 

@@ -22,7 +22,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<SettingManager>.Instance != null)
         {
             Singleton<SettingManager>.Instance.EnableHud();
@@ -46,7 +46,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<ShopManager>.Instance != null)
         {
             Singleton<ShopManager>.Instance.EnableShop();
@@ -60,7 +60,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<SpeedUpManager>.Instance != null)
         {
             Singleton<SpeedUpManager>.Instance.EnableHud();
@@ -74,7 +74,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<UIMissionManager>.Instance != null)
         {
             Singleton<UIMissionManager>.Instance.EnableHud();
@@ -194,7 +194,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null)
         {
             Singleton<CocaManager>.Instance.EnableHud();
@@ -208,7 +208,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<DiamondManager>.Instance != null)
         {
             Singleton<DiamondManager>.Instance.ShowGoldUI();
@@ -222,7 +222,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<WheelLuckyManager>.Instance != null)
         {
             Singleton<WheelLuckyManager>.Instance.EnableWheelLuckyManager();
@@ -236,7 +236,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<DiamondManager>.Instance != null)
         {
             Singleton<DiamondManager>.Instance.ShowCashUI();
@@ -255,7 +255,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (_iTouchBoxRemainSecond > 0f)
         {
             _iTouchBoxRemainSecond = Mathf.Clamp(_iTouchBoxRemainSecond - 1f, 0f, _fCurrentSecondTotal);

@@ -80,7 +80,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     {
         DisableHud();
         // The tap event is raised after the panel is already hidden.
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     #endregion
@@ -118,12 +118,12 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
 
                 // A tap raises two events, one attributed to ApplicationLanguage and one to this
                 // panel.
-                AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.TapOnButton);
+                AnalyticsTracker.PlaySound(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.TapOnButton);
                 // Only the title is refreshed here; the buttons are refreshed the next time
                 // EnableHud runs.
                 Singleton<UILanguageManager>.Instance.RefreshLabelLanguage();
 
-                AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+                AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
             });
             _ListLanguageItem.Add(item);
         }
@@ -150,10 +150,10 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
             {
                 Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
-                AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxOpen);
+                AnalyticsTracker.PlaySound(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxOpen);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnSelect();
 
-                AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+                AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
             });
             _ListLanguageItem.Add(item);
         }
@@ -181,10 +181,10 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
             {
                 Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
-                AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.TapOnButton);
+                AnalyticsTracker.PlaySound(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.TapOnButton);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnSelect();
 
-                AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+                AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
             });
             _ListLanguageItem.Add(item);
         }
@@ -211,10 +211,10 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
             {
                 Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
-                AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxOpen);
+                AnalyticsTracker.PlaySound(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxOpen);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnChange();
 
-                AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+                AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
             });
             _ListLanguageItem.Add(item);
         }
@@ -241,10 +241,10 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
             {
                 Singleton<ApplicationLanguage>.Instance.ChangeLanguage(data.languageCode);
 
-                AnalyticsTracker.MIPCCKDAMEA(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxAppear);
+                AnalyticsTracker.PlaySound(Singleton<ApplicationLanguage>.Instance, AudioDefinitions.SoundEvent.BoxAppear);
                 Singleton<UILanguageManager>.Instance.RefreshLabelOnChange();
 
-                AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+                AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
             });
             _ListLanguageItem.Add(item);
         }
@@ -340,82 +340,82 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     public void CloseHubByDiamondsAlt()
     {
         ExitToLevelHubAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
     public void CloseHubByTapCraftBeta()
     {
         ExitToLevelHubAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
     }
     public void CloseHubByTapButtonCoins()
     {
         HideHubWithCoins();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
     public void ExitToLevelHubBackward()
     {
         ReturnToLevelHubAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
     }
     public void CloseHubNoEvent()
     {
         ReturnToLevelHubAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
     }
     public void CloseHubByMergeCompletedAlt()
     {
         ReturnToLevelHubAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
     }
     public void CloseHubByBoxAppear()
     {
         HideHubUnsetDialog();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
     }
     public void CloseHubByBoxAppearAlt()
     {
         HideHubWithCoins();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
     }
     public void CloseHubByExploseGold()
     {
         HideHubUnsetDialog();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
     }
     public void CloseHubByMergeCompleted()
     {
         ShowHubLevel();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
     }
     public void CloseHubByTapCraftAlt()
     {
         ReturnToLevelHubAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
     }
     public void CloseHubByDiamondsBeta()
     {
         ShowHubLevel();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
     public void CloseHubByTapCraft()
     {
         HideHubWithCoinsAlt();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
     }
     public void CloseHubByDiamonds()
     {
         ShowHubLevel();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
     public void CloseHubByTapPanel()
     {
         ExitToLevelHubWithPanel();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
     public void CloseHubByTapButton()
     {
         HideHubWithCoins();
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     #endregion

@@ -292,7 +292,7 @@ public class UIOfflineManager : MonoBehaviour
         {
             Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
 
     /// <summary>
@@ -330,7 +330,7 @@ public class UIOfflineManager : MonoBehaviour
         {
             Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
     }
 
     public void DisplayRevenueTexts(string revenue, string adRevenue, string totalRevenue)
@@ -362,7 +362,7 @@ public class UIOfflineManager : MonoBehaviour
         {
             Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
 
     public void LocalizeLabelsThree()
@@ -505,7 +505,7 @@ public class UIOfflineManager : MonoBehaviour
         {
             Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     public Vector3 GetWatchAdsAnchor()
@@ -665,7 +665,7 @@ public class UIOfflineManager : MonoBehaviour
         {
             Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
 
     public void DisableWatchAds()
@@ -705,7 +705,7 @@ public class UIOfflineManager : MonoBehaviour
         {
             Singleton<OfflineManager>.Instance.WatchAdsForRevenue();
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
 
     /// <summary>

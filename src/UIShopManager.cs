@@ -155,7 +155,7 @@ public class UIShopManager : MonoBehaviour
 
     public void Close()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         Singleton<ShopManager>.Instance.DisableShop();
     }
 

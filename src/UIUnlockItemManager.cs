@@ -115,7 +115,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         // The sound is requested before the manager call, so it is issued whatever the manager
         // then does with this panel.
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemsHud();
     }
    
@@ -142,7 +142,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void BtnClose()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         // Closing is left to UnlockItemManager; this view does not hide itself here.
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemView();
     }
@@ -164,7 +164,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void OnUnlockTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         Singleton<UnlockItemManager>.Instance.ExitUnlockItemsHud();
     }
     /// <summary>
@@ -200,7 +200,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
     public void OnExplodeGoldTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         Singleton<UnlockItemManager>.Instance.ExitUnlockItemsHud();
     }
     /// <summary>
@@ -259,18 +259,18 @@ public class UIUnlockItemManager : MonoBehaviour
 
     public void OnDiamondsTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         Singleton<UnlockItemManager>.Instance.CloseUnlockItemsAndRefresh();
     }
 
     public void OnBoxAppearDirect()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         Singleton<UnlockItemManager>.Instance.HideUnlockItemsPopup();
     }
     public void OnConfirmTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemsHud();
     }
 
@@ -298,17 +298,17 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void OnBoxAppearTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         Singleton<UnlockItemManager>.Instance.ExitUnlockItems();
     }
     public void OnBoxAppearSecondary()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         Singleton<UnlockItemManager>.Instance.ReloadUnlockItemsHub();
     }
     public void OnBoxOpenTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemsHud();
     }
 
@@ -358,7 +358,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void OnBackwardTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         Singleton<UnlockItemManager>.Instance.ResetUnlockItemsView();
     }
     public void HideItemCard()

@@ -95,7 +95,7 @@ namespace EasyMobile
         private void OnRewardedAdCompleted(AdProvider2 network, AdEventArgs args)
         {
             // The listener is notified before args is checked, so it fires even when args is null.
-            AnalyticsTracker.PJNNLGNMIGB(global::AudioSettings.MusicEnabled);
+            AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
             if (this.adsFinishedListener != null)
             {
                 this.adsFinishedListener(AdState.ADState_RewardedAdCompleted);
@@ -116,7 +116,7 @@ namespace EasyMobile
 
         private void OnRewardedAdSkipped(AdProvider2 network, AdEventArgs args)
         {
-            AnalyticsTracker.PJNNLGNMIGB(global::AudioSettings.MusicEnabled);
+            AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
             Analytics.CKEAFLIGMLE("RewardedAdSkipped", "1");
             if (this.adsFinishedListener != null)
             {
@@ -126,7 +126,7 @@ namespace EasyMobile
 
         private void OnInterstitialAdCompleted(AdNetwork network, AdEventArgs args)
         {
-            AnalyticsTracker.PJNNLGNMIGB(global::AudioSettings.MusicEnabled);
+            AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
             if (this.adsFinishedListener != null)
             {
                 this.adsFinishedListener(AdState.ADState_InterstitialAdCompleted);
@@ -429,7 +429,7 @@ namespace EasyMobile
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
-                        AnalyticsTracker.PJNNLGNMIGB(false);
+                        AnalyticsTracker.SetMusicGroup(false);
                         Advertising.ShowInterstitialAd();
                         Analytics.DCAMLILJGKP("$PRODUCT_NAME", "Demo Notification");
                     }
@@ -449,7 +449,7 @@ namespace EasyMobile
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
-                        AnalyticsTracker.PJNNLGNMIGB(true);
+                        AnalyticsTracker.SetMusicGroup(true);
                         Advertising.ShowInterstitialAd();
                         Analytics.DCAMLILJGKP("SDK missing. Please import OneSignal plugin for Unity.", "x{0}");
                     }
@@ -473,7 +473,7 @@ namespace EasyMobile
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
-                        AnalyticsTracker.PJNNLGNMIGB(false);
+                        AnalyticsTracker.SetMusicGroup(false);
                         Advertising.ShowInterstitialAd();
                         Analytics.CKEAFLIGMLE("show_interstitial", "1");
                     }
@@ -541,7 +541,7 @@ namespace EasyMobile
             // onRewarded is not called here and the player only sees the notice.
             if (Advertising.IsRewardedAdReady())
             {
-                AnalyticsTracker.PJNNLGNMIGB(true);
+                AnalyticsTracker.SetMusicGroup(true);
                 Analytics.OMJNIJPOHEM("Localized Price: " + placement, "PurchaseWithName FAILED: Not found product with name: ");
                 AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.GetAdSettingsFromPlayer().AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
@@ -558,7 +558,7 @@ namespace EasyMobile
             // "show_rewarded_revive".
             if (Advertising.IsRewardedAdReady())
             {
-                AnalyticsTracker.PJNNLGNMIGB(false);
+                AnalyticsTracker.SetMusicGroup(false);
                 Analytics.CKEAFLIGMLE("show_rewarded_" + placement, "1");
                 AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.Advertising.AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
