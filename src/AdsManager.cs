@@ -525,7 +525,7 @@ public class AdsManager : Singleton<AdsManager>
 			Debug.Log ("[Ad Manager] IsBannerAvailable banner show!");
 
 			_BannerAds.Show ();
-			Analytics.CKEAFLIGMLE ("show_banner", "1");
+			Analytics.LogEvent ("show_banner", "1");
 
 		} else {
 			RefreshBanner ();

@@ -42,21 +42,6 @@ public static class Analytics
 		LogEvent(eventName, value);
 	}
 
-	public static void CKEAFLIGMLE(string eventName, string value)
-	{
-		LogEvent(eventName, value);
-	}
-
-	public static void DCAMLILJGKP(string eventName, string value)
-	{
-		LogEvent(eventName, value);
-	}
-
-	public static void OMJNIJPOHEM(string eventName, string value)
-	{
-		LogEvent(eventName, value);
-	}
-
 	/// <summary>
 	/// Hands a trace record to the logger's trace hook.
 	/// </summary>

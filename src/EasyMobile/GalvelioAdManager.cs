@@ -107,8 +107,8 @@ namespace EasyMobile
                 // a callback. A reward without a callback is neither counted nor paid.
                 if (args.ABPKCFMJOLC() != null)
                 {
-                    Analytics.CKEAFLIGMLE("show_rewarded_" + args.ToString() + "Completed", "1");
-                    Analytics.CKEAFLIGMLE("total_rewarded", "1");
+                    Analytics.LogEvent("show_rewarded_" + args.ToString() + "Completed", "1");
+                    Analytics.LogEvent("total_rewarded", "1");
                     args.ABPKCFMJOLC()();
                 }
             }
@@ -117,7 +117,7 @@ namespace EasyMobile
         private void OnRewardedAdSkipped(AdProvider2 network, AdEventArgs args)
         {
             AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
-            Analytics.CKEAFLIGMLE("RewardedAdSkipped", "1");
+            Analytics.LogEvent("RewardedAdSkipped", "1");
             if (this.adsFinishedListener != null)
             {
                 this.adsFinishedListener(AdState.ADState_RewardedAdSkipped);
@@ -431,7 +431,7 @@ namespace EasyMobile
                     {
                         AnalyticsTracker.SetMusicGroup(false);
                         Advertising.ShowInterstitialAd();
-                        Analytics.DCAMLILJGKP("$PRODUCT_NAME", "Demo Notification");
+                        Analytics.LogEvent("$PRODUCT_NAME", "Demo Notification");
                     }
                 }
             }
@@ -451,7 +451,7 @@ namespace EasyMobile
                     {
                         AnalyticsTracker.SetMusicGroup(true);
                         Advertising.ShowInterstitialAd();
-                        Analytics.DCAMLILJGKP("SDK missing. Please import OneSignal plugin for Unity.", "x{0}");
+                        Analytics.LogEvent("SDK missing. Please import OneSignal plugin for Unity.", "x{0}");
                     }
                 }
             }
@@ -475,7 +475,7 @@ namespace EasyMobile
                     {
                         AnalyticsTracker.SetMusicGroup(false);
                         Advertising.ShowInterstitialAd();
-                        Analytics.CKEAFLIGMLE("show_interstitial", "1");
+                        Analytics.LogEvent("show_interstitial", "1");
                     }
                 }
             }
@@ -542,7 +542,7 @@ namespace EasyMobile
             if (Advertising.IsRewardedAdReady())
             {
                 AnalyticsTracker.SetMusicGroup(true);
-                Analytics.OMJNIJPOHEM("Localized Price: " + placement, "PurchaseWithName FAILED: Not found product with name: ");
+                Analytics.LogEvent("Localized Price: " + placement, "PurchaseWithName FAILED: Not found product with name: ");
                 AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.GetAdSettingsFromPlayer().AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
             }
@@ -559,7 +559,7 @@ namespace EasyMobile
             if (Advertising.IsRewardedAdReady())
             {
                 AnalyticsTracker.SetMusicGroup(false);
-                Analytics.CKEAFLIGMLE("show_rewarded_" + placement, "1");
+                Analytics.LogEvent("show_rewarded_" + placement, "1");
                 AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.Advertising.AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
             }
@@ -658,7 +658,7 @@ namespace EasyMobile
         {
             AdSettings.DefaultAdNetworks androidDefaultAdNetworks = new AdSettings.DefaultAdNetworks(RewardAdNetwork.None, AdNetwork.None, AdProvider2.None);
             androidDefaultAdNetworks = EM_Settings.Advertising.AndroidDefaultAdNetworks;
-            Analytics.CKEAFLIGMLE("mainscene", "1");
+            Analytics.LogEvent("mainscene", "1");
             // On startup, hides both objects when ads were already removed. Otherwise they keep
             // their scene state.
             if (Advertising.IsAdRemoved())
