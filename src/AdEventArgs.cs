@@ -25,7 +25,7 @@ public class AdEventArgs
     /// <summary>
     /// A placement with its reward callback.
     /// </summary>
-    public static AdEventArgs MMKHMMFDPID(string placement, Action onRewarded)
+    public static AdEventArgs Create(string placement, Action onRewarded)
     {
         return new AdEventArgs(placement, onRewarded);
     }
@@ -33,7 +33,7 @@ public class AdEventArgs
     /// <summary>
     /// The reward callback, or null.
     /// </summary>
-    public Action ABPKCFMJOLC()
+    public Action GetRewardCallback()
     {
         return _OnRewarded;
     }

@@ -105,11 +105,11 @@ namespace EasyMobile
                 Debug.Log("OnRewardedAdCompleted=>" + args.ToString());
                 // The two counters are logged and the reward callback runs only when args carries
                 // a callback. A reward without a callback is neither counted nor paid.
-                if (args.ABPKCFMJOLC() != null)
+                if (args.GetRewardCallback() != null)
                 {
                     Analytics.LogEvent("show_rewarded_" + args.ToString() + "Completed", "1");
                     Analytics.LogEvent("total_rewarded", "1");
-                    args.ABPKCFMJOLC()();
+                    args.GetRewardCallback()();
                 }
             }
         }
@@ -543,7 +543,7 @@ namespace EasyMobile
             {
                 AnalyticsTracker.SetMusicGroup(true);
                 Analytics.LogEvent("Localized Price: " + placement, "PurchaseWithName FAILED: Not found product with name: ");
-                AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
+                AdEventArgs choice = AdEventArgs.Create(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.GetAdSettingsFromPlayer().AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
             }
             else
@@ -560,7 +560,7 @@ namespace EasyMobile
             {
                 AnalyticsTracker.SetMusicGroup(false);
                 Analytics.LogEvent("show_rewarded_" + placement, "1");
-                AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
+                AdEventArgs choice = AdEventArgs.Create(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.Advertising.AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
             }
             else
