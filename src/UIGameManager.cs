@@ -22,7 +22,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<SettingManager>.Instance != null)
         {
             Singleton<SettingManager>.Instance.EnableHud();
@@ -46,7 +46,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<ShopManager>.Instance != null)
         {
             Singleton<ShopManager>.Instance.EnableShop();
@@ -60,7 +60,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<SpeedUpManager>.Instance != null)
         {
             Singleton<SpeedUpManager>.Instance.EnableHud();
@@ -74,7 +74,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<UIMissionManager>.Instance != null)
         {
             Singleton<UIMissionManager>.Instance.EnableHud();
@@ -194,7 +194,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<CocaManager>.Instance != null)
         {
             Singleton<CocaManager>.Instance.EnableHud();
@@ -208,7 +208,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<DiamondManager>.Instance != null)
         {
             Singleton<DiamondManager>.Instance.ShowGoldUI();
@@ -222,7 +222,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<WheelLuckyManager>.Instance != null)
         {
             Singleton<WheelLuckyManager>.Instance.EnableWheelLuckyManager();
@@ -236,7 +236,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (Singleton<DiamondManager>.Instance != null)
         {
             Singleton<DiamondManager>.Instance.ShowCashUI();
@@ -255,7 +255,7 @@ public class UIGameManager : Singleton<UIGameManager>
         {
             return;
         }
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
         if (_iTouchBoxRemainSecond > 0f)
         {
             _iTouchBoxRemainSecond = Mathf.Clamp(_iTouchBoxRemainSecond - 1f, 0f, _fCurrentSecondTotal);
@@ -274,16 +274,16 @@ public class UIGameManager : Singleton<UIGameManager>
     private void SetupTutorial()
     {
         Singleton<TutorialManager>.Instance.SetBottomDiamond(_bottomDiamond);
-        if (!TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.ClaimFreeDiamond))
+        if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClaimFreeDiamond))
         {
-            TutorialGuide.CBIMDDAIAMJ(this, TutorialSteps.TutorialStep.ClaimFreeDiamond, null, 1);
+            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.ClaimFreeDiamond, null, 1);
         }
         Singleton<TutorialManager>.Instance.SetBottomAds(_bottomAds);
         // The ads button is active only when the ClaimFreeDiamond check returns true.
-        _bottomAds.gameObject.SetActive(TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.ClaimFreeDiamond));
-        if (!TutorialGuide.PIGEGEIGOMD(this, TutorialSteps.TutorialStep.WatchAds))
+        _bottomAds.gameObject.SetActive(TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClaimFreeDiamond));
+        if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.WatchAds))
         {
-            TutorialGuide.CBIMDDAIAMJ(this, TutorialSteps.TutorialStep.WatchAds, null, 1);
+            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.WatchAds, null, 1);
         }
     }
 
@@ -529,24 +529,24 @@ public class UIGameManager : Singleton<UIGameManager>
         _OnRefreshCoins = OnRefreshCoins;
         _fOnRefreshInteractUi = OnRefreshInteractUiEvent;
         _fOnRefreshLanguage = OnRefreshLanguage;
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
+        EventBus.AddListener(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
+        EventBus.AddListener(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
     }
 
     private void UnregisterEvents()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateCash, _fOnRefreshCash);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshUICoca, _OnRefreshCoca);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UpdateSuperCash, _OnRefreshSuperCash);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshUIDiamonds, _OnRefreshDiamonds);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshUICoins, _OnRefreshCoins);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.SetStateInteractUI, _fOnRefreshInteractUi);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.RefreshLanguage, _fOnRefreshLanguage);
     }
 
     [SerializeField]

@@ -45,7 +45,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterMaterialRefreshEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
     public void RefreshCellsFromZero()
     {
@@ -115,7 +115,7 @@ public class UIUnlockItemManager : MonoBehaviour
     {
         // The sound is requested before the manager call, so it is issued whatever the manager
         // then does with this panel.
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemsHud();
     }
    
@@ -134,15 +134,15 @@ public class UIUnlockItemManager : MonoBehaviour
 
     private void RegisterActivateItemEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.ACTIVATE_UNLOCK_ITEM, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.ACTIVATE_UNLOCK_ITEM, OnUnlockMaterial);
     }
     private void RegisterSetActiveEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.SetActiveUnlockItem, OnSetActiveUnlockItem);
+        EventBus.AddListener(this, GameEvents.GameEventType.SetActiveUnlockItem, OnSetActiveUnlockItem);
     }
     public void BtnClose()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         // Closing is left to UnlockItemManager; this view does not hide itself here.
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemView();
     }
@@ -164,7 +164,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void OnUnlockTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         Singleton<UnlockItemManager>.Instance.ExitUnlockItemsHud();
     }
     /// <summary>
@@ -200,7 +200,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
     public void OnExplodeGoldTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
         Singleton<UnlockItemManager>.Instance.ExitUnlockItemsHud();
     }
     /// <summary>
@@ -259,18 +259,18 @@ public class UIUnlockItemManager : MonoBehaviour
 
     public void OnDiamondsTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
         Singleton<UnlockItemManager>.Instance.CloseUnlockItemsAndRefresh();
     }
 
     public void OnBoxAppearDirect()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         Singleton<UnlockItemManager>.Instance.HideUnlockItemsPopup();
     }
     public void OnConfirmTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemsHud();
     }
 
@@ -298,17 +298,17 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void OnBoxAppearTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         Singleton<UnlockItemManager>.Instance.ExitUnlockItems();
     }
     public void OnBoxAppearSecondary()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
         Singleton<UnlockItemManager>.Instance.ReloadUnlockItemsHub();
     }
     public void OnBoxOpenTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         Singleton<UnlockItemManager>.Instance.DisableUnlockItemsHud();
     }
 
@@ -346,7 +346,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
     private void RegisterProductStateEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateProductState, OnProductStateUpdated);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateProductState, OnProductStateUpdated);
     }
     /// <summary>
     /// The payload is ignored. Every UpdateProductState event refreshes all cells, including cell
@@ -358,7 +358,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     public void OnBackwardTapped()
     {
-        AnalyticsTracker.MIPCCKDAMEA(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         Singleton<UnlockItemManager>.Instance.ResetUnlockItemsView();
     }
     public void HideItemCard()
@@ -452,7 +452,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void UnregisterEvents()
     {
-        EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
+        EventBus.RemoveListener(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
 
     private void OnSetActiveUnlockItem(object CMEBGODHLLB)
@@ -513,7 +513,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterProductEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.ProductState, OnProductEvent);
+        EventBus.AddListener(this, GameEvents.GameEventType.ProductState, OnProductEvent);
     }
     public void ShowAndPlayCells()
     {
@@ -611,7 +611,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
     private void RegisterEvents()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
     /// <summary>
     /// Includes cell 0. InitCells starts at 1.
@@ -637,11 +637,11 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterPurchaseItemEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockUpdatePurchaseItemUI, OnPurchaseItemUpdated);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockUpdatePurchaseItemUI, OnPurchaseItemUpdated);
     }
     private void RegisterCharacterUIEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UnlockUpdateCharacterUI, OnUnlockMaterial);
+        EventBus.AddListener(this, GameEvents.GameEventType.UnlockUpdateCharacterUI, OnUnlockMaterial);
     }
     public void ShowView()
     {
@@ -742,7 +742,7 @@ public class UIUnlockItemManager : MonoBehaviour
     }
     private void RegisterSubscribeEvent()
     {
-        EventBus.GNBDJFEPHFC(this, GameEvents.GameEventType.UpdateAllSubscribe, OnSubscriptionsUpdated);
+        EventBus.AddListener(this, GameEvents.GameEventType.UpdateAllSubscribe, OnSubscriptionsUpdated);
     }
     /// <summary>
     /// Same loop as ResetCellsFromZero; it covers every cell, including cell 0.

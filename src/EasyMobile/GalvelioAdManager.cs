@@ -95,7 +95,7 @@ namespace EasyMobile
         private void OnRewardedAdCompleted(AdProvider2 network, AdEventArgs args)
         {
             // The listener is notified before args is checked, so it fires even when args is null.
-            AnalyticsTracker.PJNNLGNMIGB(global::AudioSettings.MusicEnabled);
+            AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
             if (this.adsFinishedListener != null)
             {
                 this.adsFinishedListener(AdState.ADState_RewardedAdCompleted);
@@ -105,19 +105,19 @@ namespace EasyMobile
                 Debug.Log("OnRewardedAdCompleted=>" + args.ToString());
                 // The two counters are logged and the reward callback runs only when args carries
                 // a callback. A reward without a callback is neither counted nor paid.
-                if (args.ABPKCFMJOLC() != null)
+                if (args.GetRewardCallback() != null)
                 {
-                    Analytics.CKEAFLIGMLE("show_rewarded_" + args.ToString() + "Completed", "1");
-                    Analytics.CKEAFLIGMLE("total_rewarded", "1");
-                    args.ABPKCFMJOLC()();
+                    Analytics.LogEvent("show_rewarded_" + args.ToString() + "Completed", "1");
+                    Analytics.LogEvent("total_rewarded", "1");
+                    args.GetRewardCallback()();
                 }
             }
         }
 
         private void OnRewardedAdSkipped(AdProvider2 network, AdEventArgs args)
         {
-            AnalyticsTracker.PJNNLGNMIGB(global::AudioSettings.MusicEnabled);
-            Analytics.CKEAFLIGMLE("RewardedAdSkipped", "1");
+            AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
+            Analytics.LogEvent("RewardedAdSkipped", "1");
             if (this.adsFinishedListener != null)
             {
                 this.adsFinishedListener(AdState.ADState_RewardedAdSkipped);
@@ -126,7 +126,7 @@ namespace EasyMobile
 
         private void OnInterstitialAdCompleted(AdNetwork network, AdEventArgs args)
         {
-            AnalyticsTracker.PJNNLGNMIGB(global::AudioSettings.MusicEnabled);
+            AnalyticsTracker.SetMusicGroup(global::AudioSettings.MusicEnabled);
             if (this.adsFinishedListener != null)
             {
                 this.adsFinishedListener(AdState.ADState_InterstitialAdCompleted);
@@ -429,9 +429,9 @@ namespace EasyMobile
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
-                        AnalyticsTracker.PJNNLGNMIGB(false);
+                        AnalyticsTracker.SetMusicGroup(false);
                         Advertising.ShowInterstitialAd();
-                        Analytics.DCAMLILJGKP("$PRODUCT_NAME", "Demo Notification");
+                        Analytics.LogEvent("$PRODUCT_NAME", "Demo Notification");
                     }
                 }
             }
@@ -449,9 +449,9 @@ namespace EasyMobile
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
-                        AnalyticsTracker.PJNNLGNMIGB(true);
+                        AnalyticsTracker.SetMusicGroup(true);
                         Advertising.ShowInterstitialAd();
-                        Analytics.DCAMLILJGKP("SDK missing. Please import OneSignal plugin for Unity.", "x{0}");
+                        Analytics.LogEvent("SDK missing. Please import OneSignal plugin for Unity.", "x{0}");
                     }
                 }
             }
@@ -473,9 +473,9 @@ namespace EasyMobile
                 {
                     if (Advertising.IsInterstitialAdReady())
                     {
-                        AnalyticsTracker.PJNNLGNMIGB(false);
+                        AnalyticsTracker.SetMusicGroup(false);
                         Advertising.ShowInterstitialAd();
-                        Analytics.CKEAFLIGMLE("show_interstitial", "1");
+                        Analytics.LogEvent("show_interstitial", "1");
                     }
                 }
             }
@@ -541,9 +541,9 @@ namespace EasyMobile
             // onRewarded is not called here and the player only sees the notice.
             if (Advertising.IsRewardedAdReady())
             {
-                AnalyticsTracker.PJNNLGNMIGB(true);
-                Analytics.OMJNIJPOHEM("Localized Price: " + placement, "PurchaseWithName FAILED: Not found product with name: ");
-                AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
+                AnalyticsTracker.SetMusicGroup(true);
+                Analytics.LogEvent("Localized Price: " + placement, "PurchaseWithName FAILED: Not found product with name: ");
+                AdEventArgs choice = AdEventArgs.Create(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.GetAdSettingsFromPlayer().AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
             }
             else
@@ -558,9 +558,9 @@ namespace EasyMobile
             // "show_rewarded_revive".
             if (Advertising.IsRewardedAdReady())
             {
-                AnalyticsTracker.PJNNLGNMIGB(false);
-                Analytics.CKEAFLIGMLE("show_rewarded_" + placement, "1");
-                AdEventArgs choice = AdEventArgs.MMKHMMFDPID(placement, onRewarded);
+                AnalyticsTracker.SetMusicGroup(false);
+                Analytics.LogEvent("show_rewarded_" + placement, "1");
+                AdEventArgs choice = AdEventArgs.Create(placement, onRewarded);
                 Advertising.ShowRewardedAd(EM_Settings.Advertising.AndroidDefaultAdNetworks.rewardedAdNetwork, choice);
             }
             else
@@ -658,7 +658,7 @@ namespace EasyMobile
         {
             AdSettings.DefaultAdNetworks androidDefaultAdNetworks = new AdSettings.DefaultAdNetworks(RewardAdNetwork.None, AdNetwork.None, AdProvider2.None);
             androidDefaultAdNetworks = EM_Settings.Advertising.AndroidDefaultAdNetworks;
-            Analytics.CKEAFLIGMLE("mainscene", "1");
+            Analytics.LogEvent("mainscene", "1");
             // On startup, hides both objects when ads were already removed. Otherwise they keep
             // their scene state.
             if (Advertising.IsAdRemoved())
