@@ -35,11 +35,11 @@ public partial class SelectProductItem : MonoBehaviour
         // and a later one triggers UnlockSecondProduction.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockProduction))
         {
-            TutorialGuide.TriggerTutorial(this, TutorialSteps.TutorialStep.UnlockProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, false);
         }
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
         {
-            TutorialGuide.TriggerTutorial(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
         }
     }
 

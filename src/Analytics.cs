@@ -37,11 +37,6 @@ public static class Analytics
 		LogEvent(eventName, value);
 	}
 
-	public static void SetProperty(string eventName, string value)
-	{
-		LogEvent(eventName, value);
-	}
-
 	/// <summary>
 	/// Hands a trace record to the logger's trace hook.
 	/// </summary>

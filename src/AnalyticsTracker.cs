@@ -62,27 +62,7 @@ public static class AnalyticsTracker
         PlaySound(sender, soundEvent);
     }
 
-    public static void OnEvent(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
-    {
-        PlaySound(sender, soundEvent);
-    }
-
     public static void ButtonClickSfx(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
-    {
-        PlaySound(sender, soundEvent);
-    }
-
-    public static void LogButtonClick(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
-    {
-        PlaySound(sender, soundEvent);
-    }
-
-    public static void SendAnalyticEvent(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
-    {
-        PlaySound(sender, soundEvent);
-    }
-
-    public static void Track(MonoBehaviour sender, AudioDefinitions.SoundEvent soundEvent)
     {
         PlaySound(sender, soundEvent);
     }

@@ -104,7 +104,7 @@ public class DiamondItemView : MonoBehaviour
 
     public void DoBuy()
     {
-        AnalyticsTracker.LogButtonClick(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (isFreeItem)
         {
             // Locked items cannot be bought here; their ad path runs through TryToGetFreeCash.
@@ -171,7 +171,7 @@ public class DiamondItemView : MonoBehaviour
 
     public void TryToGetFreeCash()
     {
-        AnalyticsTracker.LogButtonClick(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         if (!isFreeItem)
         {
             // The tutorial step is completed only on the first claim.

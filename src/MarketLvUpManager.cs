@@ -20,7 +20,7 @@ public class MarketLvUpManager : Singleton<MarketLvUpManager>, IHudController
 		}
         // Closing restores the level readout that EnableHud replaced with coins.
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.OnEvent(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
 	public void EnableHud()

@@ -192,9 +192,9 @@ public partial class SelectProductItem : MonoBehaviour
         // Only the first unfinished step pushes a state. If both are done, the tutorial is left
         // alone.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockWorkbench))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UnlockWorkbench, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockWorkbench, false);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UnlockProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, false);
     }
     /// <summary>
     /// Same sequence as CompleteMerge2, but it assigns to the current layer and ends by dispatching
@@ -217,9 +217,9 @@ public partial class SelectProductItem : MonoBehaviour
         UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem._UnlockSecondProductState);
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickProducer))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UpgradeWorkbench, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UpgradeWorkbench, true);
     }
     /// <summary>
     /// Same sequence again, using SpendFloor7 for the cost and the current layer for the
@@ -242,9 +242,9 @@ public partial class SelectProductItem : MonoBehaviour
         UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelectMinerItem, currentItem.GetMinerItemId());
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.ClickSeller, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickSeller, false);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.ClickProducer, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickProducer, true);
     }
     /// <summary>
     /// Sets the unlock flag to 1 rather than 0. The box amount goes through ApplyAmountWithFloor
@@ -269,9 +269,9 @@ public partial class SelectProductItem : MonoBehaviour
         UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelect, currentItem.GetSelectId());
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.None, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.None, true);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.InitialDialog))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.InitialDialog, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.InitialDialog, false);
     }
     /// <summary>
     /// Premium purchase. The only handler here that checks the balance before changing anything.
@@ -302,9 +302,9 @@ public partial class SelectProductItem : MonoBehaviour
         UIGameManager.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UnlockUpgradeMinerItem, currentItem.GetUpgradeMinerId());
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickProducer))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UnlockProduction, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, true);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
-            TutorialGuide.PushState(this, TutorialSteps.TutorialStep.ClickSeller, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickSeller, false);
     }
     /// <summary>
     /// Guarded by _TransformSelect like SelectItemToLayer, but it assigns to the current layer. It

@@ -53,11 +53,11 @@ public partial class SelectProductItem : MonoBehaviour
         // is only tried once ClickProducer is done.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickProducer))
         {
-            TutorialGuide.TriggerTutorial(this, TutorialSteps.TutorialStep.UnlockProduction, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, true);
         }
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockWorkbench))
         {
-            TutorialGuide.TriggerTutorial(this, TutorialSteps.TutorialStep.ClickTransporter, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickTransporter, false);
         }
     }
 
@@ -287,11 +287,11 @@ public partial class SelectProductItem : MonoBehaviour
         // Same one-hint rule as TryUnlockProduct: only the first unfinished step triggers.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
         {
-            TutorialGuide.TriggerTutorial(this, TutorialSteps.TutorialStep.UnlockSecondProduction, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, true);
         }
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockProduction))
         {
-            TutorialGuide.TriggerTutorial(this, TutorialSteps.TutorialStep.ClickTransporter, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickTransporter, false);
         }
     }
 

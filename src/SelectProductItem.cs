@@ -104,11 +104,11 @@ public partial class SelectProductItem : MonoBehaviour {
         // appears.
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockProduction))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockProduction, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, true);
         }
         else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, true);
         }
     }
 
@@ -135,11 +135,11 @@ public partial class SelectProductItem : MonoBehaviour {
         // earlier step is still open.
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.InitialDialog))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockWorkbench, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockWorkbench, false);
         }
         else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.ClickTransporter))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.None, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.None, false);
         }
     }
 
@@ -172,11 +172,11 @@ public partial class SelectProductItem : MonoBehaviour {
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.InitialDialog, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.InitialDialog, false);
         }
         else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.ClickSeller))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, true);
         }
     }
 
@@ -365,11 +365,11 @@ public partial class SelectProductItem : MonoBehaviour {
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.InitialDialog))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.ClickProducer, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickProducer, false);
         }
         else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.ClickProducer))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
         }
     }
 
@@ -442,11 +442,11 @@ public partial class SelectProductItem : MonoBehaviour {
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.InitialDialog))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
         }
         else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockWorkbench))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
         }
     }
 
@@ -477,11 +477,11 @@ public partial class SelectProductItem : MonoBehaviour {
         // At most one of the two hints is shown, and neither is shown once both steps are done.
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.None))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.InitialDialog, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.InitialDialog, false);
         }
         else if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
         {
-            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.ClickProducer, true);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickProducer, true);
         }
     }
 }

@@ -95,7 +95,7 @@ public class SelectProductView : MonoBehaviour
 
     public void BtnBuySuperCash()
     {
-        AnalyticsTracker.Track(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
 
         BigNumber buyValue = UnlockItemConfigData.GetNeedSuperCash(mCurrentActiveItemId);
         // When super cash is short, open the shop and return before anything is unlocked or spent.
@@ -116,7 +116,7 @@ public class SelectProductView : MonoBehaviour
 
     public void BtnBuyCash()
     {
-        AnalyticsTracker.Track(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
 
         // There is no balance check here; this relies on UpdateView disabling the cash button when
         // cash is short.
@@ -133,7 +133,7 @@ public class SelectProductView : MonoBehaviour
 
     public void BuyRawMaterialCallBack()
     {
-        AnalyticsTracker.Track(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
 
         PlayerData.SetUnlockItem(mCurrentActiveItemId, 1);
         UpdateView();

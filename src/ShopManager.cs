@@ -34,7 +34,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
                     // counter. This restarts both thresholds, e.g. the next ad comes no sooner
                     // than 4 visits and 120 s later.
                     TutorialCleanup.showFullscreenAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); }
-                else TutorialCleanup.trackImpression(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
+                else TutorialCleanup.showVideoAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
             }
         } else AudioSettings.LastIndex ++;
     }
@@ -97,7 +97,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
             if(TutorialCleanup.fullScreenAdCanBeDisplayed(this))
             {   
                     TutorialCleanup.showFullscreenAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 1; }, null); }
-            else TutorialCleanup.trackImpression(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
+            else TutorialCleanup.showVideoAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
         }
         } else AudioSettings.LastIndex ++;
     }
@@ -115,7 +115,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
             if(TutorialCleanup.fullScreenAdCanBeDisplayed(this))
             {   
                     TutorialCleanup.showFullscreenAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 1; }, null); }
-            else TutorialCleanup.trackImpression(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
+            else TutorialCleanup.showVideoAd(this, delegate{ AudioSettings.FadeDuration = Time.time; AudioSettings.LastIndex = 0; }, null); 
         }
         } else AudioSettings.LastIndex ++;
     }

@@ -28,7 +28,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         Singleton<UIGameManager>.Instance.EnableHubLevel();
         // The event goes out after the screen and hub changes. None is sent here, so this close
         // still reports without naming a specific step.
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
     }
 
     /// <summary>
@@ -59,7 +59,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     /// <summary>
@@ -106,7 +106,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.None);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.None);
     }
 
     public void ShowCraftPanel()
@@ -118,7 +118,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnCraft);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
     }
 
     /// <summary>
@@ -177,7 +177,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
     }
 
     public void ShowBoxAppearPanel()
@@ -188,7 +188,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
             _UiTransportLvUpManager.DisableWorkLvUpView();
         }
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
     }
 
     public void ShowMergeCompletedPanel()
@@ -200,7 +200,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
     }
 
     public void RefreshCoinsPanel()
@@ -266,7 +266,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.BoxOpen);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
     }
 
     public void ReopenMergeCompleted()
@@ -300,7 +300,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.Diamonds);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Diamonds);
     }
 
     public void EnableDiamondsView()
@@ -323,7 +323,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.ExploseGold);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
     }
 
     public void ShowBoxAppearHub()
@@ -366,7 +366,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.BoxAppear);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxAppear);
     }
 
     public void ShowNoticeView()
@@ -389,7 +389,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     public void RefreshGoldView()
@@ -424,7 +424,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.MergeCompleted);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
     }
 
     public void ShowBackwardView()
@@ -436,7 +436,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.Backward);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
     }
 
     /// <summary>
@@ -452,7 +452,7 @@ public class TransportLvUpManager : Singleton<TransportLvUpManager>,
         }
 
         Singleton<UIGameManager>.Instance.EnableHubLevel();
-        AnalyticsTracker.SendAnalyticEvent(this, AudioDefinitions.SoundEvent.TapOnButton);
+        AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 
     public void ReopenExplodeGold()

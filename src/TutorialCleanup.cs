@@ -39,7 +39,7 @@ public static class TutorialCleanup
     /// The fallback when no full-screen ad is loaded: the video interstitial is shown instead, with
     /// the same callback rules.
     /// </summary>
-    public static void trackImpression(MonoBehaviour sender, Action onCompleted, Action onFailed)
+    public static void showVideoAd(MonoBehaviour sender, Action onCompleted, Action onFailed)
     {
         if (object.ReferenceEquals(Singleton<AdsManager>.InstanceAwake(), null))
         {
@@ -61,10 +61,5 @@ public static class TutorialCleanup
         }
         Singleton<AdsManager>.Instance.RefreshInterstitial();
         Singleton<AdsManager>.Instance.RefreshVideo();
-    }
-
-    public static void Release(MonoBehaviour sender)
-    {
-        RefreshFullScreenAds(sender);
     }
 }

@@ -120,25 +120,5 @@ public static class TutorialGuide
         CompleteStep(sender, step, force);
     }
 
-    public static void TriggerTutorial(MonoBehaviour sender, TutorialStep step, bool force)
-    {
-        CompleteStep(sender, step, force);
-    }
-
-    public static void TriggerQueue(MonoBehaviour sender, TutorialStep step, bool force)
-    {
-        CompleteStep(sender, step, force);
-    }
-
-    public static void ShowStep(MonoBehaviour sender, TutorialStep step, bool force)
-    {
-        CompleteStep(sender, step, force);
-    }
-
-    public static void PushState(MonoBehaviour sender, TutorialStep step, bool force)
-    {
-        CompleteStep(sender, step, force);
-    }
-
     #endregion
 }

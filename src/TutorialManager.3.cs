@@ -45,6 +45,6 @@ public partial class TutorialManager : Singleton<TutorialManager>
         }
 
         CompleteCurrentTutorial();
-        TutorialCleanup.Release(this);
+        TutorialCleanup.RefreshFullScreenAds(this);
     }
 }

@@ -278,7 +278,7 @@ public class UIMarketLvUpManager : MonoBehaviour
         // levels from the remaining cash.
         RefreshView();
         EventBus.Dispatch(this, GameEvents.GameEventType.MarketLvUp, null);
-        Analytics.SetProperty(string.Format("MarketLv_{0}", PlayerData.MarketLevel),"1");
+        Analytics.LogEvent(string.Format("MarketLv_{0}", PlayerData.MarketLevel),"1");
         AnalyticsTracker.PlayPersistentSound(this, AudioDefinitions.SoundEvent.TapOnButton);
     }
 }

@@ -154,7 +154,7 @@ public class UIWorkItemLvUpManager : MonoBehaviour
 
         if (TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench) == false)
         {
-            TutorialGuide.TriggerQueue(this, TutorialSteps.TutorialStep.UpgradeWorkbench, false);
+            TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UpgradeWorkbench, false);
         }
         // Reloads _CurLv, then reapplies the saved toggle, which moves _Lv on from the new level
         // and refreshes the numbers.
