@@ -19,5 +19,5 @@ internal class ResourceLoader : IAssetLoader
     /// Types are matched exactly, so a subclass such as Texture2D gets an empty folder and the path
     /// becomes "/" plus the name.
     /// </summary>
-    private string GetFolderPath(System.Type assetType, string group) { if (assetType == GameObjectType) { return ResourcePathFormatter.DOPPPINJEDO(group); } if (assetType == AudioClipType) { return ResourcePathFormatter.ALOKOIBLMED(group); } if (assetType == TextureType) { return ResourcePathFormatter.ALMCKKKBPPC(group); } if (assetType == TextAssetType) { return ResourcePathFormatter.FBJJIAOKOIC(group); } if (assetType == FontType) { return ResourcePathFormatter.AAGCPPJOOLG(group); } return string.Empty; }
+    private string GetFolderPath(System.Type assetType, string group) { if (assetType == GameObjectType) { return ResourcePathFormatter.PrefabsFolderPath(group); } if (assetType == AudioClipType) { return ResourcePathFormatter.AudioFilesFolderPath(group); } if (assetType == TextureType) { return ResourcePathFormatter.TexturesFolderPath(group); } if (assetType == TextAssetType) { return ResourcePathFormatter.TextAssetsFolderPath(group); } if (assetType == FontType) { return ResourcePathFormatter.FontsFolderPath(group); } return string.Empty; }
 }

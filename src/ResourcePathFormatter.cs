@@ -13,7 +13,7 @@ public static class ResourcePathFormatter
     /// <summary>
     /// Prefabs (GameObject).
     /// </summary>
-    public static string DOPPPINJEDO(string languageCode)
+    public static string PrefabsFolderPath(string languageCode)
     {
         return languageCode + "/" + PrefabsFolderName;
     }
@@ -21,7 +21,7 @@ public static class ResourcePathFormatter
     /// <summary>
     /// Audio clips.
     /// </summary>
-    public static string ALOKOIBLMED(string languageCode)
+    public static string AudioFilesFolderPath(string languageCode)
     {
         return languageCode + "/" + AudioFilesFolderName;
     }
@@ -29,7 +29,7 @@ public static class ResourcePathFormatter
     /// <summary>
     /// Textures.
     /// </summary>
-    public static string ALMCKKKBPPC(string languageCode)
+    public static string TexturesFolderPath(string languageCode)
     {
         return languageCode + "/" + TexturesFolderName;
     }
@@ -37,7 +37,7 @@ public static class ResourcePathFormatter
     /// <summary>
     /// Text assets.
     /// </summary>
-    public static string FBJJIAOKOIC(string languageCode)
+    public static string TextAssetsFolderPath(string languageCode)
     {
         return languageCode + "/" + TextAssetsFolderName;
     }
@@ -45,7 +45,7 @@ public static class ResourcePathFormatter
     /// <summary>
     /// Fonts.
     /// </summary>
-    public static string AAGCPPJOOLG(string languageCode)
+    public static string FontsFolderPath(string languageCode)
     {
         return languageCode + "/" + FontsFolderName;
     }
