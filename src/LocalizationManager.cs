@@ -12,8 +12,8 @@ public class LocalizationManager
     public static System.Collections.Generic.Dictionary<string, string> Translations = new System.Collections.Generic.Dictionary<string, string>();
     /// <summary>
     /// Formatting happens only when the device language matches the one tested here. Every other
-    /// language gets value copied unchanged. A mode of 0 selects DFJBCDCJEDP, and any other mode
-    /// selects IFGLGBBAGKM.
+    /// language gets value copied unchanged. A mode of 0 selects FixRightToLeft, and any other mode
+    /// selects FixRightToLeftForLabel.
     /// </summary>
     public static void SetLanguageGatedText1(UnityEngine.UI.Text text, string value, int mode = 0)
     {
@@ -21,14 +21,14 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
-                // The raw value is assigned first because IFGLGBBAGKM also receives the label.
+                // The raw value is assigned first because FixRightToLeftForLabel also receives the label.
                 // Keep the order so the call sees the label already holding the raw text.
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -56,12 +56,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -92,12 +92,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -113,12 +113,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -132,12 +132,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -151,12 +151,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -170,12 +170,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -189,12 +189,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -213,14 +213,14 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(translation, 0);
+                text.text = TextFormatter.FixRightToLeft(translation, 0);
             }
             else
             {
-                // As in the gated setters, the label holds the raw translation when IFGLGBBAGKM
+                // As in the gated setters, the label holds the raw translation when FixRightToLeftForLabel
                 // receives it.
                 text.text = translation;
-                text.text = TextFormatter.IFGLGBBAGKM(translation, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(translation, text, 1);
             }
         }
     }
@@ -255,12 +255,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -274,12 +274,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -293,12 +293,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -312,12 +312,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -331,12 +331,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -350,12 +350,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -369,12 +369,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -388,12 +388,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -415,12 +415,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 1);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 1);
             }
         }
         else
@@ -434,12 +434,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 1);
+                text.text = TextFormatter.FixRightToLeft(value, 1);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -453,12 +453,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(value, 0);
+                text.text = TextFormatter.FixRightToLeft(value, 0);
             }
             else
             {
                 text.text = value;
-                text.text = TextFormatter.IFGLGBBAGKM(value, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(value, text, 0);
             }
         }
         else
@@ -468,7 +468,7 @@ public class LocalizationManager
     }
     /// <summary>
     /// This matches SetTranslatedText6, except that the non-zero mode passes 0 rather than 1 to
-    /// IFGLGBBAGKM.
+    /// FixRightToLeftForLabel.
     /// </summary>
     public static void SetTranslatedText19(UnityEngine.UI.Text text, string key, int mode = 0)
     {
@@ -477,12 +477,12 @@ public class LocalizationManager
         {
             if (mode == 0)
             {
-                text.text = TextFormatter.DFJBCDCJEDP(translation, 0);
+                text.text = TextFormatter.FixRightToLeft(translation, 0);
             }
             else
             {
                 text.text = translation;
-                text.text = TextFormatter.IFGLGBBAGKM(translation, text, 0);
+                text.text = TextFormatter.FixRightToLeftForLabel(translation, text, 0);
             }
         }
     }

@@ -52,7 +52,7 @@ public static class TextFormatter
         { '\u0627', '\uFEFB' }
     };
 
-    public static string DFJBCDCJEDP(string value, int mode)
+    public static string FixRightToLeft(string value, int mode)
     {
         if (string.IsNullOrEmpty(value))
         {
@@ -67,12 +67,12 @@ public static class TextFormatter
     }
 
     /// <summary>
-    /// Same result as DFJBCDCJEDP. The label wraps its text only when it lays it out, so lines it
+    /// Same result as FixRightToLeft. The label wraps its text only when it lays it out, so lines it
     /// wraps itself are not reordered; line breaks in value are.
     /// </summary>
-    public static string IFGLGBBAGKM(string value, Text text, int mode)
+    public static string FixRightToLeftForLabel(string value, Text text, int mode)
     {
-        return DFJBCDCJEDP(value, mode);
+        return FixRightToLeft(value, mode);
     }
 
     private static bool IsTransparent(char c)
