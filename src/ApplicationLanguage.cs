@@ -52,7 +52,7 @@ public class ApplicationLanguage : Singleton<ApplicationLanguage> {
 	/// choice is saved and item names are reloaded here too.
 	/// </summary>
 	public void ChangeLanguage (LanguageCodeConverter.LanguageKind language){
-		ChangeLanguage (LanguageCodeConverter.CIGBPDOIPDD(language));
+		ChangeLanguage (LanguageCodeConverter.GetLanguageCode(language));
  	}
 	
 	/// <summary>

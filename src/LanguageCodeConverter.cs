@@ -27,7 +27,7 @@ public static class LanguageCodeConverter
     /// <summary>
     /// The code of a language.
     /// </summary>
-    public static string CIGBPDOIPDD(LanguageKind language)
+    public static string GetLanguageCode(LanguageKind language)
     {
         switch (language)
         {
@@ -79,17 +79,17 @@ public static class LanguageCodeConverter
         {
             case SystemLanguage.Chinese:
             case SystemLanguage.ChineseSimplified:
-                return CIGBPDOIPDD(LanguageKind.Chinese);
+                return GetLanguageCode(LanguageKind.Chinese);
             case SystemLanguage.ChineseTraditional:
-                return CIGBPDOIPDD(LanguageKind.Traditiona);
+                return GetLanguageCode(LanguageKind.Traditiona);
             case SystemLanguage.German:
-                return CIGBPDOIPDD(LanguageKind.German);
+                return GetLanguageCode(LanguageKind.German);
             case SystemLanguage.Japanese:
-                return CIGBPDOIPDD(LanguageKind.Japanese);
+                return GetLanguageCode(LanguageKind.Japanese);
             case SystemLanguage.Korean:
-                return CIGBPDOIPDD(LanguageKind.Korean);
+                return GetLanguageCode(LanguageKind.Korean);
             default:
-                return CIGBPDOIPDD(LanguageKind.English);
+                return GetLanguageCode(LanguageKind.English);
         }
     }
 }
