@@ -40,8 +40,8 @@ public static class EquipmentKeys
     }
 
     /// <summary>
-    /// The kind's own name. tostr and KEDEONPLFBG give the same string, and StringToEquipmentId
-    /// turns it back into the kind.
+    /// The kind's own name. tostr gives the same string, and StringToEquipmentId turns it back
+    /// into the kind.
     /// </summary>
     public static string GetKey(AbilityKind kind)
     {
@@ -49,11 +49,6 @@ public static class EquipmentKeys
     }
 
     public static string tostr(AbilityKind kind)
-    {
-        return GetKey(kind);
-    }
-
-    public static string KEDEONPLFBG(AbilityKind kind)
     {
         return GetKey(kind);
     }

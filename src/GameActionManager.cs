@@ -141,6 +141,6 @@ public class GameActionManager : Singleton<GameActionManager>
         {
             AudioSettings.ScaleFactor = 0f;
         }
-        EventBus.Dispatch(this, GameEvents.GameEventType.RefreshUIEquipments, EquipmentKeys.KEDEONPLFBG(EquipmentKeys.AbilityKind.MultiRewardCoins));
+        EventBus.Dispatch(this, GameEvents.GameEventType.RefreshUIEquipments, EquipmentKeys.GetKey(EquipmentKeys.AbilityKind.MultiRewardCoins));
     }
 }

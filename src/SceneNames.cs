@@ -15,12 +15,6 @@ public static class SceneNames
 		return tag.ToString();
 	}
 
-	/// <summary>The MEC tag of the coroutines that run in the scene.</summary>
-	public static string CLAFBCEKNAK(CoroutineTag tag)
-	{
-		return GetName(tag);
-	}
-
 	public static string StringValue(this CoroutineTag tag)
 	{
 		return GetName(tag);

@@ -154,7 +154,7 @@ public class UIGameManager : Singleton<UIGameManager>
         if (delayed)
         {
             Timing.KillCoroutines(_handleTextMeshPro);
-            _handleTextMeshPro = Timing.RunCoroutine(RefreshDiamondsRoutine(), SceneNames.CLAFBCEKNAK(SceneNames.CoroutineTag.SceneDev));
+            _handleTextMeshPro = Timing.RunCoroutine(RefreshDiamondsRoutine(), SceneNames.GetName(SceneNames.CoroutineTag.SceneDev));
             return;
         }
         if (_TextDiamonds != null)
