@@ -4,8 +4,8 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// GIF89a encoder that ImportWorker drives: AEDCEBBHBKA starts the file, KHIHHELIEPL adds a frame,
-/// JLODEFGNKLL finishes it. Each frame gets a 256-colour palette from SelfOrganizingMapEncoder;
+/// GIF89a encoder that ImportWorker drives: Start starts the file, AddFrame adds a frame,
+/// Finish finishes it. Each frame gets a 256-colour palette from SelfOrganizingMapEncoder;
 /// the first frame's is the global colour table, later frames carry a local one. Every frame has
 /// the same delay, and its indices are LZW-compressed.
 /// </summary>
@@ -42,7 +42,7 @@ internal sealed class ImportSink
 	/// <summary>
 	/// Creates the file at path and writes the header.
 	/// </summary>
-	internal void AEDCEBBHBKA(string path)
+	internal void Start(string path)
 	{
 		stream = new FileStream(path, FileMode.Create, FileAccess.Write);
 		isFirstFrame = true;
@@ -53,7 +53,7 @@ internal sealed class ImportSink
 	/// Quantizes and writes one frame. The first frame also sets the screen size, the global colour
 	/// table and the loop extension.
 	/// </summary>
-	internal void KHIHHELIEPL(ImportItem item)
+	internal void AddFrame(ImportItem item)
 	{
 		byte[] rgb = GetTopDownRgb(item);
 		SelfOrganizingMapEncoder quantizer = new SelfOrganizingMapEncoder(rgb, rgb.Length, sampleFactor);
@@ -92,7 +92,7 @@ internal sealed class ImportSink
 	/// <summary>
 	/// Writes the trailer and closes the file.
 	/// </summary>
-	internal void JLODEFGNKLL()
+	internal void Finish()
 	{
 		if (isFirstFrame)
 		{

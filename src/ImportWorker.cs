@@ -142,11 +142,11 @@ internal sealed class ImportWorker
 	{
 		// This call with source comes before any item and is paired with the closing sink call
 		// after the loop, even when items is empty.
-		sink.AEDCEBBHBKA(source);
+		sink.Start(source);
 		for (int i = 0; i < items.Count; i++)
 		{
 			ImportItem item = items[i];
-			sink.KHIHHELIEPL(item);
+			sink.AddFrame(item);
 			if (progress != null)
 			{
 				// Sent after item i, so 4 items give 0, 0.25, 0.5 and 0.75. A value of 1 is never
@@ -155,7 +155,7 @@ internal sealed class ImportWorker
 				progress(id, @float);
 			}
 		}
-		sink.JLODEFGNKLL();
+		sink.Finish();
 		if (completed != null)
 		{
 			completed(id, source);
