@@ -5,15 +5,15 @@ public static class ScreenshotShare
 {
     public static void ShareText(string text, string title = "")
     {
-        NativeShare.CIEHIAKDAPB(text, title);
+        NativeShare.ShareText(text, title);
     }
     public static void ShareMessage(string message, string title = "")
     {
-        NativeShare.CIEHIAKDAPB(message, title);
+        NativeShare.ShareText(message, title);
     }
     public static void ShareFile(string filePath, string message, string title = "")
     {
-        NativeShare.AIFLFDPHCEO(filePath, message, title);
+        NativeShare.ShareImage(filePath, message, title);
     }
     public static string CaptureScreenAndShare(string fileName, string message, string title = "")
     {

@@ -9,19 +9,19 @@ public static class ShareHelper {
 	#region 分享文字
 	public static void ShareText(string text, string subject = "")
 	{
-		NativeShare.CIEHIAKDAPB(text, subject);
+		NativeShare.ShareText(text, subject);
 	}
 	#endregion
 	#region 分享文字
 	public static void ShareMessage(string message, string subject = "")
 	{
-		NativeShare.CIEHIAKDAPB(message, subject);
+		NativeShare.ShareText(message, subject);
 	}
 	#endregion
 	#region 分享文件
 	public static void ShareFile(string filePath, string message, string subject = "")
 	{
-		NativeShare.AIFLFDPHCEO(filePath, message, subject);
+		NativeShare.ShareImage(filePath, message, subject);
 	}
 	#endregion
 	#region 指定文字 图片 全屏
