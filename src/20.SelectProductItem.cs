@@ -43,9 +43,9 @@ public partial class SelectProductItem : MonoBehaviour
         }
     }
 
-    public void RefreshView(ProductData2 AGPHGGJKGKD)
+    public void RefreshView(ProductData2 productData)
     {
-        currentItem = AGPHGGJKGKD;
+        currentItem = productData;
 
         ItemRecipe itemData = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
         // The label is the level, a space, then the name, e.g. level 3 gives "3 " followed by the

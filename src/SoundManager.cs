@@ -119,7 +119,7 @@ public class SoundManager : Singleton<SoundManager>
         });
     }
 
-    public void DisableSound(bool GJAJFADIHKH = true)
+    public void DisableSound(bool fade = true)
     {
         if (_SoundAudioSource == null)
         {
@@ -128,7 +128,7 @@ public class SoundManager : Singleton<SoundManager>
 
         _SoundAudioSource.DOKill();
 
-        if (GJAJFADIHKH)
+        if (fade)
         {
             // Independent update lets the fade run even while Time.timeScale is 0. Mute is applied
             // only once the volume reaches zero.
@@ -154,14 +154,14 @@ public class SoundManager : Singleton<SoundManager>
         }
     }
 
-    public void EnableMusic(bool GJAJFADIHKH = true)
+    public void EnableMusic(bool fade = true)
     {
         if (_MusicAudioSource != null)
         {
             _MusicAudioSource.mute = false;
             _MusicAudioSource.DOKill();
 
-            if (GJAJFADIHKH)
+            if (fade)
             {
                 _MusicAudioSource.DOFade(0.6f, 0.5f).SetUpdate(isIndependentUpdate: true);
             }
@@ -216,7 +216,7 @@ public class SoundManager : Singleton<SoundManager>
         }
     }
 
-    public void EnableSound(bool GJAJFADIHKH = true)
+    public void EnableSound(bool fade = true)
     {
         if (_SoundAudioSource == null)
         {
@@ -228,7 +228,7 @@ public class SoundManager : Singleton<SoundManager>
         // source again after this unmute.
         _SoundAudioSource.DOKill();
 
-        if (GJAJFADIHKH)
+        if (fade)
         {
             _SoundAudioSource.DOFade(1f, 0.5f).SetUpdate(isIndependentUpdate: true);
         }
@@ -263,7 +263,7 @@ public class SoundManager : Singleton<SoundManager>
         _MusicAudioSource.DOFade(0f, 0.5f).OnComplete(() => _MusicAudioSource.Stop());
     }
 
-    public void DisableMusic(bool GJAJFADIHKH = true)
+    public void DisableMusic(bool fade = true)
     {
         if (_MusicAudioSource == null)
         {
@@ -272,7 +272,7 @@ public class SoundManager : Singleton<SoundManager>
 
         _MusicAudioSource.DOKill();
 
-        if (GJAJFADIHKH)
+        if (fade)
         {
             _MusicAudioSource.DOFade(0f, 0.5f).OnComplete(() => _MusicAudioSource.mute = true)
                 .SetUpdate(isIndependentUpdate: true);

@@ -37,7 +37,7 @@ public class UIUnlockItemManager : MonoBehaviour
     List<UnlockItemCell> unlockItemCell = new List<UnlockItemCell>();
 
 
-    private void OnSubscriptionsUpdated(object CMEBGODHLLB)
+    private void OnSubscriptionsUpdated(object param)
     {
         // The payload is ignored, and the refresh starts at cell 1, so the first cell keeps its
         // icon.
@@ -127,7 +127,7 @@ public class UIUnlockItemManager : MonoBehaviour
         }
     }
 
-    private void OnUnlockMaterialChanged(object CMEBGODHLLB)
+    private void OnUnlockMaterialChanged(object param)
     {
         RefreshView();
     }
@@ -352,7 +352,7 @@ public class UIUnlockItemManager : MonoBehaviour
     /// The payload is ignored. Every UpdateProductState event refreshes all cells, including cell
     /// 0.
     /// </summary>
-    private void OnProductStateUpdated(object CMEBGODHLLB)
+    private void OnProductStateUpdated(object param)
     {
         RefreshCellsFromZero();
     }
@@ -432,7 +432,7 @@ public class UIUnlockItemManager : MonoBehaviour
     /// <summary>
     /// The payload is ignored. Each event re-runs initData on every cell.
     /// </summary>
-    private void OnUnlockMaterial(object CMEBGODHLLB)
+    private void OnUnlockMaterial(object param)
     {
         RefreshView();
     }
@@ -455,7 +455,7 @@ public class UIUnlockItemManager : MonoBehaviour
         EventBus.GGDOGEILJLL(this, GameEvents.GameEventType.UnlockMaterial, OnUnlockMaterial);
     }
 
-    private void OnSetActiveUnlockItem(object CMEBGODHLLB)
+    private void OnSetActiveUnlockItem(object param)
     {
         // Starts from cell 1, so cell 0 keeps its current view.
         RefreshCellsFromOne();
@@ -553,7 +553,7 @@ public class UIUnlockItemManager : MonoBehaviour
     /// <summary>
     /// Cell 0 is left out, because the replay starts at index 1.
     /// </summary>
-    private void OnProductEvent(object LCOGJLBKBII)
+    private void OnProductEvent(object param)
     {
         PlayCellsFromOne();
     }
@@ -720,7 +720,7 @@ public class UIUnlockItemManager : MonoBehaviour
         RefreshCellsFromOne();
         _LabTitle.text = ApplicationLanguage.Text_label_unlock_title;
     }
-    private void OnPurchaseItemUpdated(object CMEBGODHLLB)
+    private void OnPurchaseItemUpdated(object param)
     {
         PlayCellsFromOne();
     }
