@@ -1,5 +1,5 @@
 using UnityEngine;
-using KELANCPBFAB;
+using BonusKinds;
 using System;
 
 

@@ -1,4 +1,4 @@
-namespace KELANCPBFAB
+namespace BonusKinds
 {
     /// <summary>
     /// The rewards of the bonus car. None (0) means no bonus has been rolled yet. BonusData

@@ -14,7 +14,7 @@ public class BonusManager : Singleton<BonusManager>, IHudController
     [SerializeField] private float _WidthBonusCar;
     [SerializeField] private float _HeightBonusCar;
     
-    private KELANCPBFAB.BonusKind _typeBonus;
+    private BonusKinds.BonusKind _typeBonus;
     private bool _start;
     private bool _pauseTime;
     private bool _isInteract;
@@ -168,7 +168,7 @@ public class BonusManager : Singleton<BonusManager>, IHudController
     public void WatchAdsForReward()
     {
         // Boxes need a free grid cell, so this is checked before the ad is shown.
-        if (_typeBonus == KELANCPBFAB.BonusKind.RandomBox && !Singleton<GameManager>.Instance.IsFreeIndexGrid())
+        if (_typeBonus == BonusKinds.BonusKind.RandomBox && !Singleton<GameManager>.Instance.IsFreeIndexGrid())
         {
             Singleton<ApplicationManager>.Instance.AlertNoMorePark();
             return;
@@ -179,26 +179,26 @@ public class BonusManager : Singleton<BonusManager>, IHudController
 
     public void ShowRewardedAdForFreeDiamonds()
     {
-        ShowRewardedAdFor(KELANCPBFAB.BonusKind.FreeDiamonds);
+        ShowRewardedAdFor(BonusKinds.BonusKind.FreeDiamonds);
     }
 
     public void ShowRewardedAdForCoins()
     {
-        ShowRewardedAdFor(KELANCPBFAB.BonusKind.X5RewardCoins);
+        ShowRewardedAdFor(BonusKinds.BonusKind.X5RewardCoins);
     }
 
     public void ShowRewardedAdForRandomBoxB()
     {
-        ShowRewardedAdFor(KELANCPBFAB.BonusKind.RandomBox);
+        ShowRewardedAdFor(BonusKinds.BonusKind.RandomBox);
     }
 
     /// <summary>
     /// WatchAdsForReward for a fixed kind: the kind replaces the rolled one only once the ad has
     /// paid out, then the usual grant, claim stamp, countdown and close follow.
     /// </summary>
-    void ShowRewardedAdFor(KELANCPBFAB.BonusKind kind)
+    void ShowRewardedAdFor(BonusKinds.BonusKind kind)
     {
-        if (kind == KELANCPBFAB.BonusKind.RandomBox && !Singleton<GameManager>.Instance.IsFreeIndexGrid())
+        if (kind == BonusKinds.BonusKind.RandomBox && !Singleton<GameManager>.Instance.IsFreeIndexGrid())
         {
             Singleton<ApplicationManager>.Instance.AlertNoMorePark();
             return;
@@ -215,17 +215,17 @@ public class BonusManager : Singleton<BonusManager>, IHudController
     {
         switch (_typeBonus)
         {
-            case KELANCPBFAB.BonusKind.FreeDiamonds:
+            case BonusKinds.BonusKind.FreeDiamonds:
                 RewardFreeDiamonds();
                 break;
-            case KELANCPBFAB.BonusKind.RandomBox:
+            case BonusKinds.BonusKind.RandomBox:
                 RewardRandomBox();
                 break;
-            case KELANCPBFAB.BonusKind.X5RewardCoins:
+            case BonusKinds.BonusKind.X5RewardCoins:
                 RewardMultiCoins();
                 break;
         }
-        _typeBonus = KELANCPBFAB.BonusKind.None;
+        _typeBonus = BonusKinds.BonusKind.None;
 
         // The claim time must be saved before RestartBonusCountdown, because the new countdown
         // reads it to work out the wait.

@@ -1,4 +1,4 @@
-using EJMBFFJHAME;
+using BoxKinds;
 using UnityEngine;
 
 /// <summary>

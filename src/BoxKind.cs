@@ -1,4 +1,4 @@
-namespace EJMBFFJHAME
+namespace BoxKinds
 {
     /// <summary>
     /// Box kinds keyed to icons by BoxData. The kinds themselves are the numbers stored in the

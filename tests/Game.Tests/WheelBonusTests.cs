@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
-using KELANCPBFAB;
+using BonusKinds;
 using UnityEngine;
 using Xunit;
 
