@@ -87,7 +87,7 @@ public class BonusManager : Singleton<BonusManager>, IHudController
         // AppearBonus holds the last claim time, so this is the time left of a 120 s cooldown.
         // Claimed 30 s ago: -30 + 120 = 90 s to wait. It is clamped to 0 once the cooldown has
         // passed.
-        var countdown = (DateTime.Parse(PlayerData.AppearBonus, System.Globalization.CultureInfo.InvariantCulture) - HelperUnits.GetUtcNow()).TotalSeconds + 120;
+        var countdown = (DateTime.Parse(PlayerData.AppearBonus, System.Globalization.CultureInfo.InvariantCulture) - HelperUnits.GetUtcNow()).TotalSeconds + GameBalance.TwoMinutesCooldown;
         if (countdown < 0) countdown = 0;
 
         _start = false;

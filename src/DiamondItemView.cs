@@ -117,7 +117,7 @@ public class DiamondItemView : MonoBehaviour
             {
                 // Negative once at least 120 seconds have passed since the stored ad time; only
                 // then, and with a loaded rewarded ad, is the video offered.
-                double num = (DateTime.Parse(PlayerData.FreeDiamondAdTime, System.Globalization.CultureInfo.InvariantCulture) - HelperUnits.GetUtcNow()).TotalSeconds + 120.0;
+                double num = (DateTime.Parse(PlayerData.FreeDiamondAdTime, System.Globalization.CultureInfo.InvariantCulture) - HelperUnits.GetUtcNow()).TotalSeconds + GameBalance.TwoMinutesCooldown;
                 if (num <= 0.0 && Advertising.IsRewardedAdReady())
                 {
                     GalvelioAdManager.instance.ShowRewardedAd("free", () =>

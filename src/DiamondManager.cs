@@ -104,7 +104,7 @@ public class DiamondManager : Singleton<DiamondManager>, IHudController
 		double num = (HelperUnits.GetUtcNow() - System.DateTime.Parse(PlayerData.FreeCashTime, System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
 		// 14400 seconds is four hours. Claiming 3600 seconds ago leaves 10800 to wait, and any
 		// result below zero becomes zero.
-		double num2 = 14400.0 - num;
+		double num2 = GameBalance.FourHoursSeconds - num;
 		if (num2 < 0.0)
 		{
 			num2 = 0.0;

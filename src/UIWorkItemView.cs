@@ -748,7 +748,7 @@ public class UIWorkItemView : MonoBehaviour
     		// Cooldown length is stored before the boost is granted. AdCompletedForSpeedUp then
     		// sets state 1, so the order is 90 s boosted, then 300 s of cooldown, then back to
     		// ready.
-    		_workSpeedUpState.cdTime = 300f;
+    		_workSpeedUpState.cdTime = GameBalance.FiveMinutesSeconds;
     		_workSpeedUpState.state = 2;
     		PlayerData.SpeedUpByLayer[_curLayer] = _workSpeedUpState;
     		PlayerData.SaveSpeedUp(_workSpeedUpState);

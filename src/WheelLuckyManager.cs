@@ -253,12 +253,12 @@ public class WheelLuckyManager : Singleton<WheelLuckyManager>, IHudController
 
         // Whole ten-minute intervals elapsed, e.g. 1500 s gives 2. The 1800 s cap limits this to
         // 3.
-        int numberAdd = (int)(totalSeconds - totalSeconds % 600) / 600;
+        int numberAdd = (int)(totalSeconds - totalSeconds % GameBalance.TenMinutesSeconds) / GameBalance.TenMinutesSeconds;
         PlayerData.SpinTurns = Mathf.Clamp(PlayerData.SpinTurns + numberAdd, 0, 3);
         PlayerData.SaveSpinTurns();
         // Seconds left until the next spin. This is negative once more than one interval has
         // passed, e.g. 600 - 1500 = -900.
-        totalSeconds = 600 - totalSeconds;
+        totalSeconds = GameBalance.TenMinutesSeconds - totalSeconds;
         if (PlayerData.SpinTurns == 3)
         {
             totalSeconds = 0;
@@ -267,7 +267,7 @@ public class WheelLuckyManager : Singleton<WheelLuckyManager>, IHudController
         // An interval was just consumed, so the next ten minutes are counted from now.
         if (PlayerData.SpinTurns < 3 && totalSeconds <= 0)
         {
-            totalSeconds = 600;
+            totalSeconds = GameBalance.TenMinutesSeconds;
             PlayerData.TimeSpin = HelperUnits.GetUtcTimestampInvariant();
             PlayerData.SaveTimeSpin();
         }
