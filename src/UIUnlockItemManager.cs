@@ -73,7 +73,7 @@ public class UIUnlockItemManager : MonoBehaviour
             // _TransformBgCenter.
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].ItemId);
             // Cells are appended, never replaced. Calling a build method again adds a second set
             // beside the first and registers its handler again.
             unlockItemCell.Add(itemCell);
@@ -181,7 +181,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].LADAJFAKONK());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterPurchaseItemEvent();
@@ -287,7 +287,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].BNLEDFFJBDH());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterActivateItemEvent();
@@ -334,7 +334,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterProductStateEvent();
@@ -379,7 +379,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FMJOPCIPJBF());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterMaterialRefreshEvent();
@@ -410,7 +410,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FDCNHCGFELD);
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterCharacterUIEvent();
@@ -502,7 +502,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterProductEvent();
@@ -674,7 +674,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FMJOPCIPJBF());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterSubscribeEvent();
@@ -702,7 +702,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].PMJOPKFPLFC());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterSetActiveEvent();
@@ -787,7 +787,7 @@ public class UIUnlockItemManager : MonoBehaviour
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FDCNHCGFELD);
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterEvents();

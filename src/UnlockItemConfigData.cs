@@ -54,11 +54,11 @@ public class UnlockItemConfigData : MonoBehaviour
         float.TryParse(element.Element("Init Completed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("es-CL").Value, out intValue4);
         var data = new ProductData2();
-        data.IFLEHMKALIO(intValue1);
-        data.DBKFPMFBPNE = intValue2;
-        data.FFFKIPLNJOP = intValue3;
-        data.MGIJKFHIFNB(floatValue);
-        data.JHDILCAFGCD(intValue4);
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
     private static ProductData2 ParseXmlElement2(XElement element)
@@ -74,11 +74,11 @@ public class UnlockItemConfigData : MonoBehaviour
         float.TryParse(element.Element("nist1-la.ustiming.org").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("Alert").Value, out intValue4);
         var data = new ProductData2();
-        data.FDCNHCGFELD = intValue1;
-        data.AOIIFEBNPJL(intValue2);
-        data.MKACHCPJFBC(intValue3);
-        data.DHNNAFGEJMN(floatValue);
-        data.CFFAHDLDEDA(intValue4);
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
     private static ProductData2 ParseXmlElement3(XElement element)
@@ -99,17 +99,17 @@ public class UnlockItemConfigData : MonoBehaviour
         float.TryParse(element.Element("UnlockPrice").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out unlockPrice);
         int.TryParse(element.Element("UnlockPriceUnit").Value, out unlockPriceUnit);
         // These are the fields that GetNeedCash, GetNeedSuperCash, GetMaterialList and
-        // GetProcessMaterialList read: FDCNHCGFELD is ItemID (the dictionary key in
-        // GetItemDataXmlData), DBKFPMFBPNE is OriginalMaterialID, FFFKIPLNJOP is
-        // UnlockConditionID, and KDOGIDMEELP and KICADFEHCPI are UnlockPrice and UnlockPriceUnit,
+        // GetProcessMaterialList read: ItemId is ItemID (the dictionary key in
+        // GetItemDataXmlData), OriginalMaterialId is OriginalMaterialID, UnlockConditionId is
+        // UnlockConditionID, and UnlockCost and UnlockCostUnit are UnlockPrice and UnlockPriceUnit,
         // the two BigNumber constructor arguments.
         var data = new ProductData2()
         {
-            FDCNHCGFELD = itemId,
-            DBKFPMFBPNE = originalMaterialId,
-            FFFKIPLNJOP = unlockConditionId,
-            KDOGIDMEELP = unlockPrice,
-            KICADFEHCPI = unlockPriceUnit,
+            ItemId = itemId,
+            OriginalMaterialId = originalMaterialId,
+            UnlockConditionId = unlockConditionId,
+            UnlockCost = unlockPrice,
+            UnlockCostUnit = unlockPriceUnit,
         };
         return data;
     }
@@ -126,11 +126,11 @@ public class UnlockItemConfigData : MonoBehaviour
         float.TryParse(element.Element("af_content_id").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("- Package Name: ").Value, out intValue4);
         var data = new ProductData2();
-        data.IFLEHMKALIO(intValue1);
-        data.DBKFPMFBPNE = intValue2;
-        data.AEGLNLOKOOF(intValue3);
-        data.KDOGIDMEELP = floatValue;
-        data.JHDILCAFGCD(intValue4);
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
     private static ProductData2 ParseXmlElement5(XElement element)
@@ -146,11 +146,11 @@ public class UnlockItemConfigData : MonoBehaviour
         float.TryParse(element.Element("hh:mm:ss").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("This is a sample Android toast").Value, out intValue4);
         var data = new ProductData2();
-        data.EMFLHFENMCE(intValue1);
-        data.JFIEIFCJDPC(intValue2);
-        data.FFFKIPLNJOP = intValue3;
-        data.DHNNAFGEJMN(floatValue);
-        data.AINKHCDGIEI(intValue4);
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
     public static List<ProductData2> GetMaterialList()
@@ -160,7 +160,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             // An OriginalMaterialID of 0 means the item is made from no other item, so this list
             // holds the base materials. GetNextLockedItemID walks these first.
-            if (item.Value.DBKFPMFBPNE == 0)
+            if (item.Value.OriginalMaterialId == 0)
             {
                 data.Add(item.Value);
             }
@@ -172,7 +172,7 @@ public class UnlockItemConfigData : MonoBehaviour
         List<ProductData2> data = new List<ProductData2>();
         foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
         {
-            if (item.Value.DFNEHJBGEOK() == kind)
+            if (item.Value.OriginalMaterialId == kind)
             {
                 data.Add(item.Value);
             }
@@ -184,7 +184,7 @@ public class UnlockItemConfigData : MonoBehaviour
         List<ProductData2> data = new List<ProductData2>();
         foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
         {
-            if (item.Value.PFJBMHJGHFC() == groupId)
+            if (item.Value.OriginalMaterialId == groupId)
             {
                 data.Add(item.Value);
             }
@@ -196,7 +196,7 @@ public class UnlockItemConfigData : MonoBehaviour
         List<ProductData2> data = new List<ProductData2>();
         foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
         {
-            if (item.Value.CDKPCCANOMP() == tier)
+            if (item.Value.OriginalMaterialId == tier)
             {
                 data.Add(item.Value);
             }
@@ -210,7 +210,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             // Keeps the items whose OriginalMaterialID is materialId, i.e. the items processed
             // from that material. Passing 0 returns the same set as GetMaterialList.
-            if (item.Value.DBKFPMFBPNE == materialId)
+            if (item.Value.OriginalMaterialId == materialId)
             {
                 data.Add(item.Value);
             }
@@ -222,7 +222,7 @@ public class UnlockItemConfigData : MonoBehaviour
         List<ProductData2> data = new List<ProductData2>();
         foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
         {
-            if (item.Value.DFNEHJBGEOK() == 0)
+            if (item.Value.OriginalMaterialId == 0)
             {
                 data.Add(item.Value);
             }
@@ -234,7 +234,7 @@ public class UnlockItemConfigData : MonoBehaviour
         List<ProductData2> data = new List<ProductData2>();
         foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
         {
-            if (item.Value.CAGACFNNFMB() == parentId)
+            if (item.Value.OriginalMaterialId == parentId)
             {
                 data.Add(item.Value);
             }
@@ -246,7 +246,7 @@ public class UnlockItemConfigData : MonoBehaviour
         List<ProductData2> data = new List<ProductData2>();
         foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
         {
-            if (item.Value.PDHOFDFKKGK() == 0)
+            if (item.Value.OriginalMaterialId == 0)
             {
                 data.Add(item.Value);
             }
@@ -281,11 +281,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetMaterialList();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.FDCNHCGFELD;
+                return item.ItemId;
             }
-            int nextItemID = GetProcessLockedItemID(item.FDCNHCGFELD);
+            int nextItemID = GetProcessLockedItemID(item.ItemId);
             // A 0 from GetProcessLockedItemID means no item of this material has state 0, so the
             // loop goes on to the next material.
             if (nextItemID != 0)
@@ -304,9 +304,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetProcessMaterialList(parentId);
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.FDCNHCGFELD;
+                return item.ItemId;
             }
         }
         return 0;
@@ -316,11 +316,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialList = GetMaterialList();
         foreach (var item in materialList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
-            var processItem = GetProcessLockedItem(item.FDCNHCGFELD);
+            var processItem = GetProcessLockedItem(item.ItemId);
             if (processItem != null)
             {
                 return processItem;
@@ -337,7 +337,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetProcessMaterialList(parentId);
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
@@ -349,11 +349,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetMaterialList();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = FindUnlockedItem(item.JGMEIGMFMBE());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
@@ -363,7 +363,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
@@ -384,12 +384,12 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialList = GetMaterialList();
         foreach (var item in materialList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
 
-            var processItem = FindUnlockedItem(item.LADAJFAKONK());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
@@ -399,12 +399,12 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FMJOPCIPJBF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
 
-            var processItem = FindUnlockedChild(item.BNLEDFFJBDH());
+            var processItem = FindUnlockedChild(item.ItemId);
             return processItem;
         }
         return null;
@@ -414,11 +414,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FMJOPCIPJBF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = FindUnlockedItem(item.AMKHFBGIMDF());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
@@ -428,7 +428,7 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.BNLEDFFJBDH()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
@@ -440,9 +440,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.PMJOPKFPLFC();
+                return item.ItemId;
             }
         }
         return 1;
@@ -452,11 +452,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = GetProcessLockedItem(item.FDCNHCGFELD);
+            var processItem = GetProcessLockedItem(item.ItemId);
             return processItem;
         }
         return null;
@@ -466,11 +466,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetMaterialList();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.LADAJFAKONK()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = FindUnlockedItem(item.AMKHFBGIMDF());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
@@ -480,11 +480,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.LADAJFAKONK()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.BNLEDFFJBDH();
+                return item.ItemId;
             }
-            int nextItemID = FindNextItemInGroup(item.PMJOPKFPLFC());
+            int nextItemID = FindNextItemInGroup(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -497,11 +497,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JGMEIGMFMBE()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.PMJOPKFPLFC();
+                return item.ItemId;
             }
-            int nextItemID = FindNextCashItem(item.BNLEDFFJBDH());
+            int nextItemID = FindNextCashItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -514,11 +514,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetMaterialList();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FMJOPCIPJBF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.JOEKFFDMMBA();
+                return item.ItemId;
             }
-            int nextItemID = FindNextCashItem(item.JGMEIGMFMBE());
+            int nextItemID = FindNextCashItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -531,11 +531,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JOEKFFDMMBA()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.PMJOPKFPLFC();
+                return item.ItemId;
             }
-            int nextItemID = FindNextOwnedItem(item.PMJOPKFPLFC());
+            int nextItemID = FindNextOwnedItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -548,11 +548,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.BNLEDFFJBDH()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.BNLEDFFJBDH();
+                return item.ItemId;
             }
-            int nextItemID = FindNextItemInGroup(item.FDCNHCGFELD);
+            int nextItemID = FindNextItemInGroup(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -565,11 +565,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JGMEIGMFMBE()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.LADAJFAKONK();
+                return item.ItemId;
             }
-            int nextItemID = FindNextCashItem(item.LADAJFAKONK());
+            int nextItemID = FindNextCashItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -582,9 +582,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByGroup(groupId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JGMEIGMFMBE()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.FMJOPCIPJBF();
+                return item.ItemId;
             }
         }
         return 1;
@@ -594,9 +594,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.BNLEDFFJBDH()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.JOEKFFDMMBA();
+                return item.ItemId;
             }
         }
         return 1;
@@ -606,11 +606,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.JOEKFFDMMBA();
+                return item.ItemId;
             }
-            int nextItemID = FindNextItemInGroup(item.FDCNHCGFELD);
+            int nextItemID = FindNextItemInGroup(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -624,9 +624,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.AMKHFBGIMDF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.LADAJFAKONK();
+                return item.ItemId;
             }
         }
         return 1;
@@ -640,7 +640,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(1760d, 0);
         }
-        var needCashItem = new BigNumber(needItem.FEJEADIGCNB() / workItem.Mantissa * 569 * Mathf.Pow(1583, (float)(needItem.OBEBCFMGLPG() - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 569 * Mathf.Pow(1583, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(2L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -659,7 +659,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(633d, 1);
         }
-        var needCashItem = new BigNumber(needItem.LGABMEEFJOL() / workItem.Mantissa * 1610 * Mathf.Pow(1010, (float)(needItem.MDOJHMEDDFB() - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 1610 * Mathf.Pow(1010, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(7L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -678,7 +678,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(1751d, 0);
         }
-        var needCashItem = new BigNumber(needItem.DKCAFPMKJDG() / workItem.Mantissa * 480 * Mathf.Pow(659, (float)(needItem.LLELCCCEOID() - workItem.Exponent)), 1);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 480 * Mathf.Pow(659, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(6L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -697,7 +697,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(1645d, 0);
         }
-        var needCashItem = new BigNumber(needItem.KDOGIDMEELP / workItem.Mantissa * 709 * Mathf.Pow(1053, (float)(needItem.LBEJHPPIKBI() - workItem.Exponent)), 1);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 709 * Mathf.Pow(1053, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(8L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -715,7 +715,7 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber GetNeedCash(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var needCashItem = new BigNumber(needItem.KDOGIDMEELP, needItem.KICADFEHCPI);
+        var needCashItem = new BigNumber(needItem.UnlockCost, needItem.UnlockCostUnit);
         return needCashItem;
     }
 
@@ -738,7 +738,7 @@ public class UnlockItemConfigData : MonoBehaviour
         // Mathf.Pow works in float, whose range ends near 3.4e38. An exponent difference of 13 or
         // more (1000^13 = 1e39) therefore becomes infinity, while a negative difference shrinks
         // the price toward 0.
-        var needCashItem = new BigNumber(needItem.KDOGIDMEELP / workItem.Mantissa * 3.33 * Mathf.Pow(1000, (float)(needItem.KICADFEHCPI - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 3.33 * Mathf.Pow(1000, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(5L);
         // When the comparison against needMaxPrice fails, the fixed BigNumber(5L) is returned in
@@ -758,7 +758,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(10d, 0);
         }
-        var needCashItem = new BigNumber(needItem.FEJEADIGCNB() / workItem.Mantissa * 979 * Mathf.Pow(643, (float)(needItem.MDOJHMEDDFB() - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 979 * Mathf.Pow(643, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(7L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -776,7 +776,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(592d, 0);
         }
-        var needCashItem = new BigNumber(needItem.LGABMEEFJOL() / workItem.Mantissa * 1437 * Mathf.Pow(1180, (float)(needItem.KICADFEHCPI - workItem.Exponent)), 1);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 1437 * Mathf.Pow(1180, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(7L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -789,14 +789,14 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber GetRawCost(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var needCashItem = new BigNumber(needItem.FEJEADIGCNB(), needItem.KICADFEHCPI);
+        var needCashItem = new BigNumber(needItem.UnlockCost, needItem.UnlockCostUnit);
         return needCashItem;
     }
 
     public static BigNumber GetUpgradeCash(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var needCashItem = new BigNumber(needItem.LGABMEEFJOL(), needItem.MDOJHMEDDFB());
+        var needCashItem = new BigNumber(needItem.UnlockCost, needItem.UnlockCostUnit);
         return needCashItem;
     }
 
@@ -816,7 +816,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.AMKHFBGIMDF(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -830,7 +830,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement(element);
-                _ItemDataList.Add(data.AMKHFBGIMDF(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -852,7 +852,7 @@ public class UnlockItemConfigData : MonoBehaviour
                 ProductData2 data = ParseXmlElement3(element);
                 // Keyed by ItemID. Two rows with the same ItemID make Add throw partway through,
                 // leaving the table cleared and filled only up to the duplicate.
-                _ItemDataList.Add(data.FDCNHCGFELD, data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -866,7 +866,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement4(element);
-                _ItemDataList.Add(data.BNLEDFFJBDH(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -880,7 +880,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement5(element);
-                _ItemDataList.Add(data.FDCNHCGFELD, data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -894,7 +894,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.BNLEDFFJBDH(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -908,7 +908,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.LADAJFAKONK(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -922,7 +922,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement3(element);
-                _ItemDataList.Add(data.JGMEIGMFMBE(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -936,7 +936,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.PMJOPKFPLFC(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
@@ -950,7 +950,7 @@ public class UnlockItemConfigData : MonoBehaviour
             foreach (XElement element in elements)
             {
                 ProductData2 data = ParseXmlElement4(element);
-                _ItemDataList.Add(data.JOEKFFDMMBA(), data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;

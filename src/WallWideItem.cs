@@ -356,7 +356,7 @@ public class WallWideItem : MonoBehaviour
             // Index i in _materialList drives _spriteList[i] and _spriteOutList[i], so both lists
             // need at least as many entries as the material list. A nonzero value from
             // GetUnlockItem counts as unlocked.
-            bool isUnlocked = PlayerData.GetUnlockItem(_materialList[i].FDCNHCGFELD) != 0;
+            bool isUnlocked = PlayerData.GetUnlockItem(_materialList[i].ItemId) != 0;
             if (isUnlocked)
             {
                 _spriteList[i].gameObject.SetActive(true);
