@@ -48,7 +48,7 @@ public class ProductConfigData : MonoBehaviour
             {
                 ProductData pd = MowhfListMethod(ee);
                 // Add throws if two sources share a SourceID.
-                m_DataDic.Add(pd.FHNECMMBFJJ, pd);
+                m_DataDic.Add(pd.SourceId, pd);
             }
         }
         return m_DataDic;
@@ -74,11 +74,11 @@ public class ProductConfigData : MonoBehaviour
 		}
 		ProductData pd = new ProductData
 		{
-			FHNECMMBFJJ = sourceId,
-			KBDKPMAABKF = sourcePrice,
-			HFNFMOGJKDK = sourcePriceUnit,
-			BBPOPONGHFM = sourceMoney,
-			DHKPLELJMDP = productList
+			SourceId = sourceId,
+			SourcePrice = sourcePrice,
+			SourcePriceUnit = sourcePriceUnit,
+			SourceMoney = sourceMoney,
+			ProductList = productList
 		};
 		return pd;
 	}

@@ -7,13 +7,13 @@ using System.Collections.Generic;
 public class ProductData
 {
     /// <summary>SourceID.</summary>
-    public int FHNECMMBFJJ;
+    public int SourceId;
     /// <summary>SourcePrice.</summary>
-    public float KBDKPMAABKF;
+    public float SourcePrice;
     /// <summary>SourcePriceUnit.</summary>
-    public int HFNFMOGJKDK;
+    public int SourcePriceUnit;
     /// <summary>SourceMoney.</summary>
-    public int BBPOPONGHFM;
+    public int SourceMoney;
     /// <summary>ProductList: one tier a product (ProductID in Level).</summary>
-    public List<ProductionTier> DHKPLELJMDP;
+    public List<ProductionTier> ProductList;
 }
