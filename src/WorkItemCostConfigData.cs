@@ -30,7 +30,7 @@ public class WorkItemCostConfigData : MonoBehaviour
 				WorkItemCostEntry data = ParseWorkItemData (info);
 				// Keys are Index + 1, so layer numbers start at 1. A repeated Index makes Add
 				// throw.
-				dictXmlData.Add(data.PNPJHLKIBNC + 1, data);
+				dictXmlData.Add(data.Index + 1, data);
 			}
 		}
 		
@@ -85,16 +85,16 @@ public class WorkItemCostConfigData : MonoBehaviour
 		}
 		WorkItemCostEntry data = new WorkItemCostEntry()
 		{
-			PNPJHLKIBNC = index,
-			NEPOGPEJPEJ = baseCostCash,
-			HECJFAPJBMJ = baseCostCashUnit,
-			AHHJFMPGMBM = baseCostMaterial,
-			ONCKGDHGAGH = baseCostMaterialUnit,
-			LOAECFBHOEP = materialMul,
-			PKHHNHDNOLD = cashMul,
-			DGOHKLJCFKC = productTime,
-			AKHHFJGFNDM = UnlockCash,
-			ANOLEAIAOOJ = UnlockCashUnit
+			Index = index,
+			BaseCostCash = baseCostCash,
+			BaseCostCashUnit = baseCostCashUnit,
+			BaseCostMaterial = baseCostMaterial,
+			BaseCostMaterialUnit = baseCostMaterialUnit,
+			MaterialMul = materialMul,
+			CashMul = cashMul,
+			ProductTime = productTime,
+			UnlockCash = UnlockCash,
+			UnlockCashUnit = UnlockCashUnit
 		};
 		return data;
 	}
@@ -150,7 +150,7 @@ public class WorkItemCostConfigData : MonoBehaviour
 	{
 		WorkItemCostEntry configData = GetWorkItemXmlDataByLayer (layer);
 		
-		return new BigNumber(configData.AKHHFJGFNDM ,configData.ANOLEAIAOOJ);
+		return new BigNumber(configData.UnlockCash ,configData.UnlockCashUnit);
 	}
 	/// <summary>
 	/// 花钱和材料 秒产出
@@ -191,7 +191,7 @@ public class WorkItemCostConfigData : MonoBehaviour
 		WorkItemCostEntry configData = GetWorkItemXmlDataByLayer (layer);
 		// Level 1 uses the base material cost. At level 3 with a multiplier of 1.2, it is base ×
 		// 1.44 × the modified multiplier.
-		BigNumber cost = new BigNumber(configData.AHHJFMPGMBM * Mathf.Pow (configData.LOAECFBHOEP, produtcTimes-1) * ModifiedMulConfigData.GetModifiedMul(produtcTimes), configData.ONCKGDHGAGH);
+		BigNumber cost = new BigNumber(configData.BaseCostMaterial * Mathf.Pow (configData.MaterialMul, produtcTimes-1) * ModifiedMulConfigData.GetModifiedMul(produtcTimes), configData.BaseCostMaterialUnit);
 
 		return cost;
 	}
@@ -226,7 +226,7 @@ public class WorkItemCostConfigData : MonoBehaviour
 	{
 		
 		WorkItemCostEntry configData = GetWorkItemXmlDataByLayer (layer);
-		BigNumber cost = new BigNumber((configData.NEPOGPEJPEJ * Mathf.Pow (configData.PKHHNHDNOLD, productTime-1)), configData.HECJFAPJBMJ);
+		BigNumber cost = new BigNumber((configData.BaseCostCash * Mathf.Pow (configData.CashMul, productTime-1)), configData.BaseCostCashUnit);
 		
 		return cost;
 	}
@@ -238,8 +238,8 @@ public class WorkItemCostConfigData : MonoBehaviour
 		
 		// The unit is expanded as a power of 1000, so a unit of 13 or more exceeds the float range
 		// and gives Infinity.
-		float CLevel = configData.AHHJFMPGMBM * Mathf.Pow (1000f, configData.ONCKGDHGAGH)
-			* Mathf.Pow (configData.LOAECFBHOEP, produtcTimes-1) * ModifiedMulConfigData.GetModifiedMul(produtcTimes);
+		float CLevel = configData.BaseCostMaterial * Mathf.Pow (1000f, configData.BaseCostMaterialUnit)
+			* Mathf.Pow (configData.MaterialMul, produtcTimes-1) * ModifiedMulConfigData.GetModifiedMul(produtcTimes);
 		
 		return CLevel;
 	}

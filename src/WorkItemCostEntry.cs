@@ -5,23 +5,23 @@
 public class WorkItemCostEntry
 {
     /// <summary>Index: the layer number minus one.</summary>
-    public int PNPJHLKIBNC;
+    public int Index;
     /// <summary>BaseCostCash: level-up cash at level 1 (mantissa).</summary>
-    public float NEPOGPEJPEJ;
+    public float BaseCostCash;
     /// <summary>BaseCostCashUnit: its exponent.</summary>
-    public int HECJFAPJBMJ;
+    public int BaseCostCashUnit;
     /// <summary>BaseCostMaterial: material used per cycle at level 1 (mantissa).</summary>
-    public int AHHJFMPGMBM;
+    public int BaseCostMaterial;
     /// <summary>BaseCostMaterialUnit: its exponent.</summary>
-    public int ONCKGDHGAGH;
+    public int BaseCostMaterialUnit;
     /// <summary>MaterialMul: material ratio per level.</summary>
-    public float LOAECFBHOEP;
+    public float MaterialMul;
     /// <summary>CashMul: level-up cash ratio per level.</summary>
-    public float PKHHNHDNOLD;
+    public float CashMul;
     /// <summary>ProductTime: seconds per cycle.</summary>
-    public int DGOHKLJCFKC;
+    public int ProductTime;
     /// <summary>UnlockCash: the layer's unlock price (mantissa).</summary>
-    public float AKHHFJGFNDM;
+    public float UnlockCash;
     /// <summary>UnlockCashUnit: its exponent.</summary>
-    public int ANOLEAIAOOJ;
+    public int UnlockCashUnit;
 }
