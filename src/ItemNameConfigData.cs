@@ -18,7 +18,7 @@ public class ItemNameConfigData : MonoBehaviour
 			foreach (XElement xelement in enumerable)
 			{
 				ItemNameEntry entry = ItemNameConfigData.ParseItemNameEntry(xelement);
-				ItemNameConfigData._itemNames.Add(entry.FDCNHCGFELD, entry.HFNOOLJPNHJ);
+				ItemNameConfigData._itemNames.Add(entry.ItemId, entry.ItemName);
 			}
 		}
 		return ItemNameConfigData._itemNames;
@@ -66,8 +66,8 @@ public class ItemNameConfigData : MonoBehaviour
 		itemName = element.Element("ItemName").Value;
 		return new ItemNameEntry
 		{
-			FDCNHCGFELD = itemId,
-			HFNOOLJPNHJ = itemName
+			ItemId = itemId,
+			ItemName = itemName
 		};
 	}
 

@@ -1,8 +1,8 @@
 /// <summary>
-/// One row of L_ItemName_&lt;language&gt;: FDCNHCGFELD is the ItemID, HFNOOLJPNHJ the ItemName.
+/// One row of L_ItemName_&lt;language&gt;: its ItemID and ItemName elements.
 /// </summary>
 public class ItemNameEntry
 {
-    public int FDCNHCGFELD;
-    public string HFNOOLJPNHJ;
+    public int ItemId;
+    public string ItemName;
 }
