@@ -43,7 +43,7 @@ public partial class SelectProductItem : MonoBehaviour
         }
     }
 
-    public void RefreshView(ProductData2 AGPHGGJKGKD)
+    public void RefreshView(UnlockItemData AGPHGGJKGKD)
     {
         currentItem = AGPHGGJKGKD;
 

@@ -54,7 +54,7 @@ public partial class SelectProductItem : MonoBehaviour {
 	/// Fills the card for a product. The material layout depends on the recipe's material counts,
 	/// and the buttons depend on the unlock state of this product and of the one before it.
 	/// </summary>
-	public void ShowSellProduct(ProductData2 product) {
+	public void ShowSellProduct(UnlockItemData product) {
 		currentItem = product;
 		ItemRecipe bi = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemKey());
 		// product name
@@ -219,7 +219,7 @@ public partial class SelectProductItem : MonoBehaviour {
 	/// Fills the card in its work-item cash form. In this form, owned means unlock value 1, not the
 	/// 0 that ShowSellProduct checks.
 	/// </summary>
-	public void ShowWorkItemCashProduct(ProductData2 product) {
+	public void ShowWorkItemCashProduct(UnlockItemData product) {
 		currentItem = product;
 		ItemRecipe itemDataXmlDataById = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
 		// product name

@@ -14,7 +14,7 @@ public partial class SelectProductItem : MonoBehaviour
     /// active state of all six slot images and count texts, so nothing from the previous product
     /// stays visible.
     /// </summary>
-    public void SetProductData2(ProductData2 productData)
+    public void SetProductData2(UnlockItemData productData)
     {
         currentItem = productData;
         ItemRecipe recipe = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());

@@ -8,7 +8,7 @@ public partial class SelectProductItem : MonoBehaviour
 	/// buttons from the player's unlock state. Each branch sets the active state of every slot,
 	/// every button and the mask, so calling it again leaves none of the earlier visibility behind.
 	/// </summary>
-	public void ApplyProductState (ProductData2 Data)
+	public void ApplyProductState (UnlockItemData Data)
 	{
 		// Stored before any lookup, so currentItem holds the new data even if a later line throws.
 		currentItem = Data;
@@ -152,7 +152,7 @@ public partial class SelectProductItem : MonoBehaviour
 	/// Same row layout for a transporter. The recipe comes from GetItemRecord and the icon from
 	/// GetMaterialIcon of the product id.
 	/// </summary>
-	public void ApplyTransporterState (ProductData2 Data)
+	public void ApplyTransporterState (UnlockItemData Data)
 	{
 		currentItem = Data;
 		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetProducerId ());
@@ -285,7 +285,7 @@ public partial class SelectProductItem : MonoBehaviour
 	/// Workbench row. The workbench id selects both the recipe and the unlock state, and the icon
 	/// comes from the layer id.
 	/// </summary>
-	public void ApplyWorkbenchState (ProductData2 Data)
+	public void ApplyWorkbenchState (UnlockItemData Data)
 	{
 		currentItem = Data;
 		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetWorkbenchId ());

@@ -10,7 +10,7 @@ public partial class SelectProductItem
     /// Fills this row from one product entry. It also stores currentItem, which the tap handlers
     /// read later, so a row must be bound before it can be tapped.
     /// </summary>
-    public void BindProductDetails(ProductData2 itemInfo)
+    public void BindProductDetails(UnlockItemData itemInfo)
     {
         this.currentItem = itemInfo;
         var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetItemID());
@@ -202,7 +202,7 @@ public partial class SelectProductItem
     /// resolves the layer with GetCurrentLayer. It replaces currentItem, so the last bind decides
     /// what a tap acts on.
     /// </summary>
-    public void BindProductDetailsAlt(ProductData2 itemInfo)
+    public void BindProductDetailsAlt(UnlockItemData itemInfo)
     {
         this.currentItem = itemInfo;
         var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetItemID());
@@ -365,7 +365,7 @@ public partial class SelectProductItem
     /// A third binding variant. It looks the item up by product ID and sets every slot, button and
     /// marker, so it can rebind a row filled by either other method.
     /// </summary>
-    public void BindProductDetailsLocalized(ProductData2 itemInfo)
+    public void BindProductDetailsLocalized(UnlockItemData itemInfo)
     {
         this.currentItem = itemInfo;
         var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetProductID());

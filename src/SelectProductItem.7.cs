@@ -67,7 +67,7 @@ public partial class SelectProductItem : MonoBehaviour
     /// reads fixed indices, so a group shorter than the index used throws
     /// ArgumentOutOfRangeException.
     /// </summary>
-    public void RefreshProductCraftItemState(ProductData2 unlockItemData)
+    public void RefreshProductCraftItemState(UnlockItemData unlockItemData)
     {
         currentItem = unlockItemData;
         ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
@@ -300,7 +300,7 @@ public partial class SelectProductItem : MonoBehaviour
     /// looked up through different ids. The same fixed-index precondition applies to every group
     /// read.
     /// </summary>
-    public void RefreshWorkplaceItemState(ProductData2 unlockItemData)
+    public void RefreshWorkplaceItemState(UnlockItemData unlockItemData)
     {
         currentItem = unlockItemData;
         ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.GetConfigItemId());

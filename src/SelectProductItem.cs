@@ -67,7 +67,7 @@ public partial class SelectProductItem : MonoBehaviour {
     /// Set only by SetProductData. Every callback reads it without a null check, so SetProductData
     /// must run before any button on this entry can be pressed.
     /// </summary>
-    private ProductData2 currentItem;
+    private UnlockItemData currentItem;
 
     public void MoneyBuyCallBack()
     {
@@ -185,7 +185,7 @@ public partial class SelectProductItem : MonoBehaviour {
     /// button set according to the unlock flags. It can be called again to refresh after a
     /// purchase, because every branch sets the visibility of every button it uses.
     /// </summary>
-    public void SetProductData(ProductData2 productData)
+    public void SetProductData(UnlockItemData productData)
     {
         currentItem = productData;
         var innItemCfg = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());

@@ -235,7 +235,7 @@ public class SelectProductView : MonoBehaviour
             // kiểm tra đủ vật liệu, tiền
             _TransformBtnGold.GetComponent<Button>().interactable = PlayerData.Cash.IsGreaterOrEqualApprox(buyValue);
 
-            ProductData2 item = UnlockItemConfigData.GetItemDataXmlDataById(mCurrentActiveItemId);
+            UnlockItemData item = UnlockItemConfigData.GetItemDataXmlDataById(mCurrentActiveItemId);
             // The super cash option appears only once the required item is unlocked; otherwise
             // both buy buttons are disabled, overriding the cash check above.
             if (PlayerData.GetUnlockItem(item.RequiredItemId) == 1)

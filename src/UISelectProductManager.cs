@@ -45,7 +45,7 @@ public class UISelectProductManager : MonoBehaviour
         // shown per cash update.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockProduction))
         {
-            ProductData2 item = UnlockItemConfigData.GetNextLockedItem();
+            UnlockItemData item = UnlockItemConfigData.GetNextLockedItem();
             // Null means no locked item remains, so there is nothing to prompt for.
             if (item == null) return;
 
@@ -58,7 +58,7 @@ public class UISelectProductManager : MonoBehaviour
         }
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
         {
-            ProductData2 item = UnlockItemConfigData.GetNextLockedItem();
+            UnlockItemData item = UnlockItemConfigData.GetNextLockedItem();
             if (item == null) return;
 
             var price = new BigNumber(item.UnlockCost, item.UnlockCostUnit);
@@ -112,7 +112,7 @@ public class UISelectProductManager : MonoBehaviour
     {
         // Init must have run, and the list must hold no more items than the six slots, or the
         // index goes out of range.
-        List<ProductData2> listItem = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> listItem = UnlockItemConfigData.GetMaterialList();
         // Init Index
         int index = 0;
         foreach (var item in listItem)

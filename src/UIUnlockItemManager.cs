@@ -62,7 +62,7 @@ public class UIUnlockItemManager : MonoBehaviour
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetRootItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetRootItems();
         // Starts at 1, so the first entry from GetRootItems gets no cell. An empty or one-entry
         // list builds nothing, yet the event is still registered and the panel still becomes
         // active below.
@@ -176,7 +176,7 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetRootItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetRootItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
@@ -282,7 +282,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
         // The loop starts at 0 here, so every material gets a cell and cell k matches material k.
         // Loops over cells from index 1 will then skip the first material.
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         for (int i = 0; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
@@ -329,7 +329,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
         // Top-level items from index 1. Their cells get data through SetItemData and refresh on
         // UpdateProductState.
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
@@ -374,7 +374,7 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
@@ -404,7 +404,7 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         // Starts at 1, so the first material gets no cell.
         for (int i = 1; i < materialList.Count; i++)
         {
@@ -497,7 +497,7 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
@@ -669,7 +669,7 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
@@ -695,7 +695,7 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         // Starts at 0, so the first top-level item gets a cell too, unlike the 1-based builders
         // over the same list.
         for (int i = 0; i < materialList.Count; i++)
@@ -782,7 +782,7 @@ public class UIUnlockItemManager : MonoBehaviour
 
         // Every material gets a cell, and the panel ends hidden. It pairs with RegisterEvents, so
         // UnlockMaterial events re-run initData on all cells.
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         for (int i = 0; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);

@@ -13,7 +13,7 @@ public class UnlockItemConfigData : MonoBehaviour
     private static readonly string TEXTTABLENAME = "L_UnlockItemConfig";
 
     //XMLの同じ根を持つXMLをまとめて管理
-    public static Dictionary<int, ProductData2> _ItemDataList = new Dictionary<int, ProductData2>();
+    public static Dictionary<int, UnlockItemData> _ItemDataList = new Dictionary<int, UnlockItemData>();
 
 
 
@@ -22,9 +22,9 @@ public class UnlockItemConfigData : MonoBehaviour
     /// type) into data, so the new instance made above never reaches the caller, and callers must
     /// null-check.
     /// </summary>
-    public static ProductData2 FindItemById(int itemId)
+    public static UnlockItemData FindItemById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
@@ -32,16 +32,16 @@ public class UnlockItemConfigData : MonoBehaviour
     /// <summary>
     /// Same null-on-miss lookup as FindItemById.
     /// </summary>
-    public static ProductData2 GetItemDataXmlDataById(int itemId)
+    public static UnlockItemData GetItemDataXmlDataById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
 
 
 
-    private static ProductData2 ParseXmlElement(XElement element)
+    private static UnlockItemData ParseXmlElement(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -53,7 +53,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("el-GR").Value, out intValue3);
         float.TryParse(element.Element("Init Completed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("es-CL").Value, out intValue4);
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         data.ItemId = intValue1;
         data.OriginalMaterialId = intValue2;
         data.UnlockConditionId = intValue3;
@@ -61,7 +61,7 @@ public class UnlockItemConfigData : MonoBehaviour
         data.UnlockCostUnit = intValue4;
         return data;
     }
-    private static ProductData2 ParseXmlElement2(XElement element)
+    private static UnlockItemData ParseXmlElement2(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -73,7 +73,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("SDK missing. Please import Google Play Games plugin for Unity.").Value, out intValue3);
         float.TryParse(element.Element("nist1-la.ustiming.org").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("Alert").Value, out intValue4);
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         data.ItemId = intValue1;
         data.OriginalMaterialId = intValue2;
         data.UnlockConditionId = intValue3;
@@ -81,7 +81,7 @@ public class UnlockItemConfigData : MonoBehaviour
         data.UnlockCostUnit = intValue4;
         return data;
     }
-    private static ProductData2 ParseXmlElement3(XElement element)
+    private static UnlockItemData ParseXmlElement3(XElement element)
     {
         int itemId = 0;
         int originalMaterialId = 0;
@@ -103,7 +103,7 @@ public class UnlockItemConfigData : MonoBehaviour
         // GetItemDataXmlData), OriginalMaterialId is OriginalMaterialID, UnlockConditionId is
         // UnlockConditionID, and UnlockCost and UnlockCostUnit are UnlockPrice and UnlockPriceUnit,
         // the two BigNumber constructor arguments.
-        var data = new ProductData2()
+        var data = new UnlockItemData()
         {
             ItemId = itemId,
             OriginalMaterialId = originalMaterialId,
@@ -113,7 +113,7 @@ public class UnlockItemConfigData : MonoBehaviour
         };
         return data;
     }
-    private static ProductData2 ParseXmlElement4(XElement element)
+    private static UnlockItemData ParseXmlElement4(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -125,7 +125,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("[Mission Manager] Remove the event with ID: {0}").Value, out intValue3);
         float.TryParse(element.Element("af_content_id").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("- Package Name: ").Value, out intValue4);
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         data.ItemId = intValue1;
         data.OriginalMaterialId = intValue2;
         data.UnlockConditionId = intValue3;
@@ -133,7 +133,7 @@ public class UnlockItemConfigData : MonoBehaviour
         data.UnlockCostUnit = intValue4;
         return data;
     }
-    private static ProductData2 ParseXmlElement5(XElement element)
+    private static UnlockItemData ParseXmlElement5(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -145,7 +145,7 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("OriginalMaterialID").Value, out intValue3);
         float.TryParse(element.Element("hh:mm:ss").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("This is a sample Android toast").Value, out intValue4);
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         data.ItemId = intValue1;
         data.OriginalMaterialId = intValue2;
         data.UnlockConditionId = intValue3;
@@ -153,10 +153,10 @@ public class UnlockItemConfigData : MonoBehaviour
         data.UnlockCostUnit = intValue4;
         return data;
     }
-    public static List<ProductData2> GetMaterialList()
+    public static List<UnlockItemData> GetMaterialList()
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             // An OriginalMaterialID of 0 means the item is made from no other item, so this list
             // holds the base materials. GetNextLockedItemID walks these first.
@@ -167,10 +167,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByKind(int kind)
+    public static List<UnlockItemData> FindItemsByKind(int kind)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             if (item.Value.OriginalMaterialId == kind)
             {
@@ -179,10 +179,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByGroup(int groupId)
+    public static List<UnlockItemData> FindItemsByGroup(int groupId)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             if (item.Value.OriginalMaterialId == groupId)
             {
@@ -191,10 +191,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByTier(int tier)
+    public static List<UnlockItemData> FindItemsByTier(int tier)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             if (item.Value.OriginalMaterialId == tier)
             {
@@ -203,10 +203,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> GetProcessMaterialList(int materialId)
+    public static List<UnlockItemData> GetProcessMaterialList(int materialId)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             // Keeps the items whose OriginalMaterialID is materialId, i.e. the items processed
             // from that material. Passing 0 returns the same set as GetMaterialList.
@@ -217,10 +217,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> GetTopLevelItems()
+    public static List<UnlockItemData> GetTopLevelItems()
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             if (item.Value.OriginalMaterialId == 0)
             {
@@ -229,10 +229,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByParent(int parentId)
+    public static List<UnlockItemData> FindItemsByParent(int parentId)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             if (item.Value.OriginalMaterialId == parentId)
             {
@@ -241,10 +241,10 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return data;
     }
-    public static List<ProductData2> GetRootItems()
+    public static List<UnlockItemData> GetRootItems()
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             if (item.Value.OriginalMaterialId == 0)
             {
@@ -258,9 +258,9 @@ public class UnlockItemConfigData : MonoBehaviour
     /// <summary>
     /// Same null-on-miss lookup as FindItemById.
     /// </summary>
-    public static ProductData2 LookupItemById(int itemId)
+    public static UnlockItemData LookupItemById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
@@ -311,7 +311,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return 0;
     }
-    public static ProductData2 GetNextLockedItem()
+    public static UnlockItemData GetNextLockedItem()
     {
         var materialList = GetMaterialList();
         foreach (var item in materialList)
@@ -332,7 +332,7 @@ public class UnlockItemConfigData : MonoBehaviour
     /// Object counterpart of GetProcessLockedItemID; it returns null instead of 0 when nothing
     /// qualifies.
     /// </summary>
-    public static ProductData2 GetProcessLockedItem(int parentId)
+    public static UnlockItemData GetProcessLockedItem(int parentId)
     {
         var materialWorkItemList = GetProcessMaterialList(parentId);
         foreach (var item in materialWorkItemList)
@@ -344,7 +344,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return null;
     }
-    public static ProductData2 FindNextMaterialLock()
+    public static UnlockItemData FindNextMaterialLock()
     {
         var materialWorkItemList = GetMaterialList();
         foreach (var item in materialWorkItemList)
@@ -358,7 +358,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return null;
     }
-    public static ProductData2 FindUnlockedItem(int parentId)
+    public static UnlockItemData FindUnlockedItem(int parentId)
     {
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
@@ -373,13 +373,13 @@ public class UnlockItemConfigData : MonoBehaviour
     /// <summary>
     /// Same null-on-miss lookup as FindItemById.
     /// </summary>
-    public static ProductData2 FetchItemById(int itemId)
+    public static UnlockItemData FetchItemById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
-    public static ProductData2 FindNextMaterialUnlock()
+    public static UnlockItemData FindNextMaterialUnlock()
     {
         var materialList = GetMaterialList();
         foreach (var item in materialList)
@@ -394,7 +394,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return null;
     }
-    public static ProductData2 FindNextUnlockTarget()
+    public static UnlockItemData FindNextUnlockTarget()
     {
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
@@ -409,7 +409,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return null;
     }
-    public static ProductData2 FindNextLockedMaterial()
+    public static UnlockItemData FindNextLockedMaterial()
     {
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
@@ -423,7 +423,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return null;
     }
-    public static ProductData2 FindUnlockedChild(int parentId)
+    public static UnlockItemData FindUnlockedChild(int parentId)
     {
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
@@ -447,7 +447,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return 1;
     }
-    public static ProductData2 FindFirstProcessUnlock()
+    public static UnlockItemData FindFirstProcessUnlock()
     {
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
@@ -461,7 +461,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return null;
     }
-    public static ProductData2 FindFirstMaterialUnlock()
+    public static UnlockItemData FindFirstMaterialUnlock()
     {
         var materialWorkItemList = GetMaterialList();
         foreach (var item in materialWorkItemList)
@@ -807,7 +807,7 @@ public class UnlockItemConfigData : MonoBehaviour
 
 
     //XMLの情報をとりだす
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByOwner()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByOwner()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -815,13 +815,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
+                UnlockItemData data = ParseXmlElement2(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadCashItems()
+    public static Dictionary<int, UnlockItemData> LoadCashItems()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -829,13 +829,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement(element);
+                UnlockItemData data = ParseXmlElement(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> GetItemDataXmlData()
+    public static Dictionary<int, UnlockItemData> GetItemDataXmlData()
     {
         // _texttablenameXml is set only by LoadItemDataXml and its two Reload twins, so calling
         // this before them dereferences null and throws. An element with no content leaves the
@@ -849,7 +849,7 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement3(element);
+                UnlockItemData data = ParseXmlElement3(element);
                 // Keyed by ItemID. Two rows with the same ItemID make Add throw partway through,
                 // leaving the table cleared and filled only up to the duplicate.
                 _ItemDataList.Add(data.ItemId, data);
@@ -857,7 +857,7 @@ public class UnlockItemConfigData : MonoBehaviour
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadScoreItemsKeyedByOwner()
+    public static Dictionary<int, UnlockItemData> LoadScoreItemsKeyedByOwner()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -865,13 +865,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement4(element);
+                UnlockItemData data = ParseXmlElement4(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadLabelItems()
+    public static Dictionary<int, UnlockItemData> LoadLabelItems()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -879,13 +879,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement5(element);
+                UnlockItemData data = ParseXmlElement5(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByCategory()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByCategory()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -893,13 +893,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
+                UnlockItemData data = ParseXmlElement2(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByLevel()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByLevel()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -907,13 +907,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
+                UnlockItemData data = ParseXmlElement2(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadUnlockItems()
+    public static Dictionary<int, UnlockItemData> LoadUnlockItems()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -921,13 +921,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement3(element);
+                UnlockItemData data = ParseXmlElement3(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByGroup()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByGroup()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -935,13 +935,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
+                UnlockItemData data = ParseXmlElement2(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadItemDataA()
+    public static Dictionary<int, UnlockItemData> LoadItemDataA()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -949,7 +949,7 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement4(element);
+                UnlockItemData data = ParseXmlElement4(element);
                 _ItemDataList.Add(data.ItemId, data);
             }
         }

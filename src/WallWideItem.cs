@@ -77,7 +77,7 @@ public class WallWideItem : MonoBehaviour
     [Header("Transform")]
     [SerializeField] private Transform _TransformSpeedUpMarket;
 
-    private List<ProductData2> _materialList = new List<ProductData2>();
+    private List<UnlockItemData> _materialList = new List<UnlockItemData>();
 
     private Dictionary<Transform, Transform> _animTargets = new Dictionary<Transform, Transform>();
 

@@ -15,7 +15,7 @@ public class SelectProductTests
 
 	private static string Product(int itemId)
 	{
-		return "SelectProductItem[" + Engine.FindActive<SelectProductItem>().FindIndex(i => ((ProductData2)SceneBinder.Get(i, "currentItem"))?.ItemId == itemId) + "]";
+		return "SelectProductItem[" + Engine.FindActive<SelectProductItem>().FindIndex(i => ((UnlockItemData)SceneBinder.Get(i, "currentItem"))?.ItemId == itemId) + "]";
 	}
 
 	[Fact]

@@ -3,7 +3,7 @@
 /// to. The product cards and the unlock lists read the same five values under many other names;
 /// each name below the fields is an alias of one of them.
 /// </summary>
-public class ProductData2
+public class UnlockItemData
 {
     /// <summary>ItemID: the item itself.</summary>
     public int ItemId;
