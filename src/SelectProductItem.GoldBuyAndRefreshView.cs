@@ -43,7 +43,7 @@ public partial class SelectProductItem : MonoBehaviour
         }
     }
 
-    public void RefreshView(ProductData2 productData)
+    public void RefreshView(UnlockItemData productData)
     {
         currentItem = productData;
 

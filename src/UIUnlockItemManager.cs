@@ -62,7 +62,7 @@ public class UIUnlockItemManager : MonoBehaviour
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetRootItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetRootItems();
         // Starts at 1, so the first entry from GetRootItems gets no cell. An empty or one-entry
         // list builds nothing, yet the event is still registered and the panel still becomes
         // active below.
@@ -73,7 +73,7 @@ public class UIUnlockItemManager : MonoBehaviour
             // _TransformBgCenter.
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].ItemId);
             // Cells are appended, never replaced. Calling a build method again adds a second set
             // beside the first and registers its handler again.
             unlockItemCell.Add(itemCell);
@@ -176,12 +176,12 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetRootItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetRootItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].LADAJFAKONK());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterPurchaseItemEvent();
@@ -282,12 +282,12 @@ public class UIUnlockItemManager : MonoBehaviour
 
         // The loop starts at 0 here, so every material gets a cell and cell k matches material k.
         // Loops over cells from index 1 will then skip the first material.
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         for (int i = 0; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].BNLEDFFJBDH());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterActivateItemEvent();
@@ -329,12 +329,12 @@ public class UIUnlockItemManager : MonoBehaviour
 
         // Top-level items from index 1. Their cells get data through SetItemData and refresh on
         // UpdateProductState.
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterProductStateEvent();
@@ -374,12 +374,12 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FMJOPCIPJBF());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterMaterialRefreshEvent();
@@ -404,13 +404,13 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         // Starts at 1, so the first material gets no cell.
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FDCNHCGFELD);
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterCharacterUIEvent();
@@ -497,12 +497,12 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].JGMEIGMFMBE());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterProductEvent();
@@ -669,12 +669,12 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         for (int i = 1; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FMJOPCIPJBF());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterSubscribeEvent();
@@ -695,14 +695,14 @@ public class UIUnlockItemManager : MonoBehaviour
         buyProductThreshold = PlayerData.GetWorkItemId(buyProductItemId);
         unlockThreshold = PlayerData.GetLvTimeChange(PlayerData.LastLoginFactoryId, buyProductItemId);
 
-        List<ProductData2> materialList = UnlockItemConfigData.GetTopLevelItems();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetTopLevelItems();
         // Starts at 0, so the first top-level item gets a cell too, unlike the 1-based builders
         // over the same list.
         for (int i = 0; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].PMJOPKFPLFC());
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterSetActiveEvent();
@@ -782,12 +782,12 @@ public class UIUnlockItemManager : MonoBehaviour
 
         // Every material gets a cell, and the panel ends hidden. It pairs with RegisterEvents, so
         // UnlockMaterial events re-run initData on all cells.
-        List<ProductData2> materialList = UnlockItemConfigData.GetMaterialList();
+        List<UnlockItemData> materialList = UnlockItemConfigData.GetMaterialList();
         for (int i = 0; i < materialList.Count; i++)
         {
             Transform buyProductCell = Instantiate(_TransformUnlockItemCell, _TransformBgCenter);
             UnlockItemCell itemCell = buyProductCell.GetComponent<UnlockItemCell>();
-            itemCell.SetItemData(materialList[i].FDCNHCGFELD);
+            itemCell.SetItemData(materialList[i].ItemId);
             unlockItemCell.Add(itemCell);
         }
         RegisterEvents();

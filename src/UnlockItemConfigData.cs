@@ -13,7 +13,7 @@ public class UnlockItemConfigData : MonoBehaviour
     private static readonly string TEXTTABLENAME = "L_UnlockItemConfig";
 
     //XMLの同じ根を持つXMLをまとめて管理
-    public static Dictionary<int, ProductData2> _ItemDataList = new Dictionary<int, ProductData2>();
+    public static Dictionary<int, UnlockItemData> _ItemDataList = new Dictionary<int, UnlockItemData>();
 
 
 
@@ -22,9 +22,9 @@ public class UnlockItemConfigData : MonoBehaviour
     /// type) into data, so the new instance made above never reaches the caller, and callers must
     /// null-check.
     /// </summary>
-    public static ProductData2 FindItemById(int itemId)
+    public static UnlockItemData FindItemById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
@@ -32,16 +32,16 @@ public class UnlockItemConfigData : MonoBehaviour
     /// <summary>
     /// Same null-on-miss lookup as FindItemById.
     /// </summary>
-    public static ProductData2 GetItemDataXmlDataById(int itemId)
+    public static UnlockItemData GetItemDataXmlDataById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
 
 
 
-    private static ProductData2 ParseXmlElement(XElement element)
+    private static UnlockItemData ParseXmlElement(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -53,15 +53,15 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("el-GR").Value, out intValue3);
         float.TryParse(element.Element("Init Completed").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("es-CL").Value, out intValue4);
-        var data = new ProductData2();
-        data.IFLEHMKALIO(intValue1);
-        data.DBKFPMFBPNE = intValue2;
-        data.FFFKIPLNJOP = intValue3;
-        data.MGIJKFHIFNB(floatValue);
-        data.JHDILCAFGCD(intValue4);
+        var data = new UnlockItemData();
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
-    private static ProductData2 ParseXmlElement2(XElement element)
+    private static UnlockItemData ParseXmlElement2(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -73,15 +73,15 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("SDK missing. Please import Google Play Games plugin for Unity.").Value, out intValue3);
         float.TryParse(element.Element("nist1-la.ustiming.org").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("Alert").Value, out intValue4);
-        var data = new ProductData2();
-        data.FDCNHCGFELD = intValue1;
-        data.AOIIFEBNPJL(intValue2);
-        data.MKACHCPJFBC(intValue3);
-        data.DHNNAFGEJMN(floatValue);
-        data.CFFAHDLDEDA(intValue4);
+        var data = new UnlockItemData();
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
-    private static ProductData2 ParseXmlElement3(XElement element)
+    private static UnlockItemData ParseXmlElement3(XElement element)
     {
         int itemId = 0;
         int originalMaterialId = 0;
@@ -99,21 +99,21 @@ public class UnlockItemConfigData : MonoBehaviour
         float.TryParse(element.Element("UnlockPrice").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out unlockPrice);
         int.TryParse(element.Element("UnlockPriceUnit").Value, out unlockPriceUnit);
         // These are the fields that GetNeedCash, GetNeedSuperCash, GetMaterialList and
-        // GetProcessMaterialList read: FDCNHCGFELD is ItemID (the dictionary key in
-        // GetItemDataXmlData), DBKFPMFBPNE is OriginalMaterialID, FFFKIPLNJOP is
-        // UnlockConditionID, and KDOGIDMEELP and KICADFEHCPI are UnlockPrice and UnlockPriceUnit,
+        // GetProcessMaterialList read: ItemId is ItemID (the dictionary key in
+        // GetItemDataXmlData), OriginalMaterialId is OriginalMaterialID, UnlockConditionId is
+        // UnlockConditionID, and UnlockCost and UnlockCostUnit are UnlockPrice and UnlockPriceUnit,
         // the two BigNumber constructor arguments.
-        var data = new ProductData2()
+        var data = new UnlockItemData()
         {
-            FDCNHCGFELD = itemId,
-            DBKFPMFBPNE = originalMaterialId,
-            FFFKIPLNJOP = unlockConditionId,
-            KDOGIDMEELP = unlockPrice,
-            KICADFEHCPI = unlockPriceUnit,
+            ItemId = itemId,
+            OriginalMaterialId = originalMaterialId,
+            UnlockConditionId = unlockConditionId,
+            UnlockCost = unlockPrice,
+            UnlockCostUnit = unlockPriceUnit,
         };
         return data;
     }
-    private static ProductData2 ParseXmlElement4(XElement element)
+    private static UnlockItemData ParseXmlElement4(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -125,15 +125,15 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("[Mission Manager] Remove the event with ID: {0}").Value, out intValue3);
         float.TryParse(element.Element("af_content_id").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("- Package Name: ").Value, out intValue4);
-        var data = new ProductData2();
-        data.IFLEHMKALIO(intValue1);
-        data.DBKFPMFBPNE = intValue2;
-        data.AEGLNLOKOOF(intValue3);
-        data.KDOGIDMEELP = floatValue;
-        data.JHDILCAFGCD(intValue4);
+        var data = new UnlockItemData();
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
-    private static ProductData2 ParseXmlElement5(XElement element)
+    private static UnlockItemData ParseXmlElement5(XElement element)
     {
         int intValue1 = 0;
         int intValue2 = 0;
@@ -145,108 +145,108 @@ public class UnlockItemConfigData : MonoBehaviour
         int.TryParse(element.Element("OriginalMaterialID").Value, out intValue3);
         float.TryParse(element.Element("hh:mm:ss").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
         int.TryParse(element.Element("This is a sample Android toast").Value, out intValue4);
-        var data = new ProductData2();
-        data.EMFLHFENMCE(intValue1);
-        data.JFIEIFCJDPC(intValue2);
-        data.FFFKIPLNJOP = intValue3;
-        data.DHNNAFGEJMN(floatValue);
-        data.AINKHCDGIEI(intValue4);
+        var data = new UnlockItemData();
+        data.ItemId = intValue1;
+        data.OriginalMaterialId = intValue2;
+        data.UnlockConditionId = intValue3;
+        data.UnlockCost = floatValue;
+        data.UnlockCostUnit = intValue4;
         return data;
     }
-    public static List<ProductData2> GetMaterialList()
+    public static List<UnlockItemData> GetMaterialList()
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             // An OriginalMaterialID of 0 means the item is made from no other item, so this list
             // holds the base materials. GetNextLockedItemID walks these first.
-            if (item.Value.DBKFPMFBPNE == 0)
+            if (item.Value.OriginalMaterialId == 0)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByKind(int kind)
+    public static List<UnlockItemData> FindItemsByKind(int kind)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
-            if (item.Value.DFNEHJBGEOK() == kind)
+            if (item.Value.OriginalMaterialId == kind)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByGroup(int groupId)
+    public static List<UnlockItemData> FindItemsByGroup(int groupId)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
-            if (item.Value.PFJBMHJGHFC() == groupId)
+            if (item.Value.OriginalMaterialId == groupId)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByTier(int tier)
+    public static List<UnlockItemData> FindItemsByTier(int tier)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
-            if (item.Value.CDKPCCANOMP() == tier)
+            if (item.Value.OriginalMaterialId == tier)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> GetProcessMaterialList(int materialId)
+    public static List<UnlockItemData> GetProcessMaterialList(int materialId)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
             // Keeps the items whose OriginalMaterialID is materialId, i.e. the items processed
             // from that material. Passing 0 returns the same set as GetMaterialList.
-            if (item.Value.DBKFPMFBPNE == materialId)
+            if (item.Value.OriginalMaterialId == materialId)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> GetTopLevelItems()
+    public static List<UnlockItemData> GetTopLevelItems()
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
-            if (item.Value.DFNEHJBGEOK() == 0)
+            if (item.Value.OriginalMaterialId == 0)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> FindItemsByParent(int parentId)
+    public static List<UnlockItemData> FindItemsByParent(int parentId)
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
-            if (item.Value.CAGACFNNFMB() == parentId)
+            if (item.Value.OriginalMaterialId == parentId)
             {
                 data.Add(item.Value);
             }
         }
         return data;
     }
-    public static List<ProductData2> GetRootItems()
+    public static List<UnlockItemData> GetRootItems()
     {
-        List<ProductData2> data = new List<ProductData2>();
-        foreach (KeyValuePair<int, ProductData2> item in _ItemDataList)
+        List<UnlockItemData> data = new List<UnlockItemData>();
+        foreach (KeyValuePair<int, UnlockItemData> item in _ItemDataList)
         {
-            if (item.Value.PDHOFDFKKGK() == 0)
+            if (item.Value.OriginalMaterialId == 0)
             {
                 data.Add(item.Value);
             }
@@ -258,9 +258,9 @@ public class UnlockItemConfigData : MonoBehaviour
     /// <summary>
     /// Same null-on-miss lookup as FindItemById.
     /// </summary>
-    public static ProductData2 LookupItemById(int itemId)
+    public static UnlockItemData LookupItemById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
@@ -281,11 +281,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetMaterialList();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.FDCNHCGFELD;
+                return item.ItemId;
             }
-            int nextItemID = GetProcessLockedItemID(item.FDCNHCGFELD);
+            int nextItemID = GetProcessLockedItemID(item.ItemId);
             // A 0 from GetProcessLockedItemID means no item of this material has state 0, so the
             // loop goes on to the next material.
             if (nextItemID != 0)
@@ -304,23 +304,23 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetProcessMaterialList(parentId);
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.FDCNHCGFELD;
+                return item.ItemId;
             }
         }
         return 0;
     }
-    public static ProductData2 GetNextLockedItem()
+    public static UnlockItemData GetNextLockedItem()
     {
         var materialList = GetMaterialList();
         foreach (var item in materialList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
-            var processItem = GetProcessLockedItem(item.FDCNHCGFELD);
+            var processItem = GetProcessLockedItem(item.ItemId);
             if (processItem != null)
             {
                 return processItem;
@@ -332,38 +332,38 @@ public class UnlockItemConfigData : MonoBehaviour
     /// Object counterpart of GetProcessLockedItemID; it returns null instead of 0 when nothing
     /// qualifies.
     /// </summary>
-    public static ProductData2 GetProcessLockedItem(int parentId)
+    public static UnlockItemData GetProcessLockedItem(int parentId)
     {
         var materialWorkItemList = GetProcessMaterialList(parentId);
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
         }
         return null;
     }
-    public static ProductData2 FindNextMaterialLock()
+    public static UnlockItemData FindNextMaterialLock()
     {
         var materialWorkItemList = GetMaterialList();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = FindUnlockedItem(item.JGMEIGMFMBE());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
     }
-    public static ProductData2 FindUnlockedItem(int parentId)
+    public static UnlockItemData FindUnlockedItem(int parentId)
     {
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
@@ -373,62 +373,62 @@ public class UnlockItemConfigData : MonoBehaviour
     /// <summary>
     /// Same null-on-miss lookup as FindItemById.
     /// </summary>
-    public static ProductData2 FetchItemById(int itemId)
+    public static UnlockItemData FetchItemById(int itemId)
     {
-        var data = new ProductData2();
+        var data = new UnlockItemData();
         _ItemDataList.TryGetValue(itemId, out data);
         return data;
     }
-    public static ProductData2 FindNextMaterialUnlock()
+    public static UnlockItemData FindNextMaterialUnlock()
     {
         var materialList = GetMaterialList();
         foreach (var item in materialList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
 
-            var processItem = FindUnlockedItem(item.LADAJFAKONK());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
     }
-    public static ProductData2 FindNextUnlockTarget()
+    public static UnlockItemData FindNextUnlockTarget()
     {
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FMJOPCIPJBF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
 
-            var processItem = FindUnlockedChild(item.BNLEDFFJBDH());
+            var processItem = FindUnlockedChild(item.ItemId);
             return processItem;
         }
         return null;
     }
-    public static ProductData2 FindNextLockedMaterial()
+    public static UnlockItemData FindNextLockedMaterial()
     {
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FMJOPCIPJBF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = FindUnlockedItem(item.AMKHFBGIMDF());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
     }
-    public static ProductData2 FindUnlockedChild(int parentId)
+    public static UnlockItemData FindUnlockedChild(int parentId)
     {
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.BNLEDFFJBDH()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return item;
             }
@@ -440,37 +440,37 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.PMJOPKFPLFC();
+                return item.ItemId;
             }
         }
         return 1;
     }
-    public static ProductData2 FindFirstProcessUnlock()
+    public static UnlockItemData FindFirstProcessUnlock()
     {
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FDCNHCGFELD) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = GetProcessLockedItem(item.FDCNHCGFELD);
+            var processItem = GetProcessLockedItem(item.ItemId);
             return processItem;
         }
         return null;
     }
-    public static ProductData2 FindFirstMaterialUnlock()
+    public static UnlockItemData FindFirstMaterialUnlock()
     {
         var materialWorkItemList = GetMaterialList();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.LADAJFAKONK()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
                 return null;
             }
-            var processItem = FindUnlockedItem(item.AMKHFBGIMDF());
+            var processItem = FindUnlockedItem(item.ItemId);
             return processItem;
         }
         return null;
@@ -480,11 +480,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.LADAJFAKONK()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.BNLEDFFJBDH();
+                return item.ItemId;
             }
-            int nextItemID = FindNextItemInGroup(item.PMJOPKFPLFC());
+            int nextItemID = FindNextItemInGroup(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -497,11 +497,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JGMEIGMFMBE()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.PMJOPKFPLFC();
+                return item.ItemId;
             }
-            int nextItemID = FindNextCashItem(item.BNLEDFFJBDH());
+            int nextItemID = FindNextCashItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -514,11 +514,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetMaterialList();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.FMJOPCIPJBF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.JOEKFFDMMBA();
+                return item.ItemId;
             }
-            int nextItemID = FindNextCashItem(item.JGMEIGMFMBE());
+            int nextItemID = FindNextCashItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -531,11 +531,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JOEKFFDMMBA()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.PMJOPKFPLFC();
+                return item.ItemId;
             }
-            int nextItemID = FindNextOwnedItem(item.PMJOPKFPLFC());
+            int nextItemID = FindNextOwnedItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -548,11 +548,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.BNLEDFFJBDH()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.BNLEDFFJBDH();
+                return item.ItemId;
             }
-            int nextItemID = FindNextItemInGroup(item.FDCNHCGFELD);
+            int nextItemID = FindNextItemInGroup(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -565,11 +565,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var materialWorkItemList = GetRootItems();
         foreach (var item in materialWorkItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JGMEIGMFMBE()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.LADAJFAKONK();
+                return item.ItemId;
             }
-            int nextItemID = FindNextCashItem(item.LADAJFAKONK());
+            int nextItemID = FindNextCashItem(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -582,9 +582,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByGroup(groupId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.JGMEIGMFMBE()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.FMJOPCIPJBF();
+                return item.ItemId;
             }
         }
         return 1;
@@ -594,9 +594,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.BNLEDFFJBDH()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.JOEKFFDMMBA();
+                return item.ItemId;
             }
         }
         return 1;
@@ -606,11 +606,11 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = GetTopLevelItems();
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.PMJOPKFPLFC()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.JOEKFFDMMBA();
+                return item.ItemId;
             }
-            int nextItemID = FindNextItemInGroup(item.FDCNHCGFELD);
+            int nextItemID = FindNextItemInGroup(item.ItemId);
             if (nextItemID != 0)
             {
                 return nextItemID;
@@ -624,9 +624,9 @@ public class UnlockItemConfigData : MonoBehaviour
         var workItemList = FindItemsByParent(parentId);
         foreach (var item in workItemList)
         {
-            if (PlayerData.GetUnlockItem(item.AMKHFBGIMDF()) == 0)
+            if (PlayerData.GetUnlockItem(item.ItemId) == 0)
             {
-                return item.LADAJFAKONK();
+                return item.ItemId;
             }
         }
         return 1;
@@ -640,7 +640,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(1760d, 0);
         }
-        var needCashItem = new BigNumber(needItem.FEJEADIGCNB() / workItem.Mantissa * 569 * Mathf.Pow(1583, (float)(needItem.OBEBCFMGLPG() - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 569 * Mathf.Pow(1583, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(2L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -659,7 +659,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(633d, 1);
         }
-        var needCashItem = new BigNumber(needItem.LGABMEEFJOL() / workItem.Mantissa * 1610 * Mathf.Pow(1010, (float)(needItem.MDOJHMEDDFB() - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 1610 * Mathf.Pow(1010, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(7L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -678,7 +678,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(1751d, 0);
         }
-        var needCashItem = new BigNumber(needItem.DKCAFPMKJDG() / workItem.Mantissa * 480 * Mathf.Pow(659, (float)(needItem.LLELCCCEOID() - workItem.Exponent)), 1);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 480 * Mathf.Pow(659, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(6L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -697,7 +697,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(1645d, 0);
         }
-        var needCashItem = new BigNumber(needItem.KDOGIDMEELP / workItem.Mantissa * 709 * Mathf.Pow(1053, (float)(needItem.LBEJHPPIKBI() - workItem.Exponent)), 1);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 709 * Mathf.Pow(1053, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(8L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -715,7 +715,7 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber GetNeedCash(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var needCashItem = new BigNumber(needItem.KDOGIDMEELP, needItem.KICADFEHCPI);
+        var needCashItem = new BigNumber(needItem.UnlockCost, needItem.UnlockCostUnit);
         return needCashItem;
     }
 
@@ -738,7 +738,7 @@ public class UnlockItemConfigData : MonoBehaviour
         // Mathf.Pow works in float, whose range ends near 3.4e38. An exponent difference of 13 or
         // more (1000^13 = 1e39) therefore becomes infinity, while a negative difference shrinks
         // the price toward 0.
-        var needCashItem = new BigNumber(needItem.KDOGIDMEELP / workItem.Mantissa * 3.33 * Mathf.Pow(1000, (float)(needItem.KICADFEHCPI - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 3.33 * Mathf.Pow(1000, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(5L);
         // When the comparison against needMaxPrice fails, the fixed BigNumber(5L) is returned in
@@ -758,7 +758,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(10d, 0);
         }
-        var needCashItem = new BigNumber(needItem.FEJEADIGCNB() / workItem.Mantissa * 979 * Mathf.Pow(643, (float)(needItem.MDOJHMEDDFB() - workItem.Exponent)), 0);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 979 * Mathf.Pow(643, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 0);
 
         var needMaxPrice = new BigNumber(7L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -776,7 +776,7 @@ public class UnlockItemConfigData : MonoBehaviour
         {
             return new BigNumber(592d, 0);
         }
-        var needCashItem = new BigNumber(needItem.LGABMEEFJOL() / workItem.Mantissa * 1437 * Mathf.Pow(1180, (float)(needItem.KICADFEHCPI - workItem.Exponent)), 1);
+        var needCashItem = new BigNumber(needItem.UnlockCost / workItem.Mantissa * 1437 * Mathf.Pow(1180, (float)(needItem.UnlockCostUnit - workItem.Exponent)), 1);
 
         var needMaxPrice = new BigNumber(7L);
         if (!needCashItem.IsGreaterOrEqualApprox(needMaxPrice))
@@ -789,14 +789,14 @@ public class UnlockItemConfigData : MonoBehaviour
     public static BigNumber GetRawCost(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var needCashItem = new BigNumber(needItem.FEJEADIGCNB(), needItem.KICADFEHCPI);
+        var needCashItem = new BigNumber(needItem.UnlockCost, needItem.UnlockCostUnit);
         return needCashItem;
     }
 
     public static BigNumber GetUpgradeCash(int itemId)
     {
         var needItem = _ItemDataList[itemId];
-        var needCashItem = new BigNumber(needItem.LGABMEEFJOL(), needItem.MDOJHMEDDFB());
+        var needCashItem = new BigNumber(needItem.UnlockCost, needItem.UnlockCostUnit);
         return needCashItem;
     }
 
@@ -807,7 +807,7 @@ public class UnlockItemConfigData : MonoBehaviour
 
 
     //XMLの情報をとりだす
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByOwner()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByOwner()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -815,13 +815,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.AMKHFBGIMDF(), data);
+                UnlockItemData data = ParseXmlElement2(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadCashItems()
+    public static Dictionary<int, UnlockItemData> LoadCashItems()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -829,13 +829,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement(element);
-                _ItemDataList.Add(data.AMKHFBGIMDF(), data);
+                UnlockItemData data = ParseXmlElement(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> GetItemDataXmlData()
+    public static Dictionary<int, UnlockItemData> GetItemDataXmlData()
     {
         // _texttablenameXml is set only by LoadItemDataXml and its two Reload twins, so calling
         // this before them dereferences null and throws. An element with no content leaves the
@@ -849,15 +849,15 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement3(element);
+                UnlockItemData data = ParseXmlElement3(element);
                 // Keyed by ItemID. Two rows with the same ItemID make Add throw partway through,
                 // leaving the table cleared and filled only up to the duplicate.
-                _ItemDataList.Add(data.FDCNHCGFELD, data);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadScoreItemsKeyedByOwner()
+    public static Dictionary<int, UnlockItemData> LoadScoreItemsKeyedByOwner()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -865,13 +865,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement4(element);
-                _ItemDataList.Add(data.BNLEDFFJBDH(), data);
+                UnlockItemData data = ParseXmlElement4(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadLabelItems()
+    public static Dictionary<int, UnlockItemData> LoadLabelItems()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -879,13 +879,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement5(element);
-                _ItemDataList.Add(data.FDCNHCGFELD, data);
+                UnlockItemData data = ParseXmlElement5(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByCategory()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByCategory()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -893,13 +893,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.BNLEDFFJBDH(), data);
+                UnlockItemData data = ParseXmlElement2(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByLevel()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByLevel()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -907,13 +907,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.LADAJFAKONK(), data);
+                UnlockItemData data = ParseXmlElement2(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadUnlockItems()
+    public static Dictionary<int, UnlockItemData> LoadUnlockItems()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -921,13 +921,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement3(element);
-                _ItemDataList.Add(data.JGMEIGMFMBE(), data);
+                UnlockItemData data = ParseXmlElement3(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadAlertItemsKeyedByGroup()
+    public static Dictionary<int, UnlockItemData> LoadAlertItemsKeyedByGroup()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -935,13 +935,13 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement2(element);
-                _ItemDataList.Add(data.PMJOPKFPLFC(), data);
+                UnlockItemData data = ParseXmlElement2(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;
     }
-    public static Dictionary<int, ProductData2> LoadItemDataA()
+    public static Dictionary<int, UnlockItemData> LoadItemDataA()
     {
         if (!_texttablenameXml.IsEmpty)
         {
@@ -949,8 +949,8 @@ public class UnlockItemConfigData : MonoBehaviour
             IEnumerable<XElement> elements = _texttablenameXml.Elements();
             foreach (XElement element in elements)
             {
-                ProductData2 data = ParseXmlElement4(element);
-                _ItemDataList.Add(data.JOEKFFDMMBA(), data);
+                UnlockItemData data = ParseXmlElement4(element);
+                _ItemDataList.Add(data.ItemId, data);
             }
         }
         return _ItemDataList;

@@ -77,7 +77,7 @@ public class WallWideItem : MonoBehaviour
     [Header("Transform")]
     [SerializeField] private Transform _TransformSpeedUpMarket;
 
-    private List<ProductData2> _materialList = new List<ProductData2>();
+    private List<UnlockItemData> _materialList = new List<UnlockItemData>();
 
     private Dictionary<Transform, Transform> _animTargets = new Dictionary<Transform, Transform>();
 
@@ -356,7 +356,7 @@ public class WallWideItem : MonoBehaviour
             // Index i in _materialList drives _spriteList[i] and _spriteOutList[i], so both lists
             // need at least as many entries as the material list. A nonzero value from
             // GetUnlockItem counts as unlocked.
-            bool isUnlocked = PlayerData.GetUnlockItem(_materialList[i].FDCNHCGFELD) != 0;
+            bool isUnlocked = PlayerData.GetUnlockItem(_materialList[i].ItemId) != 0;
             if (isUnlocked)
             {
                 _spriteList[i].gameObject.SetActive(true);
