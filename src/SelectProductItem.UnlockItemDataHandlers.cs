@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 /// <summary>
-/// Product card: SetProductData2 fills the icon, name, material slots and buttons for one product,
+/// Product card: SetUnlockItemData fills the icon, name, material slots and buttons for one product,
 /// and each public handler below acts on that product. The handlers are likely wired to buttons,
 /// and every one of them reads currentItem.
 /// </summary>
@@ -14,7 +14,7 @@ public partial class SelectProductItem : MonoBehaviour
     /// active state of all six slot images and count texts, so nothing from the previous product
     /// stays visible.
     /// </summary>
-    public void SetProductData2(UnlockItemData productData)
+    public void SetUnlockItemData(UnlockItemData productData)
     {
         currentItem = productData;
         ItemRecipe recipe = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());
