@@ -159,7 +159,7 @@ public class ItemConfigData : MonoBehaviour {
 		// The keys are copied because expendState is written inside this loop.
 		foreach(int key in new List<int>(expendState.Keys)){
 			UnlockItemData unlockData = UnlockItemConfigData.GetItemDataXmlDataById(key);
-			if(unlockData.UnlockLevel==0){
+			if(unlockData.OriginalMaterialId==0){
 				expendState[key]=true;
 				if(expendState.Count==1){
 					return true;

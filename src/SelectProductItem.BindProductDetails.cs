@@ -13,11 +13,11 @@ public partial class SelectProductItem
     public void BindProductDetails(UnlockItemData itemInfo)
     {
         this.currentItem = itemInfo;
-        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetItemID());
+        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.ItemId);
 
-        _TextProductName.text = string.Format("x", item.GetTitle(), ItemNameConfigData.GetItemNameByID(this.currentItem.GetWorkitemID()));
+        _TextProductName.text = string.Format("x", item.GetTitle(), ItemNameConfigData.GetItemNameByID(this.currentItem.ItemId));
 
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.GetDisplayItemID());
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.ItemId);
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
@@ -68,7 +68,7 @@ public partial class SelectProductItem
 
         // Here a stored unlock value of 0 counts as unlocked. Any other value takes the locked
         // branch.
-        bool isUnlock = PlayerData.GetUnlockItem(this.currentItem.GetItemID()) == 0;
+        bool isUnlock = PlayerData.GetUnlockItem(this.currentItem.ItemId) == 0;
         if (isUnlock)
         {
             // Each state below sets all five buttons and the mask, so switching between unlocked
@@ -92,7 +92,7 @@ public partial class SelectProductItem
 
             // The Select and Unselect markers reflect whether the selected layer already runs this
             // work item. The Select marker doubles as the guard in PlaceProductOnSelectedLayer.
-            if (workitem == this.currentItem.GetWorkitemID())
+            if (workitem == this.currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(true);
                 _TransformUnselect.gameObject.SetActive(true);
@@ -112,7 +112,7 @@ public partial class SelectProductItem
             // When the product is locked, its condition item decides which path is offered. If the
             // condition item is unlocked, the row shows a buy path with prices. Otherwise it shows
             // the unlock path with the sell price.
-            if (PlayerData.GetUnlockItem(this.currentItem.GetConditionItemID()) == 0)
+            if (PlayerData.GetUnlockItem(this.currentItem.UnlockConditionId) == 0)
             {
                 _TransformBtnBuy.gameObject.SetActive(false);
                 _TransformBtnMoneyBuy.gameObject.SetActive(true);
@@ -125,9 +125,9 @@ public partial class SelectProductItem
                 // Two separate prices are shown. The money-buy label comes from the unlock config,
                 // while the buy button's count is built from the product's own cost value and
                 // level.
-                BigNumber money = UnlockItemConfigData.ComputeCashCost(this.currentItem.GetUnlockID());
+                BigNumber money = UnlockItemConfigData.ComputeCashCost(this.currentItem.ItemId);
                 _TextBtnBuyMoneyCount.text = money.ToString();
-                BigNumber count = new BigNumber(this.currentItem.GetCostValue(), this.currentItem.GetCostLevel());
+                BigNumber count = new BigNumber(this.currentItem.UnlockCost, this.currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = count.ToString();
 
                 // The same comparison sets the button's clickable state and gates the tutorial
@@ -186,7 +186,7 @@ public partial class SelectProductItem
         int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         // The save comes before the dispatch, so handlers of the change event that read the
         // layer's work item see the new one.
-        PlayerData.SaveWorkItemId(this.currentItem.GetProductID(), layer);
+        PlayerData.SaveWorkItemId(this.currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.WORKITEM_WORKBOX_CHANGE, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is overwritten with the configured cap, not added to. It is persisted right
@@ -194,7 +194,7 @@ public partial class SelectProductItem
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline(); PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
-        EventBus.Dispatch(this, GameEvents.GameEventType.DIALOG_CHANG_WITCHBOX_EVENT, this.currentItem.GetEventID());
+        EventBus.Dispatch(this, GameEvents.GameEventType.DIALOG_CHANG_WITCHBOX_EVENT, this.currentItem.ItemId);
     }
 
     /// <summary>
@@ -205,11 +205,11 @@ public partial class SelectProductItem
     public void BindProductDetailsAlt(UnlockItemData itemInfo)
     {
         this.currentItem = itemInfo;
-        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetItemID());
+        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.ItemId);
 
-        _TextProductName.text = string.Format("GAME_OBJECT", item.GetDisplayName(), ItemNameConfigData.LookupItemName(this.currentItem.GetNameID()));
+        _TextProductName.text = string.Format("GAME_OBJECT", item.GetDisplayName(), ItemNameConfigData.LookupItemName(this.currentItem.ItemId));
 
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.GetProductID());
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.ItemId);
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
@@ -255,7 +255,7 @@ public partial class SelectProductItem
         }
 
         // In this variant a stored unlock value of 1 takes the unlocked branch.
-        bool isUnlock = PlayerData.GetUnlockItem(this.currentItem.GetProductID()) == 1;
+        bool isUnlock = PlayerData.GetUnlockItem(this.currentItem.ItemId) == 1;
         if (isUnlock)
         {
             _TransformBtnBuy.gameObject.SetActive(true);
@@ -271,7 +271,7 @@ public partial class SelectProductItem
 
             var layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int workitem = PlayerData.GetWorkItemId(layer);
-            if (workitem == this.currentItem.GetWorkitemID())
+            if (workitem == this.currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(false);
                 _TransformUnselect.gameObject.SetActive(true);
@@ -287,7 +287,7 @@ public partial class SelectProductItem
         else
         {
             _ImageMask.gameObject.SetActive(false);
-            if (PlayerData.GetUnlockItem(this.currentItem.GetConditionID()) == 0)
+            if (PlayerData.GetUnlockItem(this.currentItem.UnlockConditionId) == 0)
             {
                 _TransformBtnBuy.gameObject.SetActive(false);
                 _TransformBtnMoneyBuy.gameObject.SetActive(false);
@@ -297,9 +297,9 @@ public partial class SelectProductItem
 
                 _TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
                 _TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
-                BigNumber money = UnlockItemConfigData.ComputeTierCost(this.currentItem.GetItemID());
+                BigNumber money = UnlockItemConfigData.ComputeTierCost(this.currentItem.ItemId);
                 _TextBtnBuyMoneyCount.text = money.ToString();
-                BigNumber count = new BigNumber(this.currentItem.GetCostAmount(), this.currentItem.GetCostTier());
+                BigNumber count = new BigNumber(this.currentItem.UnlockCost, this.currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = count.ToString();
 
                 // The buy button's clickable state and the tutorial prompt both follow this one
@@ -350,14 +350,14 @@ public partial class SelectProductItem
         int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         // The save comes before the dispatch, so listeners of WORKITEM_WORKBOX_SELECT find the
         // layer's new work item already stored.
-        PlayerData.SaveWorkItemId(this.currentItem.GetWorkitemID(), layer);
+        PlayerData.SaveWorkItemId(this.currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.WORKITEM_WORKBOX_SELECT, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is replaced, not accumulated, then saved before the rate label refresh.
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline(); PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
-        EventBus.Dispatch(this, GameEvents.GameEventType.DIALOG_WORKBOX_SELECT_EVENT, this.currentItem.GetDialogID());
+        EventBus.Dispatch(this, GameEvents.GameEventType.DIALOG_WORKBOX_SELECT_EVENT, this.currentItem.ItemId);
     }
 
 
@@ -368,11 +368,11 @@ public partial class SelectProductItem
     public void BindProductDetailsLocalized(UnlockItemData itemInfo)
     {
         this.currentItem = itemInfo;
-        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.GetProductID());
+        var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.ItemId);
 
-        _TextProductName.text = string.Format("ar-EG", item.GetLocalizedName(), ItemNameConfigData.LookupItemName(this.currentItem.GetNameID()));
+        _TextProductName.text = string.Format("ar-EG", item.GetLocalizedName(), ItemNameConfigData.LookupItemName(this.currentItem.ItemId));
 
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.GetProductID());
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.ItemId);
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
@@ -417,7 +417,7 @@ public partial class SelectProductItem
         }
 
         // Unlock state is checked on the work item ID here, and 0 counts as unlocked.
-        bool isUnlock = PlayerData.GetUnlockItem(this.currentItem.GetWorkitemID()) == 0;
+        bool isUnlock = PlayerData.GetUnlockItem(this.currentItem.ItemId) == 0;
         if (isUnlock)
         {
             _TransformBtnBuy.gameObject.SetActive(true);
@@ -435,7 +435,7 @@ public partial class SelectProductItem
             int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int workitem = PlayerData.GetWorkItemId(layer);
             // The layer's work item is compared with WorkboxID, not GetWorkitemID.
-            if (workitem == this.currentItem.WorkboxID)
+            if (workitem == this.currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(false);
                 _TransformUnselect.gameObject.SetActive(false);
@@ -453,7 +453,7 @@ public partial class SelectProductItem
             _ImageMask.gameObject.SetActive(true);
             // The required item's unlock state picks between the priced buy path and the unlock
             // path.
-            if (PlayerData.GetUnlockItem(this.currentItem.GetRequiredItemID()) == 0)
+            if (PlayerData.GetUnlockItem(this.currentItem.UnlockConditionId) == 0)
             {
                 _TransformBtnBuy.gameObject.SetActive(true);
                 _TransformBtnMoneyBuy.gameObject.SetActive(false);
@@ -463,9 +463,9 @@ public partial class SelectProductItem
 
                 _TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
                 _TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
-                BigNumber money = UnlockItemConfigData.ComputeMaterialCost(this.currentItem.GetDisplayItemID());
+                BigNumber money = UnlockItemConfigData.ComputeMaterialCost(this.currentItem.ItemId);
                 _TextBtnBuyMoneyCount.text = money.ToString();
-                BigNumber count = new BigNumber(this.currentItem.GetCostAmount(), this.currentItem.GetCostExponent());
+                BigNumber count = new BigNumber(this.currentItem.UnlockCost, this.currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = count.ToString();
 
                 // This comparison alone decides whether the buy button is clickable and whether a

@@ -15,7 +15,7 @@ public partial class SelectProductItem : MonoBehaviour
     public void TryUnlockProduct()
     {
         AnalyticsTracker.PlaySoundById(this, AudioDefinitions.SoundEvent.BoxOpen);
-        BigNumber unlockCost = UnlockItemConfigData.ComputeEfficiencyCost(currentItem.GetLockItemId());
+        BigNumber unlockCost = UnlockItemConfigData.ComputeEfficiencyCost(currentItem.ItemId);
         // This check runs before any state changes, so a short balance only opens the cash screen
         // and returns. Unlock flags, balance and selection stay as they were.
         if (unlockCost.IsGreaterThanSimple(PlayerData.SuperCash))
@@ -28,14 +28,14 @@ public partial class SelectProductItem : MonoBehaviour
 
         // The unlock flag is written first. The balance is then reduced, saved, and
         // OnUpdateSuperCash is sent after the save, so listeners see the stored value.
-        PlayerData.SetUnlockItem(currentItem.GetUnlockedItemId(), 1);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 1);
         PlayerData.SuperCash.SpendClampZero(unlockCost);
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.OnUpdateSuperCash, null);
         // The new item becomes the work item of the currently selected layer, replacing whatever
         // that layer held.
         var nCurrentLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetUnlockedItemId(), nCurrentLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, nCurrentLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType
             .CheckTheItemIsUsing, nCurrentLayer); //- 添加已经使用的道具记录
         TransportLvConfigData.RefreshRawMetarialWork();
@@ -47,7 +47,7 @@ public partial class SelectProductItem : MonoBehaviour
         EventBus.Dispatch(
             this,
             GameEvents.GameEventType.OnSellItemByID,
-            currentItem.GetProductId());
+            currentItem.ItemId);
 
         // At most one hint fires per unlock. The first step not yet done wins, and the later step
         // is only tried once ClickProducer is done.
@@ -72,9 +72,9 @@ public partial class SelectProductItem : MonoBehaviour
         currentItem = unlockItemData;
         ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
         _TextProductName.text = string.Format("override=", item.GetLv(), 
-            ItemNameConfigData.LookupItemName(currentItem.GetProductItemId()));
+            ItemNameConfigData.LookupItemName(currentItem.ItemId));
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance
-            .GetIcon(currentItem.GetUnlockedItemId());
+            .GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         // Each branch sets all six material slots active or inactive. This keeps a reused row from
         // showing slots left over from its previous item.
@@ -138,7 +138,7 @@ public partial class SelectProductItem : MonoBehaviour
 
 
         //已经解锁
-        if (PlayerData.GetUnlockItem(currentItem.GetProductItemId()) == 0)
+        if (PlayerData.GetUnlockItem(currentItem.ItemId) == 0)
         {
             // This branch is taken when the product's unlock flag is 0. It shows Unlock and Select
             // with the mask over the row and hides Buy, MoneyBuy and Sell.
@@ -163,7 +163,7 @@ public partial class SelectProductItem : MonoBehaviour
             // The selection is kept per layer. The row counts as selected only when the layer's
             // stored work item id equals this item's unlocked item id.
             int selectItemID = PlayerData.GetWorkItemId(nCurrentLayer);
-            if (selectItemID == currentItem.GetUnlockedItemId())
+            if (selectItemID == currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(false);
                 _TransformUnselect.gameObject.SetActive(false);
@@ -180,7 +180,7 @@ public partial class SelectProductItem : MonoBehaviour
         {
             _ImageMask.gameObject.SetActive(false);
             //未解锁 而且等级为1 的可解锁
-            if (PlayerData.GetUnlockItem(currentItem.GetUnlockedById()) == 0)
+            if (PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 0)
             {
                 // This branch depends on the flag of the item returned by GetUnlockedById, not the
                 // product itself. A value of 0 there shows Buy, MoneyBuy, Sell and Select.
@@ -192,13 +192,13 @@ public partial class SelectProductItem : MonoBehaviour
                 _TextBtnBuyName.text = ApplicationLanguage.Text_label_buy; //购买
                 _TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy; //购买
                 //需要金币
-                BigNumber spendMoney = UnlockItemConfigData.ComputeEfficiencyCost(currentItem.GetLockItemId());
+                BigNumber spendMoney = UnlockItemConfigData.ComputeEfficiencyCost(currentItem.ItemId);
 
                 _TextBtnBuyMoneyCount.text = spendMoney.ToString();
 
                 //需要道具
-                BigNumber needProduct = new BigNumber((double)currentItem.GetBuyNeedItemCount(),
-                    currentItem.GetBuyNeedItemLv());
+                BigNumber needProduct = new BigNumber((double)currentItem.UnlockCost,
+                    currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = needProduct.ToString();
 
                 // Only the Buy button is gated by the Cash comparison. The MoneyBuy button's
@@ -253,11 +253,11 @@ public partial class SelectProductItem : MonoBehaviour
     {
         AnalyticsTracker.PlaySoundById(this, AudioDefinitions.SoundEvent.BoxAppear);
         //解锁
-        PlayerData.SetUnlockItem(currentItem.GetProductItemId(), 1);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 1);
 
         //减去金币
-        BigNumber spendMoney = new BigNumber((double) currentItem.GetBuyPrice(),
-            currentItem.GetBuyNeedItemLv());
+        BigNumber spendMoney = new BigNumber((double) currentItem.UnlockCost,
+            currentItem.UnlockCostUnit);
 
         // The coin balance is saved before OnUpdateCoin is sent, so listeners read the new amount.
         PlayerData.Cash.SpendClampZero(spendMoney);
@@ -267,7 +267,7 @@ public partial class SelectProductItem : MonoBehaviour
         // The layer selection is stored before the layer event is sent, because the event carries
         // only the layer index.
         var nCurrentLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetWorkItemId(), nCurrentLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, nCurrentLayer);
         EventBus
             .Dispatch(this, GameEvents.GameEventType
                 .SetStateInteractUI, nCurrentLayer); //- 添加已经使用的道具记录
@@ -282,7 +282,7 @@ public partial class SelectProductItem : MonoBehaviour
         EventBus.Dispatch(
             this,
             GameEvents.GameEventType.UnlockWork,
-            currentItem.GetWorkProductId());
+            currentItem.ItemId);
 
         // Same one-hint rule as TryUnlockProduct: only the first unfinished step triggers.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
@@ -303,11 +303,11 @@ public partial class SelectProductItem : MonoBehaviour
     public void RefreshWorkplaceItemState(UnlockItemData unlockItemData)
     {
         currentItem = unlockItemData;
-        ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.GetConfigItemId());
+        ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
         _TextProductName.text =
-            string.Format(". Open it in the browser?", item.GetLevel(), ItemNameConfigData.GetItemNameByID(currentItem.GetLockItemId()));
+            string.Format(". Open it in the browser?", item.GetLevel(), ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
         _ImageProductItem.sprite =
-            Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetUnlockedItemId());
+            Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         if (item.GetGridProductGroup().Count == 0)
         {
@@ -368,7 +368,7 @@ public partial class SelectProductItem : MonoBehaviour
         }
 
         //已经解锁
-        if (PlayerData.GetUnlockItem(currentItem.GetUnlockedItemId()) == 0)
+        if (PlayerData.GetUnlockItem(currentItem.ItemId) == 0)
         {
             // With the unlock flag at 0, this variant also shows Buy alongside Unlock and Select.
             _TransformBtnBuy.gameObject.SetActive(true);
@@ -390,7 +390,7 @@ public partial class SelectProductItem : MonoBehaviour
             int nCurrentLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int selectItemID = PlayerData.GetWorkItemId(nCurrentLayer);
             // Here the selection is matched against the lock item id, not the unlocked item id.
-            if (selectItemID == currentItem.GetLockItemId())
+            if (selectItemID == currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(false);
                 _TransformUnselect.gameObject.SetActive(true);
@@ -408,7 +408,7 @@ public partial class SelectProductItem : MonoBehaviour
             // The mask stays on in both sub-branches for a row that is not unlocked.
             _ImageMask.gameObject.SetActive(true);
             //未解锁 而且等级为1 的可解锁
-            if (PlayerData.GetUnlockItem(currentItem.GetUnlockedById()) == 1)
+            if (PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 1)
             {
                 _TransformBtnBuy.gameObject.SetActive(false);
                 _TransformBtnMoneyBuy.gameObject.SetActive(true);
@@ -418,13 +418,13 @@ public partial class SelectProductItem : MonoBehaviour
                 _TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
                 _TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy; //购买
                 //需要金币
-                BigNumber spendMoney = UnlockItemConfigData.GetNeedSuperCash(currentItem.GetSuperCashItemId());
+                BigNumber spendMoney = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
 
                 _TextBtnBuyMoneyCount.text = spendMoney.ToString();
 
                 //需要道具
-                BigNumber needProduct = new BigNumber((double)currentItem.GetRequiredCount(),
-                    currentItem.RequiredLv);
+                BigNumber needProduct = new BigNumber((double)currentItem.UnlockCost,
+                    currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = needProduct.ToString();
 
                 // Only Buy is gated by the Cash comparison; MoneyBuy stays clickable whatever the
@@ -482,7 +482,7 @@ public partial class SelectProductItem : MonoBehaviour
         var nCurrentLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         // The selection is saved before OnSelectLayerItemChanged is sent, so handlers reading the
         // layer find the new id.
-        PlayerData.SaveWorkItemId(currentItem.GetWorkItemId(), nCurrentLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, nCurrentLayer);
         EventBus
             .Dispatch(this, GameEvents.GameEventType
                 .OnSelectLayerItemChanged, nCurrentLayer); //- 添加已经使用的道具记录
@@ -494,6 +494,6 @@ public partial class SelectProductItem : MonoBehaviour
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
         EventBus.Dispatch(this, GameEvents.GameEventType
                 .RefreshUICoca,
-            currentItem.GetTransportId());
+            currentItem.ItemId);
     }
 }

@@ -9,7 +9,7 @@ public partial class SelectProductItem : MonoBehaviour
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
         // The unlock flag is written before cash is spent; 1 marks the item unlocked.
         PlayerData.SetUnlockItem(currentItem.ItemId, 1);
-        BigNumber needCash = new BigNumber(currentItem.NeedCash, currentItem.NeedCashUnit);
+        BigNumber needCash = new BigNumber(currentItem.UnlockCost, currentItem.UnlockCostUnit);
         // Cash is clamped at zero rather than checked, so the buy button being interactable is the
         // only affordability gate on this path.
         PlayerData.Cash.SpendClampZero(needCash);
@@ -29,7 +29,7 @@ public partial class SelectProductItem : MonoBehaviour
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
-        this.Dispatch(GameEvents.GameEventType.BuyProcessItem, currentItem.ProductIndex);
+        this.Dispatch(GameEvents.GameEventType.BuyProcessItem, currentItem.OriginalMaterialId);
 
         // Only one tutorial step fires per purchase: the first purchase triggers UnlockProduction,
         // and a later one triggers UnlockSecondProduction.
@@ -142,7 +142,7 @@ public partial class SelectProductItem : MonoBehaviour
             _ImageMask.gameObject.SetActive(true);
             // A locked item can be bought only once its source item is unlocked. Otherwise the
             // card shows unlock and sell instead.
-            bool isMergeTPItemSourceUnlock = PlayerData.GetUnlockItem(currentItem.SourceItemId) == 1;
+            bool isMergeTPItemSourceUnlock = PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 1;
             if (isMergeTPItemSourceUnlock)
             {
                 _TransformBtnBuy.gameObject.SetActive(true);
@@ -157,7 +157,7 @@ public partial class SelectProductItem : MonoBehaviour
                 BigNumber unlockCoin = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
                 _TextBtnBuyMoneyCount.text = unlockCoin.ToString();
 
-                BigNumber needCash = new BigNumber(currentItem.NeedCash, currentItem.NeedCashUnit);
+                BigNumber needCash = new BigNumber(currentItem.UnlockCost, currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = needCash.ToString();
                 // The approximate comparison decides whether cash buying is allowed. The premium
                 // currency button stays active either way.

@@ -12,9 +12,9 @@ public partial class SelectProductItem : MonoBehaviour
 	{
 		// Stored before any lookup, so currentItem holds the new data even if a later line throws.
 		currentItem = Data;
-		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetProducerId ());
-		_TextProductName.text = string.Format ("Alert", producerItemConfig.GetIngredient (), ItemNameConfigData.LookupItemName (currentItem.LayerID));
-		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.GetOutputId ());
+		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.ItemId);
+		_TextProductName.text = string.Format ("Alert", producerItemConfig.GetIngredient (), ItemNameConfigData.LookupItemName (currentItem.ItemId));
+		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.ItemId);
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// The branch is chosen by one list's count, but each branch then reads fixed indexes from
 		// other lists, and those lists must be long enough or the indexer throws.
@@ -62,7 +62,7 @@ public partial class SelectProductItem : MonoBehaviour
 		}
 		// An unlock value of 0 takes the first branch, which hides _ImageMask; any other value
 		// shows it.
-		bool isShowMask = PlayerData.GetUnlockItem (currentItem.LayerID) == 0;
+		bool isShowMask = PlayerData.GetUnlockItem (currentItem.ItemId) == 0;
 		if (isShowMask)
 		{
 			_TransformBtnBuy.gameObject.SetActive (false);
@@ -80,7 +80,7 @@ public partial class SelectProductItem : MonoBehaviour
 			// this branch sets them, so the other branch leaves them as they were.
 			int selectLayer = MainGameManager.Instance.GetSelectLayer ();
 			int product = PlayerData.GetWorkItemId (selectLayer);
-			if (product == currentItem.GetProductId ())
+			if (product == currentItem.ItemId)
 			{
 				_TransformSelect.gameObject.SetActive (false);
 				_TransformUnselect.gameObject.SetActive (true);
@@ -98,7 +98,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_ImageMask.gameObject.SetActive (true);
 			// An unlock value of 0 for GetShowID gives the priced money-buy path; any other value
 			// gives the unlock path.
-			if (PlayerData.GetUnlockItem (currentItem.GetShowID ()) == 0)
+			if (PlayerData.GetUnlockItem (currentItem.UnlockConditionId) == 0)
 			{
 				_TransformBtnBuy.gameObject.SetActive (false);
 				_TransformBtnMoneyBuy.gameObject.SetActive (true);
@@ -109,9 +109,9 @@ public partial class SelectProductItem : MonoBehaviour
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
 				// coin3 fills the money-buy count and coin4 the plain buy count; only coin4
 				// decides whether the button can be pressed.
-				BigNumber coin3 = UnlockItemConfigData.ComputeMaterialCost (currentItem.GetUnlockId ());
+				BigNumber coin3 = UnlockItemConfigData.ComputeMaterialCost (currentItem.ItemId);
 				_TextBtnBuyMoneyCount.text = coin3.ToString ();
-				BigNumber coin4 = new BigNumber (currentItem.GetOpenCost (), currentItem.GetCurrencyType ());
+				BigNumber coin4 = new BigNumber (currentItem.UnlockCost, currentItem.UnlockCostUnit);
 				_TextBtnBuyCount.text = coin4.ToString ();
 				// The buy button is interactable exactly when this check is true, and tutorial
 				// hints start only in that case.
@@ -155,9 +155,9 @@ public partial class SelectProductItem : MonoBehaviour
 	public void ApplyTransporterState (UnlockItemData Data)
 	{
 		currentItem = Data;
-		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetProducerId ());
-		_TextProductName.text = string.Format ("af-ZA", producerItemConfig.GetPrefix (), ItemNameConfigData.LookupItemName (currentItem.GetProductId ()));
-		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.GetProductId ());
+		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.ItemId);
+		_TextProductName.text = string.Format ("af-ZA", producerItemConfig.GetPrefix (), ItemNameConfigData.LookupItemName (currentItem.ItemId));
+		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.ItemId);
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// Even with a count of 0 this branch reads index 1 of GetSecondaryMaterials, so that list
 		// needs at least two entries.
@@ -204,7 +204,7 @@ public partial class SelectProductItem : MonoBehaviour
 
 		}
 		// Unlock state for a transporter is keyed by layer id.
-		bool isShowMask = PlayerData.GetUnlockItem (currentItem.GetLayerId ()) == 0;
+		bool isShowMask = PlayerData.GetUnlockItem (currentItem.ItemId) == 0;
 		if (isShowMask)
 		{
 			_TransformBtnBuy.gameObject.SetActive (false);
@@ -219,7 +219,7 @@ public partial class SelectProductItem : MonoBehaviour
 			int selectLayer = MainGameManager.Instance.GetSelectLayer ();
 			int product = PlayerData.GetWorkItemId (selectLayer);
 			// The selection is matched against GetUnlockId, not the product id.
-			if (product == currentItem.GetUnlockId ())
+			if (product == currentItem.ItemId)
 			{
 				_TransformSelect.gameObject.SetActive (false);
 				_TransformUnselect.gameObject.SetActive (true);
@@ -237,7 +237,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_ImageMask.gameObject.SetActive (true);
 			// Only a value of exactly 1 for the previous id opens the buy path; 0 or any other
 			// value takes the unlock path.
-			if (PlayerData.GetUnlockItem (currentItem.GetPreviousId ()) == 1)
+			if (PlayerData.GetUnlockItem (currentItem.UnlockConditionId) == 1)
 			{
 				_TransformBtnBuy.gameObject.SetActive (true);
 				_TransformBtnMoneyBuy.gameObject.SetActive (true);
@@ -246,9 +246,9 @@ public partial class SelectProductItem : MonoBehaviour
 				_TransformBtnSelect.gameObject.SetActive (true);
 				_TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
-				BigNumber coin3 = UnlockItemConfigData.ComputeEfficiencyCost (currentItem.GetOutputId ());
+				BigNumber coin3 = UnlockItemConfigData.ComputeEfficiencyCost (currentItem.ItemId);
 				_TextBtnBuyMoneyCount.text = coin3.ToString ();
-				BigNumber coin4 = new BigNumber (currentItem.GetUnlockCost (), currentItem.GetUnlockCurrencyType ());
+				BigNumber coin4 = new BigNumber (currentItem.UnlockCost, currentItem.UnlockCostUnit);
 				_TextBtnBuyCount.text = coin4.ToString ();
 				// The buy button's interactable state and the hints below both depend on this one
 				// comparison.
@@ -288,9 +288,9 @@ public partial class SelectProductItem : MonoBehaviour
 	public void ApplyWorkbenchState (UnlockItemData Data)
 	{
 		currentItem = Data;
-		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.GetWorkbenchId ());
-		_TextProductName.text = string.Format ("RestorePurchases FAILED: In-App Purchasing is not initialized.", producerItemConfig.GetTitle (), ItemNameConfigData.GetItemNameByID (currentItem.GetProductId ()));
-		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.GetLayerId ());
+		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.ItemId);
+		_TextProductName.text = string.Format ("RestorePurchases FAILED: In-App Purchasing is not initialized.", producerItemConfig.GetTitle (), ItemNameConfigData.GetItemNameByID (currentItem.ItemId));
+		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.ItemId);
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// Slot 1's image is hidden in this branch, yet its sprite and count text are still set.
 		if (producerItemConfig.GetRawMaterials ().Count == 1)
@@ -334,7 +334,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_3.text = producerItemConfig.Materials[2].Y.ToString ();
 		}
 		// The unlock state is keyed by the workbench id, the same id used for the recipe lookup.
-		bool isShowMask = PlayerData.GetUnlockItem (currentItem.GetWorkbenchId ()) == 0;
+		bool isShowMask = PlayerData.GetUnlockItem (currentItem.ItemId) == 0;
 		if (isShowMask)
 		{
 			_TransformBtnBuy.gameObject.SetActive (false);
@@ -350,7 +350,7 @@ public partial class SelectProductItem : MonoBehaviour
 			int product = PlayerData.GetWorkItemId (selectLayer);
 			// The current layer's work item is compared with GetOutputId to pick the select
 			// markers.
-			if (product == currentItem.GetOutputId ())
+			if (product == currentItem.ItemId)
 			{
 				_TransformSelect.gameObject.SetActive (false);
 				_TransformUnselect.gameObject.SetActive (false);
@@ -364,7 +364,7 @@ public partial class SelectProductItem : MonoBehaviour
 		}else{
 			_ImageMask.gameObject.SetActive (true);
 			// As in the transporter row, only a value of 1 for the previous id opens the buy path.
-			if (PlayerData.GetUnlockItem (currentItem.GetPreviousId ()) == 1)
+			if (PlayerData.GetUnlockItem (currentItem.UnlockConditionId) == 1)
 			{
 				_TransformBtnBuy.gameObject.SetActive (true);
 				_TransformBtnMoneyBuy.gameObject.SetActive (false);
@@ -375,9 +375,9 @@ public partial class SelectProductItem : MonoBehaviour
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
 				// The money-buy cost is computed from LayerID, while the plain buy cost comes from
 				// GetUpgradeCost.
-				BigNumber coin3 = UnlockItemConfigData.ComputeMaterialCost (currentItem.LayerID);
+				BigNumber coin3 = UnlockItemConfigData.ComputeMaterialCost (currentItem.ItemId);
 				_TextBtnBuyMoneyCount.text = coin3.ToString ();
-				BigNumber coin4 = new BigNumber (currentItem.GetUpgradeCost (), currentItem.GetCurrencyType ());
+				BigNumber coin4 = new BigNumber (currentItem.UnlockCost, currentItem.UnlockCostUnit);
 				_TextBtnBuyCount.text = coin4.ToString ();
 				bool hasEnough = PlayerData.Cash.IsGreaterOrEqualApprox (coin4);
 				_TransformBtnBuy.GetComponent<Button> ().interactable = hasEnough;

@@ -20,7 +20,7 @@ public partial class SelectProductItem : MonoBehaviour
 			PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
 			PlayerData.SaveIdleCash();
 			Singleton<UIGameManager>.Instance.UpdateIdleCash();
-			EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, this.currentItem.ProductId);
+			EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, this.currentItem.OriginalMaterialId);
 		}
 	}
 }

@@ -10,7 +10,7 @@ public partial class SelectProductItem : MonoBehaviour {
 	/// </summary>
 	public void BuyWithDiamonds() {
 		AnalyticsTracker.ButtonClickSfx(this, AudioDefinitions.SoundEvent.Backward);
-		BigNumber won = UnlockItemConfigData.ComputeSuperCost(currentItem.GetItemLevel());
+		BigNumber won = UnlockItemConfigData.ComputeSuperCost(currentItem.ItemId);
 		if (won.IsGreaterThanSimple(PlayerData.SuperCash)) {
 			Singleton<UIGameManager>.Instance.OpenDiamondsShop();
 			return;
@@ -18,7 +18,7 @@ public partial class SelectProductItem : MonoBehaviour {
 
 		// Unlock value 0 is the value ShowSellProduct checks when choosing which buttons to show
 		// for an owned item.
-		PlayerData.SetUnlockItem(currentItem.GetUnlockKey(), 0);
+		PlayerData.SetUnlockItem(currentItem.ItemId, 0);
 		PlayerData.SuperCash.SpendClampZero(won);
 
 		// The save comes after the spend so the stored balance already includes the deduction.
@@ -29,7 +29,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
 		// The work item is saved before the event is dispatched, so listeners handling
 		// BuiltNewLayerItem for this layer can read the new id.
-		PlayerData.SaveWorkItemId(currentItem.GetItemId(), layer);
+		PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
 		EventBus.Dispatch(this, GameEvents.GameEventType.BuiltNewLayerItem, layer);
 
 		// update raw metarial
@@ -40,7 +40,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
 		// complete task LevelItem
-		EventBus.Dispatch(this, GameEvents.GameEventType.LevelItem, currentItem.GetLevel());
+		EventBus.Dispatch(this, GameEvents.GameEventType.LevelItem, currentItem.ItemId);
 
 		// complete task
 		if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench)) {
@@ -56,12 +56,12 @@ public partial class SelectProductItem : MonoBehaviour {
 	/// </summary>
 	public void ShowSellProduct(UnlockItemData product) {
 		currentItem = product;
-		ItemRecipe bi = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemKey());
+		ItemRecipe bi = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
 		// product name
-		_TextProductName.text = string.Format("SDK missing. Please import the AdColony plugin.", bi.GetNameKey(), ItemNameConfigData.LookupItemName(currentItem.GetProductId()));
+		_TextProductName.text = string.Format("SDK missing. Please import the AdColony plugin.", bi.GetNameKey(), ItemNameConfigData.LookupItemName(currentItem.ItemId));
 
 		// product icon
-		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetItemId());
+		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
 
 		// source
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
@@ -104,7 +104,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		}
 
 		// btn action
-		bool is1 = PlayerData.GetUnlockItem(currentItem.GetUnlockId()) == 0;
+		bool is1 = PlayerData.GetUnlockItem(currentItem.ItemId) == 0;
 		if (is1) {
 			_TransformBtnBuy.gameObject.SetActive(false);
 			_TransformBtnMoneyBuy.gameObject.SetActive(false);
@@ -121,7 +121,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			int getLayer = PlayerData.GetWorkItemId(selectLayer);
 			// The select marker is shown only when the work item saved for the selected layer has
 			// this product's id.
-			if (getLayer == currentItem.GetProductId()) {
+			if (getLayer == currentItem.ItemId) {
 				_TransformSelect.gameObject.SetActive(true);
 				_TransformUnselect.gameObject.SetActive(false);
 				_TransformUnselect_1.gameObject.SetActive(true);
@@ -136,7 +136,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			_ImageMask.gameObject.SetActive(false);
 			// For an item that is not owned, the previous item's unlock state decides between the
 			// buyable layout and the locked layout.
-			if (PlayerData.GetUnlockItem(currentItem.GetPreviousUnlockId()) == 0) {
+			if (PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 0) {
 				_TransformBtnBuy.gameObject.SetActive(false);
 				_TransformBtnMoneyBuy.gameObject.SetActive(false);
 				_TransformBtnUnlock.gameObject.SetActive(true);
@@ -146,7 +146,7 @@ public partial class SelectProductItem : MonoBehaviour {
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
 				BigNumber cost = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
 				_TextBtnBuyMoneyCount.text = cost.ToString();
-				BigNumber itemValue = new BigNumber(currentItem.GetCostValue(), currentItem.GetCostExponent());
+				BigNumber itemValue = new BigNumber(currentItem.UnlockCost, currentItem.UnlockCostUnit);
 				_TextBtnBuyCount.text = itemValue.ToString();
 				// The Buy button stays visible but is disabled when the cash check fails. The
 				// tutorial pointer is shown only when the button can be clicked.
@@ -181,8 +181,8 @@ public partial class SelectProductItem : MonoBehaviour {
 	public void SellProduct2() {
 
 		AnalyticsTracker.ButtonClickSfx(this, AudioDefinitions.SoundEvent.None);
-		PlayerData.SetUnlockItem(currentItem.GetItemKey(), 0);
-		BigNumber sale = new BigNumber(currentItem.GetSellValue(), currentItem.GetCostExponent());
+		PlayerData.SetUnlockItem(currentItem.ItemId, 0);
+		BigNumber sale = new BigNumber(currentItem.UnlockCost, currentItem.UnlockCostUnit);
 		// The cash save follows the change, so a later failure in this method does not lose the
 		// credited amount.
 		PlayerData.Cash.SpendClampZero(sale);
@@ -193,7 +193,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		int layer = Singleton<MainGameManager>.Instance.GetSelectLayer();
 		// The work item is saved before the event is dispatched, so listeners handling
 		// LayerItemChanged see the new id.
-		PlayerData.SaveWorkItemId(currentItem.GetProductId(), layer);
+		PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
 		EventBus.Dispatch(this, GameEvents.GameEventType.LayerItemChanged, layer);
 
 		// update raw metarial
@@ -204,7 +204,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
 		// complete task
-		EventBus.Dispatch(this, GameEvents.GameEventType.ItemLevelChanged, currentItem.GetLevelIndex());
+		EventBus.Dispatch(this, GameEvents.GameEventType.ItemLevelChanged, currentItem.ItemId);
 
 		// Only one tutorial step is completed, as in BuyWithDiamonds, but here with true as the
 		// last argument.
@@ -223,9 +223,9 @@ public partial class SelectProductItem : MonoBehaviour {
 		currentItem = product;
 		ItemRecipe itemDataXmlDataById = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
 		// product name
-		_TextProductName.text = string.Format("WorkItemCash_{0}_{1}", itemDataXmlDataById.GetCashNameKey(), ItemNameConfigData.LookupItemName(currentItem.GetItemId()));
+		_TextProductName.text = string.Format("WorkItemCash_{0}_{1}", itemDataXmlDataById.GetCashNameKey(), ItemNameConfigData.LookupItemName(currentItem.ItemId));
 		// product icon
-		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetItemLevel());
+		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
 		// source
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		if (itemDataXmlDataById.GetMaterials().Count == 1) {
@@ -264,7 +264,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		}
 
 		// btn action
-		bool is3 = PlayerData.GetUnlockItem(currentItem.GetItemKey()) == 1;
+		bool is3 = PlayerData.GetUnlockItem(currentItem.ItemId) == 1;
 		if (is3) {
 			_TransformBtnBuy.gameObject.SetActive(true);
 			_TransformBtnMoneyBuy.gameObject.SetActive(false);
@@ -279,7 +279,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			int getLayer = PlayerData.GetWorkItemId(selectLayer);
 			// The select markers are the reverse of ShowSellProduct: they are hidden when this
 			// product is already the work item on the selected layer.
-			if (getLayer == currentItem.GetProductId()) {
+			if (getLayer == currentItem.ItemId) {
 				_TransformSelect.gameObject.SetActive(false);
 				_TransformUnselect.gameObject.SetActive(false);
 				_TransformUnselect_1.gameObject.SetActive(false);
@@ -291,7 +291,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		} else {
 			// The mask covers every item that is not owned, whether or not it can be bought now.
 			_ImageMask.gameObject.SetActive(true);
-			if (PlayerData.GetUnlockItem(currentItem.GetRequiredUnlockId()) == 0) {
+			if (PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 0) {
 				_TransformBtnBuy.gameObject.SetActive(true);
 				_TransformBtnMoneyBuy.gameObject.SetActive(false);
 				_TransformBtnUnlock.gameObject.SetActive(true);
@@ -301,7 +301,7 @@ public partial class SelectProductItem : MonoBehaviour {
 				_TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
 				BigNumber cost = UnlockItemConfigData.ComputeTierCost(currentItem.ItemId);
 				_TextBtnBuyMoneyCount.text = cost.ToString();
-				BigNumber itemValue = new BigNumber(currentItem.GetBuyValue(), currentItem.GetCostExponent());
+				BigNumber itemValue = new BigNumber(currentItem.UnlockCost, currentItem.UnlockCostUnit);
 				_TextBtnBuyCount.text = itemValue.ToString();
 				// The Buy button can be clicked only when Cash passes
 				// IsApproximatelyEqualOrGreater against the cash price, and the tutorial pointer

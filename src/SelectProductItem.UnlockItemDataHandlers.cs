@@ -17,9 +17,9 @@ public partial class SelectProductItem : MonoBehaviour
     public void SetUnlockItemData(UnlockItemData productData)
     {
         currentItem = productData;
-        ItemRecipe recipe = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());
-        _TextProductName.text = string.Format("how_to_touch_item_back", recipe.GetDisplayLevel(), ItemNameConfigData.GetItemNameByID(currentItem.GetNameId()));
-        _ImageProductItem.sprite = MainGameManager.Instance.GetIcon(currentItem.GetItemId());
+        ItemRecipe recipe = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
+        _TextProductName.text = string.Format("how_to_touch_item_back", recipe.GetDisplayLevel(), ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
+        _ImageProductItem.sprite = MainGameManager.Instance.GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         // The number of materials picks the slot layout. One material, four materials and every
         // other count each get their own branch.
@@ -65,7 +65,7 @@ public partial class SelectProductItem : MonoBehaviour
         }
         // A flag of exactly 1 gets the select and sell layout with the mask shown. Any other value
         // falls to the unlock or buy layouts below.
-        if (PlayerData.GetUnlockItem(currentItem.GetItemId())==1)
+        if (PlayerData.GetUnlockItem(currentItem.ItemId)==1)
         {
             _TransformBtnBuy.gameObject.SetActive(false);
             _TransformBtnMoneyBuy.gameObject.SetActive(true);
@@ -81,7 +81,7 @@ public partial class SelectProductItem : MonoBehaviour
             // The card whose product is already on the selected layer shows only
             // _TransformUnselect_1. Every other card also shows _TransformUnselect.
             // _TransformSelect is switched off on both paths.
-            if (workItemId == currentItem.GetItemId())
+            if (workItemId == currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(false);
                 _TransformUnselect.gameObject.SetActive(false);
@@ -99,7 +99,7 @@ public partial class SelectProductItem : MonoBehaviour
             // The two locked layouts leave the select and unselect markers untouched. Those
             // markers keep whatever state an earlier call gave them.
             _ImageMask.gameObject.SetActive(false);
-            if (PlayerData.GetUnlockItem(currentItem.GetUnlockKey())==0)
+            if (PlayerData.GetUnlockItem(currentItem.ItemId)==0)
             {
                 _TransformBtnBuy.gameObject.SetActive(false);
                 _TransformBtnMoneyBuy.gameObject.SetActive(false);
@@ -108,9 +108,9 @@ public partial class SelectProductItem : MonoBehaviour
                 _TransformBtnSelect.gameObject.SetActive(true);
                 _TextBtnBuyName.text = ApplicationLanguage.Text_label_buy;
                 _TextBtnBuyMoney.text = ApplicationLanguage.Text_label_buy;
-                BigNumber superCost = UnlockItemConfigData.ComputeSuperCost(currentItem.GetUnlockId());
+                BigNumber superCost = UnlockItemConfigData.ComputeSuperCost(currentItem.ItemId);
                 _TextBtnBuyMoneyCount.text = superCost.ToString();
-                BigNumber buyPrice = new BigNumber((double)currentItem.GetBuyValue(), currentItem.GetBuyExponent());
+                BigNumber buyPrice = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = buyPrice.ToString();
                 // The buy button is interactable only when this comparison passes. The tutorial
                 // hint is pushed only in that case too, so it never points at a disabled button.
@@ -156,7 +156,7 @@ public partial class SelectProductItem : MonoBehaviour
         int layer = MainGameManager.Instance.GetSelectLayer();
         // The id is stored before the event and the recount, so both run after the new assignment
         // is in PlayerData. Keep that order.
-        PlayerData.SaveWorkItemId(currentItem.GetWorkId(), layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectUpgradeBeltItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         // IdleCash is replaced, not added to. It is then saved and the label refreshed, so the
@@ -164,7 +164,7 @@ public partial class SelectProductItem : MonoBehaviour
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockSelectGroundMaterial, currentItem.GetGroundMaterialId());
+        EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockSelectGroundMaterial, currentItem.ItemId);
     }
 
     /// <summary>
@@ -174,21 +174,21 @@ public partial class SelectProductItem : MonoBehaviour
     public void CompleteMerge2()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.MergeCompleted);
-        PlayerData.SetUnlockItem(currentItem.GetWorkId(), 0);
-        BigNumber cost = new BigNumber((double)currentItem.GetCostValue(), currentItem.GetCostExponent());
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
+        BigNumber cost = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(cost);
         // Cash is saved straight after the spend, so the stored balance includes this cost before
         // any event handler runs.
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.RefreshGroundMaterialBox, null);
         int layer = MainGameManager.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetProductId(), layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectProductItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockBeltItem, currentItem.GetBeltItemId());
+        EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockBeltItem, currentItem.ItemId);
         // Only the first unfinished step pushes a state. If both are done, the tutorial is left
         // alone.
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockWorkbench))
@@ -203,19 +203,19 @@ public partial class SelectProductItem : MonoBehaviour
     public void CompleteCraft()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        PlayerData.SetUnlockItem(currentItem.GetCraftId(), 0);
-        BigNumber cost = new BigNumber((double)currentItem.CraftCostValue, currentItem.GetCraftCostExponent());
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
+        BigNumber cost = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(cost);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UpdateMonsterCost, null);
         int layer = MainGameManager.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetUpgradeId(), layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectMinersUpgradeItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem._UnlockSecondProductState);
+        EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem.ItemId);
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench))
             TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockSecondProduction, false);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickProducer))
@@ -228,19 +228,19 @@ public partial class SelectProductItem : MonoBehaviour
     public void PlaceProducer()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
-        PlayerData.SetUnlockItem(currentItem.GetItemId(), 0);
-        BigNumber cost = new BigNumber((double)currentItem.GetCostValue(), currentItem.GetProducerCostExponent());
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
+        BigNumber cost = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(cost);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifyUnlockMinerUpgrade, null);
         int layer = MainGameManager.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.ProducerId, layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectMinerItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelectMinerItem, currentItem.GetMinerItemId());
+        EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelectMinerItem, currentItem.ItemId);
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
             TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.ClickSeller, false);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
@@ -253,13 +253,13 @@ public partial class SelectProductItem : MonoBehaviour
     public void OpenBox()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
-        PlayerData.SetUnlockItem(currentItem.GetProductId(), 1);
-        BigNumber amount = new BigNumber((double)currentItem.GetBoxValue(), currentItem.GetBoxExponent());
+        PlayerData.SetUnlockItem(currentItem.ItemId, 1);
+        BigNumber amount = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(amount);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UpdateProductState, null);
         int layer = MainGameManager.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetItemId(), layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectBeltItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         // The offline earnings cap replaces IdleCash. It is saved before the idle-rate label is
@@ -267,7 +267,7 @@ public partial class SelectProductItem : MonoBehaviour
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelect, currentItem.GetSelectId());
+        EventBus.Dispatch(this, GameEvents.GameEventType.RefreshCurrentSelect, currentItem.ItemId);
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
             TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.None, true);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.InitialDialog))
@@ -279,7 +279,7 @@ public partial class SelectProductItem : MonoBehaviour
     public void BuyWithSuperCash()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.ExploseGold);
-        BigNumber superCost = UnlockItemConfigData.GetNeedSuperCash(currentItem.GetItemId());
+        BigNumber superCost = UnlockItemConfigData.GetNeedSuperCash(currentItem.ItemId);
         // If the cost is greater than the premium balance, the ad and diamond screen opens and the
         // method returns. No flag, balance or assignment has changed at that point.
         if (superCost.IsGreaterThanSimple(PlayerData.SuperCash) == true)
@@ -288,19 +288,19 @@ public partial class SelectProductItem : MonoBehaviour
             return;
         }
         // The unlock flag is written only after the balance check has passed.
-        PlayerData.SetUnlockItem(currentItem.GetUpgradeId(), 1);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 1);
         PlayerData.SuperCash.SpendClampZero(superCost);
         // The premium balance is saved on its own, separate from regular cash.
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.UnlockByExploseGold, null);
         int layer = MainGameManager.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetWorkId(), layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectSuperCashItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.UnlockUpgradeMinerItem, currentItem.GetUpgradeMinerId());
+        EventBus.Dispatch(this, GameEvents.GameEventType.UnlockUpgradeMinerItem, currentItem.ItemId);
         if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickProducer))
             TutorialGuide.CompleteStep(this, TutorialSteps.TutorialStep.UnlockProduction, true);
         else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
@@ -318,7 +318,7 @@ public partial class SelectProductItem : MonoBehaviour
         }
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         int layer = MainGameManager.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetNameId(), layer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, layer);
         EventBus.Dispatch(this, GameEvents.GameEventType.NotifySelectProductItem, layer);
         TransportLvConfigData.RefreshRawMetarialWork();
         // Uses the offline cash limit for IdleCash. The other handlers use the total cost cap or
@@ -326,6 +326,6 @@ public partial class SelectProductItem : MonoBehaviour
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         UIGameManager.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem.GetInteractState());
+        EventBus.Dispatch(this, GameEvents.GameEventType.SetStateInteractGame, currentItem.ItemId);
     }
 }

@@ -99,7 +99,7 @@ public partial class SelectProductItem : MonoBehaviour {
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
 
-        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, currentItem.ConveyorIndex);
+        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, currentItem.OriginalMaterialId);
         // Only the first unfinished step of this chain is shown. When both steps are done, no hint
         // appears.
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockProduction))
@@ -115,21 +115,21 @@ public partial class SelectProductItem : MonoBehaviour {
     public void BackwardCallBack()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
-        PlayerData.SetUnlockItem(currentItem.GetItemId(), 0);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
         // The price is rebuilt from a mantissa and an exponent stored separately in the item data.
         // The mantissa is cast to double for the BigNumber constructor.
-        BigNumber price = new BigNumber((double)currentItem.GetSellPrice(), currentItem.GetSellPriceExponent());
+        BigNumber price = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(price);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyTransportItem, null);
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectSourceItem, calcSelectLayer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbenchConveyor, currentItem.GetConveyorIndex());
+        EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbenchConveyor, currentItem.OriginalMaterialId);
 
         // As in the other callbacks, at most one tutorial step is shown per tap, chosen by which
         // earlier step is still open.
@@ -146,7 +146,7 @@ public partial class SelectProductItem : MonoBehaviour {
     public void OpenBoxCallBack()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
-        var itemNeedEmm = UnlockItemConfigData.ComputeMaterialCost(currentItem.GetBoxItemId());
+        var itemNeedEmm = UnlockItemConfigData.ComputeMaterialCost(currentItem.ItemId);
         // If super cash falls short, an ad is offered and the method returns before anything is
         // unlocked, spent or saved.
         if (itemNeedEmm.IsGreaterThanSimple(PlayerData.SuperCash))
@@ -155,20 +155,20 @@ public partial class SelectProductItem : MonoBehaviour {
             return;
         }
 
-        PlayerData.SetUnlockItem(currentItem.GetUnlockItemId(), 0);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
         PlayerData.SuperCash.SpendClampZero(itemNeedEmm);
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyProducer, null);
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
         // The icon item id, not the box item id, is stored as the layer's work item, and
         // SelectRawMetarialItem is raised with that layer.
-        PlayerData.SaveWorkItemId(currentItem.GetIconItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectRawMetarialItem, calcSelectLayer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProducerConveyor, currentItem.GetWorkbenchConveyorIndex());
+        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProducerConveyor, currentItem.OriginalMaterialId);
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.UnlockSecondProduction))
         {
@@ -188,9 +188,9 @@ public partial class SelectProductItem : MonoBehaviour {
     public void SetProductData(UnlockItemData productData)
     {
         currentItem = productData;
-        var innItemCfg = ItemConfigData.GetItemDataXmlDataById(currentItem.GetItemId());
-        _TextProductName.text = string.Format("_CancelAllShownNotifications", innItemCfg.GetName(), ItemNameConfigData.LookupItemName(currentItem.GetNameItemId()));
-        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.GetIconItemId());
+        var innItemCfg = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
+        _TextProductName.text = string.Format("_CancelAllShownNotifications", innItemCfg.GetName(), ItemNameConfigData.LookupItemName(currentItem.ItemId));
+        _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
             
         // There are three material layouts: a single material, four material entries, or any other
@@ -247,7 +247,7 @@ public partial class SelectProductItem : MonoBehaviour {
 
         // A flag of 0 under the unlock id selects the owned layout, with Sell, Unlock and Select
         // shown and the mask on. Any other value falls through to the buy layouts below.
-        bool toggleCanSell = PlayerData.GetUnlockItem(currentItem.GetUnlockItemId()) == 0;
+        bool toggleCanSell = PlayerData.GetUnlockItem(currentItem.ItemId) == 0;
         if (toggleCanSell)
         {
             _TransformBtnBuy.gameObject.SetActive(false);
@@ -265,7 +265,7 @@ public partial class SelectProductItem : MonoBehaviour {
             // other entry hides all three selection markers.
             int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
             int getSelectingLayerItem = PlayerData.GetWorkItemId(calcSelectLayer);
-            if (getSelectingLayerItem == currentItem.GetLayerItemId())
+            if (getSelectingLayerItem == currentItem.ItemId)
             {
                 _TransformSelect.gameObject.SetActive(false);
                 _TransformUnselect.gameObject.SetActive(false);
@@ -284,7 +284,7 @@ public partial class SelectProductItem : MonoBehaviour {
             // The previous item's flag decides the layout. At 0 the entry shows the Sell button
             // with buy texts prepared; otherwise it shows the premium-currency buy, Select and the
             // unlock text.
-            if (PlayerData.GetUnlockItem(currentItem.GetPrevItemId()) == 0)
+            if (PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 0)
             {
                 _TransformBtnBuy.gameObject.SetActive(false);
                 _TransformBtnMoneyBuy.gameObject.SetActive(false);
@@ -297,7 +297,7 @@ public partial class SelectProductItem : MonoBehaviour {
                 var needEmm = UnlockItemConfigData.ComputeTimeCost(currentItem.ItemId);
                 _TextBtnBuyMoneyCount.text = needEmm.ToString();
 
-                var buyNeedGelb = new BigNumber((double)currentItem.GetBuyPrice(), currentItem.GetBuyPriceExponent());
+                var buyNeedGelb = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
                 _TextBtnBuyCount.text = buyNeedGelb.ToString();
                 // The buy button is interactable only while Cash covers the buy price. The
                 // tutorial hint is attached to that button only in the same case, so the hint
@@ -340,7 +340,7 @@ public partial class SelectProductItem : MonoBehaviour {
     public void SellCallBack()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnButton);
-        var itemNeedEmm = UnlockItemConfigData.ComputeMaterialCost(currentItem.GetNameItemId());
+        var itemNeedEmm = UnlockItemConfigData.ComputeMaterialCost(currentItem.ItemId);
         // If super cash falls short, an ad is offered and nothing changes.
         if (itemNeedEmm.IsGreaterThanSimple(PlayerData.SuperCash))
         {
@@ -348,20 +348,20 @@ public partial class SelectProductItem : MonoBehaviour {
             return;
         }
 
-        PlayerData.SetUnlockItem(currentItem.GetItemId(), 0);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
         PlayerData.SuperCash.SpendClampZero(itemNeedEmm);
         PlayerData.SaveSuperCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbench, null);
         // The craft item id is saved for the selected layer, and idle cash is recomputed only
         // after the materials are recounted.
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetCraftItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectProducerItem, calcSelectLayer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.BuyConveyor, currentItem.GetConveyorIndex());
+        EventBus.Dispatch(this, GameEvents.GameEventType.BuyConveyor, currentItem.OriginalMaterialId);
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.InitialDialog))
         {
@@ -384,14 +384,14 @@ public partial class SelectProductItem : MonoBehaviour {
         // The name item id becomes the work item of the current layer. Unlike the buy paths, no
         // flag or balance changes here.
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SwitchWorkbench, calcSelectLayer);
 
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.SelectConveyorWorkbench, currentItem.GetWorkbenchConveyorIndex());
+        EventBus.Dispatch(this, GameEvents.GameEventType.SelectConveyorWorkbench, currentItem.OriginalMaterialId);
     }
 
     /// <summary>
@@ -406,7 +406,7 @@ public partial class SelectProductItem : MonoBehaviour {
         }
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.BoxOpen);
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetLayerItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SwitchProducer, calcSelectLayer);
 
         // Materials are recounted before IdleCash is replaced, so the saved idle cash follows the
@@ -415,22 +415,22 @@ public partial class SelectProductItem : MonoBehaviour {
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.SelectConveyorProducer, currentItem.GetProducerConveyorIndex());
+        EventBus.Dispatch(this, GameEvents.GameEventType.SelectConveyorProducer, currentItem.OriginalMaterialId);
     }
 
     public void CraftCallBack()
     {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.TapOnCraft);
-        PlayerData.SetUnlockItem(currentItem.GetCraftItemId(), 0);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 0);
         // The craft price is built from CraftPrice and PriceExponent and spent from Cash, not
         // super cash, and then Cash is saved.
-        BigNumber price = new BigNumber((double)currentItem.CraftPrice, currentItem.PriceExponent);
+        BigNumber price = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(price);
         PlayerData.SaveCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, currentItem.ConveyorIndex);
+        EventBus.Dispatch(this, GameEvents.GameEventType.BuyProcessItem, currentItem.OriginalMaterialId);
 
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         EventBus.Dispatch(this, GameEvents.GameEventType.SelectCraftItem, calcSelectLayer);
         TransportLvConfigData.RefreshRawMetarialWork();
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
@@ -438,7 +438,7 @@ public partial class SelectProductItem : MonoBehaviour {
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
         // This event carries the conveyor index, while SelectCraftItem above carries the layer
         // index.
-        EventBus.Dispatch(this, GameEvents.GameEventType.SelectRawMetarialItem, currentItem.ConveyorIndex);
+        EventBus.Dispatch(this, GameEvents.GameEventType.SelectRawMetarialItem, currentItem.OriginalMaterialId);
 
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.InitialDialog))
         {
@@ -455,16 +455,16 @@ public partial class SelectProductItem : MonoBehaviour {
         AnalyticsTracker.PlaySound(this, AudioDefinitions.SoundEvent.Backward);
         // This path stores 1 under the icon item id, as MoneyBuyCallBack does under the item id.
         // The other callbacks store 0.
-        PlayerData.SetUnlockItem(currentItem.GetIconItemId(), 1);
+        PlayerData.SetUnlockItem(currentItem.ItemId, 1);
         // The return price shares PriceExponent with the craft price, so both are scaled by the
         // same exponent.
-        BigNumber price = new BigNumber((double)currentItem.GetReturnPrice(), currentItem.PriceExponent);
+        BigNumber price = new BigNumber((double)currentItem.UnlockCost, currentItem.UnlockCostUnit);
         PlayerData.Cash.SpendClampZero(price);
         PlayerData.SaveCash();
         EventBus.Dispatch(this, GameEvents.GameEventType.SellRawMetarialItem, null);
 
         int calcSelectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
-        PlayerData.SaveWorkItemId(currentItem.GetNameItemId(), calcSelectLayer);
+        PlayerData.SaveWorkItemId(currentItem.ItemId, calcSelectLayer);
         // BuyWorkbenchConveyor is raised here with the layer index, while SellProducerConveyor
         // below takes the conveyor index.
         EventBus.Dispatch(this, GameEvents.GameEventType.BuyWorkbenchConveyor, calcSelectLayer);
@@ -472,7 +472,7 @@ public partial class SelectProductItem : MonoBehaviour {
         PlayerData.IdleCash = WorkItemCostConfigData.GetMinutOffline();
         PlayerData.SaveIdleCash();
         Singleton<UIGameManager>.Instance.UpdateIdleCash();
-        EventBus.Dispatch(this, GameEvents.GameEventType.SellProducerConveyor, currentItem.ConveyorIndex);
+        EventBus.Dispatch(this, GameEvents.GameEventType.SellProducerConveyor, currentItem.OriginalMaterialId);
 
         // At most one of the two hints is shown, and neither is shown once both steps are done.
         if (!TutorialGuide.IsStepDone(this, TutorialSteps.TutorialStep.None))

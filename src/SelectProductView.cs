@@ -238,7 +238,7 @@ public class SelectProductView : MonoBehaviour
             UnlockItemData item = UnlockItemConfigData.GetItemDataXmlDataById(mCurrentActiveItemId);
             // The super cash option appears only once the required item is unlocked; otherwise
             // both buy buttons are disabled, overriding the cash check above.
-            if (PlayerData.GetUnlockItem(item.RequiredItemId) == 1)
+            if (PlayerData.GetUnlockItem(item.UnlockConditionId) == 1)
             {
                 _TransformBtnMoney.gameObject.SetActive(true);
 
