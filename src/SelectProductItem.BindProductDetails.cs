@@ -15,7 +15,7 @@ public partial class SelectProductItem
         this.currentItem = itemInfo;
         var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.ItemId);
 
-        _TextProductName.text = string.Format("x", item.GetTitle(), ItemNameConfigData.GetItemNameByID(this.currentItem.ItemId));
+        _TextProductName.text = string.Format("x", item.ProductNum, ItemNameConfigData.GetItemNameByID(this.currentItem.ItemId));
 
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.ItemId);
 
@@ -24,7 +24,7 @@ public partial class SelectProductItem
         // The number of material slots shown follows the item's cost list. Every branch sets all
         // six slot objects, so nothing left on by an earlier bind survives a rebind of the same
         // row.
-        if (item.GetCosts().Count == 1)
+        if (item.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -32,11 +32,11 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCostItems()[1].X);
-            this._TextSourceCount_1.text = item.GetMaterials()[0].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_1.text = item.ExpendList[0].Y.ToString();
 
         }
-        else if (item.CostItemIds.Count == 6)
+        else if (item.ExpendList.Count == 6)
         {
             _ImageSourceItem_1.gameObject.SetActive(false);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -45,10 +45,10 @@ public partial class SelectProductItem
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetInputs()[1].X);
-            this._TextSourceCount_1.text = item.GetIngredients()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCosts()[1].X);
-            this._TextSourceCount_2.text = item.GetRequirements()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
         }
         else
         {
@@ -58,12 +58,12 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCostItems()[1].X);
-            this._TextSourceCount_1.text = item.GetCosts()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetResources()[1].X);
-            this._TextSourceCount_2.text = item.GetComponents()[1].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetIngredients()[5].X);
-            this._TextSourceCount_3.text = item.GetRequirements()[7].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[5].X);
+            this._TextSourceCount_3.text = item.ExpendList[7].Y.ToString();
         }
 
         // Here a stored unlock value of 0 counts as unlocked. Any other value takes the locked
@@ -82,7 +82,7 @@ public partial class SelectProductItem
 
             // A BigNumber is built from a value and a level pair. The label shows its ToString
             // form, so formatting of large amounts stays in BigNumber.
-            BigNumber money = new BigNumber(item.GetCostMoney(), item.GetCostMoneyLevel());
+            BigNumber money = new BigNumber(item.PriceSell, item.PriceSellUnit);
             _TextBtnSellCount.text = money.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
@@ -157,7 +157,7 @@ public partial class SelectProductItem
                 _TransformBtnSell.gameObject.SetActive(true);
                 _TransformBtnSelect.gameObject.SetActive(true);
 
-                BigNumber money = new BigNumber(item.GetSellMoney(), item.GetSellMoneyLevel());
+                BigNumber money = new BigNumber(item.PriceSell, item.PriceSellUnit);
                 _TextBtnSellCount.text = money.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
@@ -207,13 +207,13 @@ public partial class SelectProductItem
         this.currentItem = itemInfo;
         var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.ItemId);
 
-        _TextProductName.text = string.Format("GAME_OBJECT", item.GetDisplayName(), ItemNameConfigData.LookupItemName(this.currentItem.ItemId));
+        _TextProductName.text = string.Format("GAME_OBJECT", item.ProductNum, ItemNameConfigData.LookupItemName(this.currentItem.ItemId));
 
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.ItemId);
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
-        if (item.GetParts().Count == 1)
+        if (item.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(false);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -221,11 +221,11 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCosts()[0].X);
-            this._TextSourceCount_1.text = item.GetSupplies()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
 
         }
-        else if (item.GetRequirements().Count == 0)
+        else if (item.ExpendList.Count == 0)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -233,10 +233,10 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(false);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.CostItemIds[0].X);
-            this._TextSourceCount_1.text = item.GetCostItems()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[1].X);
-            this._TextSourceCount_2.text = item.CostItemIds[0].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_2.text = item.ExpendList[0].Y.ToString();
         }
         else
         {
@@ -246,12 +246,12 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[0].X);
-            this._TextSourceCount_1.text = item.GetCostItems()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetCostItems()[0].X);
-            this._TextSourceCount_2.text = item.CostItemIds[0].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetSupplies()[1].X);
-            this._TextSourceCount_3.text = item.GetCosts()[4].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_2.text = item.ExpendList[0].Y.ToString();
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_3.text = item.ExpendList[4].Y.ToString();
         }
 
         // In this variant a stored unlock value of 1 takes the unlocked branch.
@@ -265,7 +265,7 @@ public partial class SelectProductItem
             _TransformBtnSelect.gameObject.SetActive(false);
             _ImageMask.gameObject.SetActive(false);
 
-            BigNumber money = new BigNumber(item.GetCostMoney(), item.GetSellMoneyLevel());
+            BigNumber money = new BigNumber(item.PriceSell, item.PriceSellUnit);
             _TextBtnSellCount.text = money.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
@@ -326,7 +326,7 @@ public partial class SelectProductItem
                 _TransformBtnSell.gameObject.SetActive(true);
                 _TransformBtnSelect.gameObject.SetActive(false);
 
-                BigNumber money = new BigNumber(item.SellPrice, item.GetSellPriceLevel());
+                BigNumber money = new BigNumber(item.PriceSell, item.PriceSellUnit);
                 _TextBtnSellCount.text = money.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
@@ -370,13 +370,13 @@ public partial class SelectProductItem
         this.currentItem = itemInfo;
         var item = ItemConfigData.GetItemDataXmlDataById(this.currentItem.ItemId);
 
-        _TextProductName.text = string.Format("ar-EG", item.GetLocalizedName(), ItemNameConfigData.LookupItemName(this.currentItem.ItemId));
+        _TextProductName.text = string.Format("ar-EG", item.ProductNum, ItemNameConfigData.LookupItemName(this.currentItem.ItemId));
 
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(this.currentItem.ItemId);
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 
-        if (item.GetComponents().Count == 1)
+        if (item.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(false);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -384,10 +384,10 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(false);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetRequirements()[1].X);
-            this._TextSourceCount_1.text = item.GetIngredients()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
         }
-        else if (item.GetCostItems().Count == 6)
+        else if (item.ExpendList.Count == 6)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -395,10 +395,10 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(false);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.CostItemIds[0].X);
-            this._TextSourceCount_1.text = item.GetResources()[0].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[0].X);
-            this._TextSourceCount_2.text = item.GetCostItems()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_1.text = item.ExpendList[0].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
         }
         else
         {
@@ -408,12 +408,12 @@ public partial class SelectProductItem
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(false);
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetMaterials()[0].X);
-            this._TextSourceCount_1.text = item.GetCostItems()[1].Y.ToString();
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetInputs()[1].X);
-            this._TextSourceCount_2.text = item.GetRecipeInputs()[1].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.GetSupplies()[6].X);
-            this._TextSourceCount_3.text = item.GetResources()[8].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
+            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
+            this._TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[6].X);
+            this._TextSourceCount_3.text = item.ExpendList[8].Y.ToString();
         }
 
         // Unlock state is checked on the work item ID here, and 0 counts as unlocked.
@@ -427,7 +427,7 @@ public partial class SelectProductItem
             _TransformBtnSelect.gameObject.SetActive(false);
             _ImageMask.gameObject.SetActive(true);
 
-            BigNumber money = new BigNumber(item.GetPrice(), item.GetPriceLevel());
+            BigNumber money = new BigNumber(item.PriceSell, item.PriceSellUnit);
             _TextBtnSellCount.text = money.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
@@ -492,7 +492,7 @@ public partial class SelectProductItem
                 _TransformBtnSell.gameObject.SetActive(true);
                 _TransformBtnSelect.gameObject.SetActive(false);
 
-                BigNumber money = new BigNumber(item.GetBasePrice(), item.GetBasePriceLevel());
+                BigNumber money = new BigNumber(item.PriceSell, item.PriceSellUnit);
                 _TextBtnSellCount.text = money.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 

@@ -71,14 +71,14 @@ public partial class SelectProductItem : MonoBehaviour
     {
         currentItem = unlockItemData;
         ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
-        _TextProductName.text = string.Format("override=", item.GetLv(), 
+        _TextProductName.text = string.Format("override=", item.ProductNum, 
             ItemNameConfigData.LookupItemName(currentItem.ItemId));
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance
             .GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         // Each branch sets all six material slots active or inactive. This keeps a reused row from
         // showing slots left over from its previous item.
-        if (item.GetGridProductGroup().Count == 0)
+        if (item.ExpendList.Count == 0)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -89,10 +89,10 @@ public partial class SelectProductItem : MonoBehaviour
 
             _ImageSourceItem_1.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetProductATypeItemGroup()[1].X);
-            _TextSourceCount_1.text = item.BaseMaterials[0].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_1.text = item.ExpendList[0].Y.ToString();
         }
-        else if (item.GetMaterialGroup().Count == 8)
+        else if (item.ExpendList.Count == 8)
         {
             _ImageSourceItem_1.gameObject.SetActive(false);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -103,13 +103,13 @@ public partial class SelectProductItem : MonoBehaviour
 
             _ImageSourceItem_1.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetRareMaterialGroup()[1].X);
-            _TextSourceCount_1.text = item.GetAdvancedMaterialGroup()[1].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
 
             _ImageSourceItem_2.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetMaterialGroup()[1].X);
-            _TextSourceCount_2.text = item.GetMaterialGroup()[1].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
         }
         else
         {
@@ -122,18 +122,18 @@ public partial class SelectProductItem : MonoBehaviour
 
             _ImageSourceItem_1.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetSecondaryMaterialGroup()[1].X);
-            _TextSourceCount_1.text = item.GetSecondaryCountGroup()[1].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
 
             _ImageSourceItem_2.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetProductATypeItemGroup()[1].X);
-            _TextSourceCount_2.text = item.GetProductATypeItemGroup()[0].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_2.text = item.ExpendList[0].Y.ToString();
 
             _ImageSourceItem_3.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetMaterialGroup()[2].X);
-            _TextSourceCount_3.text = item.GetTertiaryMaterialGroup()[8].Y.ToString();
+                    item.ExpendList[2].X);
+            _TextSourceCount_3.text = item.ExpendList[8].Y.ToString();
         }
 
 
@@ -152,7 +152,7 @@ public partial class SelectProductItem : MonoBehaviour
 
             // A BigNumber is a value plus a level. The price here is the sell price paired with
             // the sell level, not the base price used further down.
-            BigNumber sellPrice = new BigNumber((double) item.GetSellPrice(), item.GetSellLv());
+            BigNumber sellPrice = new BigNumber((double) item.PriceSell, item.PriceSellUnit);
 
             _TextBtnSellCount.text = sellPrice.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
@@ -234,7 +234,7 @@ public partial class SelectProductItem : MonoBehaviour
                 _TransformBtnSell.gameObject.SetActive(false);
                 _TransformBtnSelect.gameObject.SetActive(false);
 
-                BigNumber sellPrice = new BigNumber((double) item.GetBasePrice(), item.GetBasePriceLv());
+                BigNumber sellPrice = new BigNumber((double) item.PriceSell, item.PriceSellUnit);
 
 
                 _TextBtnSellCount.text = sellPrice.ToString();
@@ -305,11 +305,11 @@ public partial class SelectProductItem : MonoBehaviour
         currentItem = unlockItemData;
         ItemRecipe item = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
         _TextProductName.text =
-            string.Format(". Open it in the browser?", item.GetLevel(), ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
+            string.Format(". Open it in the browser?", item.ProductNum, ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
         _ImageProductItem.sprite =
             Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
-        if (item.GetGridProductGroup().Count == 0)
+        if (item.ExpendList.Count == 0)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -320,10 +320,10 @@ public partial class SelectProductItem : MonoBehaviour
 
             _ImageSourceItem_1.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetGridProductGroup()[0].X);
-            _TextSourceCount_1.text = item.GetBaseMaterialGroup()[0].Y.ToString();
+                    item.ExpendList[0].X);
+            _TextSourceCount_1.text = item.ExpendList[0].Y.ToString();
         }
-        else if (item.GetTertiaryMaterialGroup().Count == 1)
+        else if (item.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(false);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -334,13 +334,13 @@ public partial class SelectProductItem : MonoBehaviour
 
             _ImageSourceItem_1.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.BaseMaterials[1].X);
-            _TextSourceCount_1.text = item.GetPrimaryMaterialGroup()[0].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_1.text = item.ExpendList[0].Y.ToString();
 
             _ImageSourceItem_2.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetProductATypeItemGroup()[1].X);
-            _TextSourceCount_2.text = item.GetSecondaryMaterialGroup()[0].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_2.text = item.ExpendList[0].Y.ToString();
         }
         else
         {
@@ -353,18 +353,18 @@ public partial class SelectProductItem : MonoBehaviour
 
             _ImageSourceItem_1.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetMaterialGroup()[1].X);
-            _TextSourceCount_1.text = item.GetExtraMaterialGroup()[1].Y.ToString();
+                    item.ExpendList[1].X);
+            _TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
 
             _ImageSourceItem_2.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetPrimaryMaterialGroup()[0].X);
-            _TextSourceCount_2.text = item.GetSecondaryCountGroup()[1].Y.ToString();
+                    item.ExpendList[0].X);
+            _TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
 
             _ImageSourceItem_3.sprite =
                 Singleton<MainGameManager>.Instance.GetIcon(
-                    item.GetRareMaterialGroup()[4].X);
-            _TextSourceCount_3.text = item.GetRareCountGroup()[4].Y.ToString();
+                    item.ExpendList[4].X);
+            _TextSourceCount_3.text = item.ExpendList[4].Y.ToString();
         }
 
         //已经解锁
@@ -379,8 +379,8 @@ public partial class SelectProductItem : MonoBehaviour
             _ImageMask.gameObject.SetActive(true);
 
 
-            BigNumber sellPrice = new BigNumber((double) item.SellPriceValue,
-                item.GetSellPriceLv());
+            BigNumber sellPrice = new BigNumber((double) item.PriceSell,
+                item.PriceSellUnit);
 
             _TextBtnSellCount.text = sellPrice.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
@@ -456,7 +456,7 @@ public partial class SelectProductItem : MonoBehaviour
                 _TransformBtnUnlock.gameObject.SetActive(true);
                 _TransformBtnSell.gameObject.SetActive(true);
                 _TransformBtnSelect.gameObject.SetActive(true);
-                BigNumber sellPrice = new BigNumber((double) item.GetSellPrice(), item.GetPriceLv());
+                BigNumber sellPrice = new BigNumber((double) item.PriceSell, item.PriceSellUnit);
 
                 _TextBtnSellCount.text = sellPrice.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell; //出售

@@ -50,13 +50,13 @@ public partial class SelectProductItem : MonoBehaviour
         ItemRecipe itemData = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
         // The label is the level, a space, then the name, e.g. level 3 gives "3 " followed by the
         // item name.
-        _TextProductName.text = string.Format("{0} {1}", itemData.Level,ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
+        _TextProductName.text = string.Format("{0} {1}", itemData.ProductNum,ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
 
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         // Every branch sets all six material slots explicitly, so repeated refreshes never leave a
         // slot from an earlier item visible.
-        if (itemData.Materials.Count == 1)
+        if (itemData.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -65,10 +65,10 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(false);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.Materials[0].X);
-            _TextSourceCount_1.text = itemData.Materials[0].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.ExpendList[0].X);
+            _TextSourceCount_1.text = itemData.ExpendList[0].Y.ToString();
         }
-        else if (itemData.Materials.Count == 2)
+        else if (itemData.ExpendList.Count == 2)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -77,11 +77,11 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(false);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.Materials[0].X);
-            _TextSourceCount_1.text = itemData.Materials[0].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.ExpendList[0].X);
+            _TextSourceCount_1.text = itemData.ExpendList[0].Y.ToString();
 
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.Materials[1].X);
-            _TextSourceCount_2.text = itemData.Materials[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.ExpendList[1].X);
+            _TextSourceCount_2.text = itemData.ExpendList[1].Y.ToString();
         }
         else
         {
@@ -92,14 +92,14 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.Materials[0].X);
-            _TextSourceCount_1.text = itemData.Materials[0].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.ExpendList[0].X);
+            _TextSourceCount_1.text = itemData.ExpendList[0].Y.ToString();
 
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.Materials[1].X);
-            _TextSourceCount_2.text = itemData.Materials[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.ExpendList[1].X);
+            _TextSourceCount_2.text = itemData.ExpendList[1].Y.ToString();
 
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.Materials[2].X);
-            _TextSourceCount_3.text = itemData.Materials[2].Y.ToString();
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemData.ExpendList[2].X);
+            _TextSourceCount_3.text = itemData.ExpendList[2].Y.ToString();
         }
 
         // Any stored value other than 1 counts as locked.
@@ -115,7 +115,7 @@ public partial class SelectProductItem : MonoBehaviour
             _ImageMask.gameObject.SetActive(false);
 
             // Cash amounts are built from a value plus a unit.
-            BigNumber sellCash = new BigNumber(itemData.SellCash, itemData.SellCashUnit);
+            BigNumber sellCash = new BigNumber(itemData.PriceSell, itemData.PriceSellUnit);
 
             _TextBtnSellCount.text = sellCash.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
@@ -185,7 +185,7 @@ public partial class SelectProductItem : MonoBehaviour
                 _TransformBtnSell.gameObject.SetActive(true);
                 _TransformBtnSelect.gameObject.SetActive(false);
 
-                BigNumber sellCash = new BigNumber(itemData.SellCash, itemData.SellCashUnit);
+                BigNumber sellCash = new BigNumber(itemData.PriceSell, itemData.PriceSellUnit);
                 _TextBtnSellCount.text = sellCash.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 

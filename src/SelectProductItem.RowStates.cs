@@ -13,12 +13,12 @@ public partial class SelectProductItem : MonoBehaviour
 		// Stored before any lookup, so currentItem holds the new data even if a later line throws.
 		currentItem = Data;
 		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.ItemId);
-		_TextProductName.text = string.Format ("Alert", producerItemConfig.GetIngredient (), ItemNameConfigData.LookupItemName (currentItem.ItemId));
+		_TextProductName.text = string.Format ("Alert", producerItemConfig.ProductNum, ItemNameConfigData.LookupItemName (currentItem.ItemId));
 		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.ItemId);
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// The branch is chosen by one list's count, but each branch then reads fixed indexes from
 		// other lists, and those lists must be long enough or the indexer throws.
-		if (producerItemConfig.GetInputItems ().Count == 0)
+		if (producerItemConfig.ExpendList.Count == 0)
 		{
 			_ImageSourceItem_1.gameObject.SetActive (true);
 			_ImageSourceItem_2.gameObject.SetActive (false);
@@ -28,10 +28,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_3.gameObject.SetActive (false);
 			// Only slot 1 gets a sprite and text here; slots 2 and 3 are hidden but keep whatever
 			// they last showed.
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.Materials[1].X);
-			_TextSourceCount_1.text = producerItemConfig.GetRawMaterials ()[0].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[1].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[0].Y.ToString ();
 		} 
-		else if (producerItemConfig.GetInputList ().Count == 8)
+		else if (producerItemConfig.ExpendList.Count == 8)
 		{
 			_ImageSourceItem_1.gameObject.SetActive (true);
 			_ImageSourceItem_2.gameObject.SetActive (true);
@@ -39,10 +39,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (true);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (true);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetPrimaryMaterials ()[0].X);
-			_TextSourceCount_1.text = producerItemConfig.GetPrimaryMaterials ()[1].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSecondaryMaterials ()[0].X);
-			_TextSourceCount_2.text = producerItemConfig.Materials[0].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[1].Y.ToString ();
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_2.text = producerItemConfig.ExpendList[0].Y.ToString ();
 		} 
 		else
 		{
@@ -52,13 +52,13 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (false);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (false);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetRawMaterials ()[0].X);
-			_TextSourceCount_1.text = producerItemConfig.GetRawMaterials ()[0].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetBaseMaterials ()[0].X);
-			_TextSourceCount_2.text = producerItemConfig.GetExtraMaterials ()[0].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[0].Y.ToString ();
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_2.text = producerItemConfig.ExpendList[0].Y.ToString ();
 			// Index 2 is read from both lists, so each needs at least three entries.
-			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetRawMaterials ()[2].X);
-			_TextSourceCount_3.text = producerItemConfig.GetMaterialCounts ()[2].Y.ToString ();
+			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[2].X);
+			_TextSourceCount_3.text = producerItemConfig.ExpendList[2].Y.ToString ();
 		}
 		// An unlock value of 0 takes the first branch, which hides _ImageMask; any other value
 		// shows it.
@@ -73,7 +73,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_ImageMask.gameObject.SetActive (false);
 			// Price and currency type go into BigNumber together, and the label shows
 			// BigNumber.ToString rather than the raw price.
-			BigNumber coin = new BigNumber (producerItemConfig.GetSellPrice (), producerItemConfig.GetCurrencyType ());
+			BigNumber coin = new BigNumber (producerItemConfig.PriceSell, producerItemConfig.PriceSellUnit);
 			_TextBtnSellCount.text = coin.ToString ();
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 			// The select markers compare the current layer's work item with this product. Only
@@ -140,7 +140,7 @@ public partial class SelectProductItem : MonoBehaviour
 				_TransformBtnSelect.gameObject.SetActive (false);
 				// This path prices the sell label with GetOutputSellPrice, while the first branch
 				// uses GetSellPrice.
-				BigNumber coin = new BigNumber (producerItemConfig.GetOutputSellPrice (), producerItemConfig.GetCurrencyType ());
+				BigNumber coin = new BigNumber (producerItemConfig.PriceSell, producerItemConfig.PriceSellUnit);
 				_TextBtnSellCount.text = coin.ToString ();
 				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;
@@ -156,12 +156,12 @@ public partial class SelectProductItem : MonoBehaviour
 	{
 		currentItem = Data;
 		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.ItemId);
-		_TextProductName.text = string.Format ("af-ZA", producerItemConfig.GetPrefix (), ItemNameConfigData.LookupItemName (currentItem.ItemId));
+		_TextProductName.text = string.Format ("af-ZA", producerItemConfig.ProductNum, ItemNameConfigData.LookupItemName (currentItem.ItemId));
 		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.ItemId);
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// Even with a count of 0 this branch reads index 1 of GetSecondaryMaterials, so that list
 		// needs at least two entries.
-		if (producerItemConfig.GetRequiredMaterials ().Count == 0)
+		if (producerItemConfig.ExpendList.Count == 0)
 		{
 			_ImageSourceItem_1.gameObject.SetActive (true);
 			_ImageSourceItem_2.gameObject.SetActive (true);
@@ -169,10 +169,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (true);
 			_TextSourceCount_2.gameObject.SetActive (true);
 			_TextSourceCount_3.gameObject.SetActive (true);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSecondaryMaterials ()[0].X);
-			_TextSourceCount_1.text = producerItemConfig.GetSecondaryMaterials ()[1].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[1].Y.ToString ();
 		} 
-		else if (producerItemConfig.GetOptionalMaterials ().Count == 5)
+		else if (producerItemConfig.ExpendList.Count == 5)
 		{
 			_ImageSourceItem_1.gameObject.SetActive (true);
 			_ImageSourceItem_2.gameObject.SetActive (false);
@@ -181,10 +181,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (true);
 
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSourceMaterials ()[1].X);
-			_TextSourceCount_1.text = producerItemConfig.GetPrimaryMaterials ()[0].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetByproducts ()[0].X);
-			_TextSourceCount_2.text = producerItemConfig.Materials[1].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[1].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[0].Y.ToString ();
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_2.text = producerItemConfig.ExpendList[1].Y.ToString ();
 		} 
 		else
 		{
@@ -194,13 +194,13 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (true);
 			_TextSourceCount_2.gameObject.SetActive (true);
 			_TextSourceCount_3.gameObject.SetActive (true);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetBaseMaterials ()[1].X);
-			_TextSourceCount_1.text = producerItemConfig.GetSourceMaterials ()[1].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.Materials[0].X);
-			_TextSourceCount_2.text = producerItemConfig.GetSourceMaterials ()[0].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[1].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[1].Y.ToString ();
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_2.text = producerItemConfig.ExpendList[0].Y.ToString ();
 			// Index 7 is read, so GetBaseMaterials needs at least eight entries.
-			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetBaseMaterials ()[7].X);
-			_TextSourceCount_3.text = producerItemConfig.GetBaseMaterials ()[7].Y.ToString ();
+			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[7].X);
+			_TextSourceCount_3.text = producerItemConfig.ExpendList[7].Y.ToString ();
 
 		}
 		// Unlock state for a transporter is keyed by layer id.
@@ -213,7 +213,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TransformBtnSell.gameObject.SetActive (true);
 			_TransformBtnSelect.gameObject.SetActive (true);
 			_ImageMask.gameObject.SetActive (false);
-			BigNumber coin = new BigNumber (producerItemConfig.OpenPrice, producerItemConfig.GetPriceUnit ());
+			BigNumber coin = new BigNumber (producerItemConfig.PriceSell, producerItemConfig.PriceSellUnit);
 			_TextBtnSellCount.text = coin.ToString ();
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 			int selectLayer = MainGameManager.Instance.GetSelectLayer ();
@@ -273,7 +273,7 @@ public partial class SelectProductItem : MonoBehaviour
 				_TransformBtnUnlock.gameObject.SetActive (true);
 				_TransformBtnSell.gameObject.SetActive (false);
 				_TransformBtnSelect.gameObject.SetActive (false);
-				BigNumber coin = new BigNumber (producerItemConfig.GetTransportPrice (), producerItemConfig.GetPriceUnit ());
+				BigNumber coin = new BigNumber (producerItemConfig.PriceSell, producerItemConfig.PriceSellUnit);
 				_TextBtnSellCount.text = coin.ToString ();
 				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;
@@ -289,11 +289,11 @@ public partial class SelectProductItem : MonoBehaviour
 	{
 		currentItem = Data;
 		ItemRecipe producerItemConfig = ItemConfigData.GetItemDataXmlDataById (currentItem.ItemId);
-		_TextProductName.text = string.Format ("RestorePurchases FAILED: In-App Purchasing is not initialized.", producerItemConfig.GetTitle (), ItemNameConfigData.GetItemNameByID (currentItem.ItemId));
+		_TextProductName.text = string.Format ("RestorePurchases FAILED: In-App Purchasing is not initialized.", producerItemConfig.ProductNum, ItemNameConfigData.GetItemNameByID (currentItem.ItemId));
 		_ImageProductItem.sprite = MainGameManager.Instance.GetIcon (currentItem.ItemId);
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// Slot 1's image is hidden in this branch, yet its sprite and count text are still set.
-		if (producerItemConfig.GetRawMaterials ().Count == 1)
+		if (producerItemConfig.ExpendList.Count == 1)
 		{
 			_ImageSourceItem_1.gameObject.SetActive (false);
 			_ImageSourceItem_2.gameObject.SetActive (true);
@@ -301,10 +301,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (true);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (false);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetMaterialCounts ()[0].X);
-			_TextSourceCount_1.text = producerItemConfig.GetPrimaryMaterials ()[0].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[0].Y.ToString ();
 		} 
-		else if (producerItemConfig.GetRequiredMaterials ().Count == 7)
+		else if (producerItemConfig.ExpendList.Count == 7)
 		{
 			_ImageSourceItem_1.gameObject.SetActive (false);
 			_ImageSourceItem_2.gameObject.SetActive (false);
@@ -312,10 +312,10 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (false);
 			_TextSourceCount_2.gameObject.SetActive (false);
 			_TextSourceCount_3.gameObject.SetActive (false);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.Materials[0].X);
-			_TextSourceCount_1.text = producerItemConfig.GetMaterialCounts ()[1].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetInputItems ()[1].X);
-			_TextSourceCount_2.text = producerItemConfig.GetOptionalMaterials ()[1].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[1].Y.ToString ();
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[1].X);
+			_TextSourceCount_2.text = producerItemConfig.ExpendList[1].Y.ToString ();
 		} 
 		else
 		{
@@ -325,13 +325,13 @@ public partial class SelectProductItem : MonoBehaviour
 			_TextSourceCount_1.gameObject.SetActive (false);
 			_TextSourceCount_2.gameObject.SetActive (true);
 			_TextSourceCount_3.gameObject.SetActive (true);
-			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetExtraMaterials ()[0].X);
-			_TextSourceCount_1.text = producerItemConfig.GetRequiredMaterials ()[0].Y.ToString ();
-			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetSecondaryMaterials ()[1].X);
-			_TextSourceCount_2.text = producerItemConfig.GetOptionalMaterials ()[1].Y.ToString ();
+			_ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[0].X);
+			_TextSourceCount_1.text = producerItemConfig.ExpendList[0].Y.ToString ();
+			_ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[1].X);
+			_TextSourceCount_2.text = producerItemConfig.ExpendList[1].Y.ToString ();
 			// Index 5 is read, so GetPrimaryMaterials needs at least six entries.
-			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.GetPrimaryMaterials ()[5].X);
-			_TextSourceCount_3.text = producerItemConfig.Materials[2].Y.ToString ();
+			_ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon (producerItemConfig.ExpendList[5].X);
+			_TextSourceCount_3.text = producerItemConfig.ExpendList[2].Y.ToString ();
 		}
 		// The unlock state is keyed by the workbench id, the same id used for the recipe lookup.
 		bool isShowMask = PlayerData.GetUnlockItem (currentItem.ItemId) == 0;
@@ -343,7 +343,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TransformBtnSell.gameObject.SetActive (false);
 			_TransformBtnSelect.gameObject.SetActive (false);
 			_ImageMask.gameObject.SetActive (false);
-			BigNumber coin = new BigNumber (producerItemConfig.GetCostPrice (), producerItemConfig.GetCostUnit ());
+			BigNumber coin = new BigNumber (producerItemConfig.PriceSell, producerItemConfig.PriceSellUnit);
 			_TextBtnSellCount.text = coin.ToString ();
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 			int selectLayer = MainGameManager.Instance.GetSelectLayer ();
@@ -400,7 +400,7 @@ public partial class SelectProductItem : MonoBehaviour
 				_TransformBtnUnlock.gameObject.SetActive (false);
 				_TransformBtnSell.gameObject.SetActive (true);
 				_TransformBtnSelect.gameObject.SetActive (true);
-				BigNumber coin = new BigNumber (producerItemConfig.GetSellPrice (), producerItemConfig.GetCurrencyType ());
+				BigNumber coin = new BigNumber (producerItemConfig.PriceSell, producerItemConfig.PriceSellUnit);
 				_TextBtnSellCount.text = coin.ToString ();
 				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;

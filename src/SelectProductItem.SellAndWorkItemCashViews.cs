@@ -58,7 +58,7 @@ public partial class SelectProductItem : MonoBehaviour {
 		currentItem = product;
 		ItemRecipe bi = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
 		// product name
-		_TextProductName.text = string.Format("SDK missing. Please import the AdColony plugin.", bi.GetNameKey(), ItemNameConfigData.LookupItemName(currentItem.ItemId));
+		_TextProductName.text = string.Format("SDK missing. Please import the AdColony plugin.", bi.ProductNum, ItemNameConfigData.LookupItemName(currentItem.ItemId));
 
 		// product icon
 		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
@@ -67,27 +67,27 @@ public partial class SelectProductItem : MonoBehaviour {
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
 		// There are three material layouts: no materials, five slots, or anything else. Each
 		// layout sets its own visible icons and counts.
-		if (bi.GetMaterials().Count == 0) {
+		if (bi.ExpendList.Count == 0) {
 			_ImageSourceItem_1.gameObject.SetActive(false);
 			_ImageSourceItem_2.gameObject.SetActive(false);
 			_ImageSourceItem_3.gameObject.SetActive(true);
 			_TextSourceCount_1.gameObject.SetActive(false);
 			_TextSourceCount_2.gameObject.SetActive(true);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialSlots()[1].X); ;
-			_TextSourceCount_1.text = bi.MaterialList[0].Y.ToString();
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.ExpendList[1].X); ;
+			_TextSourceCount_1.text = bi.ExpendList[0].Y.ToString();
 
-		} else if (bi.GetMaterialSlots().Count == 5) {
+		} else if (bi.ExpendList.Count == 5) {
 			_ImageSourceItem_1.gameObject.SetActive(true);
 			_ImageSourceItem_2.gameObject.SetActive(true);
 			_ImageSourceItem_3.gameObject.SetActive(true);
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(false);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialSlots()[0].X);
-			_TextSourceCount_1.text = bi.GetInputMaterials()[0].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetInputMaterials()[1].X);
-			_TextSourceCount_2.text = bi.GetRequiredMaterials()[0].Y.ToString();
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.ExpendList[0].X);
+			_TextSourceCount_1.text = bi.ExpendList[0].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.ExpendList[1].X);
+			_TextSourceCount_2.text = bi.ExpendList[0].Y.ToString();
 		} else {
 			_ImageSourceItem_1.gameObject.SetActive(true);
 			_ImageSourceItem_2.gameObject.SetActive(false);
@@ -95,12 +95,12 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(false);
 			_TextSourceCount_2.gameObject.SetActive(false);
 			_TextSourceCount_3.gameObject.SetActive(true);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetSourceMaterials()[0].X);
-			_TextSourceCount_1.text = bi.GetRequiredMaterials()[0].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialCosts()[0].X);
-			_TextSourceCount_2.text = bi.GetInputMaterials()[1].Y.ToString();
-			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.GetMaterialCosts()[2].X);
-			_TextSourceCount_3.text = bi.MaterialList[6].Y.ToString();
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.ExpendList[0].X);
+			_TextSourceCount_1.text = bi.ExpendList[0].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.ExpendList[0].X);
+			_TextSourceCount_2.text = bi.ExpendList[1].Y.ToString();
+			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(bi.ExpendList[2].X);
+			_TextSourceCount_3.text = bi.ExpendList[6].Y.ToString();
 		}
 
 		// btn action
@@ -114,7 +114,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			_ImageMask.gameObject.SetActive(false);
 			#region 2
 			// The sell price is built from a value and exponent pair into a BigNumber.
-			BigNumber sale = new BigNumber(bi.GetSellValue(), bi.GetSellExponent());
+			BigNumber sale = new BigNumber(bi.PriceSell, bi.PriceSellUnit);
 			_TextBtnSellCount.text = sale.ToString();
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 			int selectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
@@ -166,7 +166,7 @@ public partial class SelectProductItem : MonoBehaviour {
 				_TransformBtnUnlock.gameObject.SetActive(true);
 				_TransformBtnSell.gameObject.SetActive(false);
 				_TransformBtnSelect.gameObject.SetActive(false);
-				BigNumber sale = new BigNumber(bi.SellValue, bi.GetSellUnit());
+				BigNumber sale = new BigNumber(bi.PriceSell, bi.PriceSellUnit);
 				_TextBtnSellCount.text = sale.ToString();
 				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;
@@ -223,31 +223,31 @@ public partial class SelectProductItem : MonoBehaviour {
 		currentItem = product;
 		ItemRecipe itemDataXmlDataById = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
 		// product name
-		_TextProductName.text = string.Format("WorkItemCash_{0}_{1}", itemDataXmlDataById.GetCashNameKey(), ItemNameConfigData.LookupItemName(currentItem.ItemId));
+		_TextProductName.text = string.Format("WorkItemCash_{0}_{1}", itemDataXmlDataById.ProductNum, ItemNameConfigData.LookupItemName(currentItem.ItemId));
 		// product icon
 		_ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
 		// source
 		_TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
-		if (itemDataXmlDataById.GetMaterials().Count == 1) {
+		if (itemDataXmlDataById.ExpendList.Count == 1) {
 			_ImageSourceItem_1.gameObject.SetActive(true);
 			_ImageSourceItem_2.gameObject.SetActive(false);
 			_ImageSourceItem_3.gameObject.SetActive(false);
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(true);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetPrimaryMaterials()[0].X);
-			_TextSourceCount_1.text = itemDataXmlDataById.GetMaterialAmounts()[1].Y.ToString();
-		} else if (itemDataXmlDataById.GetInputMaterials().Count == 0) {
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.ExpendList[0].X);
+			_TextSourceCount_1.text = itemDataXmlDataById.ExpendList[1].Y.ToString();
+		} else if (itemDataXmlDataById.ExpendList.Count == 0) {
 			_ImageSourceItem_1.gameObject.SetActive(false);
 			_ImageSourceItem_2.gameObject.SetActive(true);
 			_ImageSourceItem_3.gameObject.SetActive(false);
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(true);
 			_TextSourceCount_3.gameObject.SetActive(true);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetMaterialIcons()[1].X);
-			_TextSourceCount_1.text = itemDataXmlDataById.GetPrimaryMaterials()[1].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
-			_TextSourceCount_2.text = itemDataXmlDataById.GetMaterialSlots()[1].Y.ToString();
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.ExpendList[1].X);
+			_TextSourceCount_1.text = itemDataXmlDataById.ExpendList[1].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.ExpendList[1].X);
+			_TextSourceCount_2.text = itemDataXmlDataById.ExpendList[1].Y.ToString();
 		} else {
 			_ImageSourceItem_1.gameObject.SetActive(false);
 			_ImageSourceItem_2.gameObject.SetActive(true);
@@ -255,12 +255,12 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TextSourceCount_1.gameObject.SetActive(true);
 			_TextSourceCount_2.gameObject.SetActive(false);
 			_TextSourceCount_3.gameObject.SetActive(false);
-			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetBaseMaterials()[0].X);
-			_TextSourceCount_1.text = itemDataXmlDataById.GetMaterialCosts()[0].Y.ToString();
-			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetSecondaryMaterials()[1].X);
-			_TextSourceCount_2.text = itemDataXmlDataById.GetMaterialSlots()[0].Y.ToString();
-			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.GetExtraMaterials()[8].X);
-			_TextSourceCount_3.text = itemDataXmlDataById.GetMaterialCosts()[4].Y.ToString();
+			_ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.ExpendList[0].X);
+			_TextSourceCount_1.text = itemDataXmlDataById.ExpendList[0].Y.ToString();
+			_ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.ExpendList[1].X);
+			_TextSourceCount_2.text = itemDataXmlDataById.ExpendList[0].Y.ToString();
+			_ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(itemDataXmlDataById.ExpendList[8].X);
+			_TextSourceCount_3.text = itemDataXmlDataById.ExpendList[4].Y.ToString();
 		}
 
 		// btn action
@@ -272,7 +272,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			_TransformBtnSell.gameObject.SetActive(false);
 			_TransformBtnSelect.gameObject.SetActive(true);
 			_ImageMask.gameObject.SetActive(false);
-			BigNumber sale = new BigNumber(itemDataXmlDataById.SellValue, itemDataXmlDataById.GetCashUnit());
+			BigNumber sale = new BigNumber(itemDataXmlDataById.PriceSell, itemDataXmlDataById.PriceSellUnit);
 			_TextBtnSellCount.text = sale.ToString();
 			_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 			int selectLayer = Singleton<MainGameManager>.Instance.GetSelectLayer();
@@ -322,7 +322,7 @@ public partial class SelectProductItem : MonoBehaviour {
 				_TransformBtnUnlock.gameObject.SetActive(false);
 				_TransformBtnSell.gameObject.SetActive(false);
 				_TransformBtnSelect.gameObject.SetActive(false);
-				BigNumber sale = new BigNumber(itemDataXmlDataById.GetCashValue(), itemDataXmlDataById.GetCashUnit());
+				BigNumber sale = new BigNumber(itemDataXmlDataById.PriceSell, itemDataXmlDataById.PriceSellUnit);
 				_TextBtnSellCount.text = sale.ToString();
 				_TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 				_TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;

@@ -18,12 +18,12 @@ public partial class SelectProductItem : MonoBehaviour
     {
         currentItem = productData;
         ItemRecipe recipe = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
-        _TextProductName.text = string.Format("how_to_touch_item_back", recipe.GetDisplayLevel(), ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
+        _TextProductName.text = string.Format("how_to_touch_item_back", recipe.ProductNum, ItemNameConfigData.GetItemNameByID(currentItem.ItemId));
         _ImageProductItem.sprite = MainGameManager.Instance.GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
         // The number of materials picks the slot layout. One material, four materials and every
         // other count each get their own branch.
-        if (recipe.GetMaterials().Count == 1)
+        if (recipe.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -31,11 +31,11 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.GetMaterialList()[0].X);
-            _TextSourceCount_1.text = recipe.GetMaterialCounts()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[0].X);
+            _TextSourceCount_1.text = recipe.ExpendList[1].Y.ToString();
             
         }
-        else if (recipe.GetMaterialList().Count == 4)
+        else if (recipe.ExpendList.Count == 4)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(false);
@@ -43,10 +43,10 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.Materials[1].X);
-            _TextSourceCount_1.text = recipe.GetMaterials()[0].Y.ToString();
-            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon(recipe.GetRawMaterials()[0].X);
-            _TextSourceCount_2.text = recipe.GetRawMaterialCounts()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[1].X);
+            _TextSourceCount_1.text = recipe.ExpendList[0].Y.ToString();
+            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[0].X);
+            _TextSourceCount_2.text = recipe.ExpendList[1].Y.ToString();
         }
         else
         {
@@ -56,12 +56,12 @@ public partial class SelectProductItem : MonoBehaviour
             _TextSourceCount_1.gameObject.SetActive(false);
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
-            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.GetSourceMaterials()[1].X);
-            _TextSourceCount_1.text = recipe.GetSourceCounts()[0].Y.ToString();
-            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon(recipe.Materials[1].X);
-            _TextSourceCount_2.text = recipe.GetInputMaterials()[1].Y.ToString();
-            _ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon(recipe.GetRawMaterials()[1].X);
-            _TextSourceCount_3.text = recipe.GetSourceCounts()[4].Y.ToString();
+            _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[1].X);
+            _TextSourceCount_1.text = recipe.ExpendList[0].Y.ToString();
+            _ImageSourceItem_2.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[1].X);
+            _TextSourceCount_2.text = recipe.ExpendList[1].Y.ToString();
+            _ImageSourceItem_3.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[1].X);
+            _TextSourceCount_3.text = recipe.ExpendList[4].Y.ToString();
         }
         // A flag of exactly 1 gets the select and sell layout with the mask shown. Any other value
         // falls to the unlock or buy layouts below.
@@ -73,7 +73,7 @@ public partial class SelectProductItem : MonoBehaviour
             _TransformBtnSell.gameObject.SetActive(false);
             _TransformBtnSelect.gameObject.SetActive(true);
             _ImageMask.gameObject.SetActive(true);
-            BigNumber sellPrice = new BigNumber((double)recipe.GetSellValue(), recipe.GetSellExponent());
+            BigNumber sellPrice = new BigNumber((double)recipe.PriceSell, recipe.PriceSellUnit);
             _TextBtnSellCount.text = sellPrice.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
             int layer = MainGameManager.Instance.GetSelectLayer();
@@ -135,7 +135,7 @@ public partial class SelectProductItem : MonoBehaviour
                 _TransformBtnSell.gameObject.SetActive(false);
                 _TransformBtnSelect.gameObject.SetActive(false);
 
-                BigNumber unlockSellPrice = new BigNumber((double)recipe.GetUnlockSellValue(), recipe.GetUnlockSellExponent());
+                BigNumber unlockSellPrice = new BigNumber((double)recipe.PriceSell, recipe.PriceSellUnit);
                 _TextBtnSellCount.text = unlockSellPrice.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
                 _TextBtnUnlock.text = ApplicationLanguage.Text_label_unlock;

@@ -189,14 +189,14 @@ public partial class SelectProductItem : MonoBehaviour {
     {
         currentItem = productData;
         var innItemCfg = ItemConfigData.GetItemDataXmlDataById(currentItem.ItemId);
-        _TextProductName.text = string.Format("_CancelAllShownNotifications", innItemCfg.GetName(), ItemNameConfigData.LookupItemName(currentItem.ItemId));
+        _TextProductName.text = string.Format("_CancelAllShownNotifications", innItemCfg.ProductNum, ItemNameConfigData.LookupItemName(currentItem.ItemId));
         _ImageProductItem.sprite = Singleton<MainGameManager>.Instance.GetIcon(currentItem.ItemId);
         _TextSourceDes.text = ApplicationLanguage.Text_label_need_material;
             
         // There are three material layouts: a single material, four material entries, or any other
         // count. Each branch sets the active state of all three image slots and all three count
         // labels, so a reused entry keeps no slot from an earlier item.
-        if (innItemCfg.Materials.Count == 1)
+        if (innItemCfg.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -206,10 +206,10 @@ public partial class SelectProductItem : MonoBehaviour {
             _TextSourceCount_2.gameObject.SetActive(true);
             _TextSourceCount_3.gameObject.SetActive(true);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetMaterialList()[1].X);
-            _TextSourceCount_1.text = innItemCfg.GetSourceList()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[1].X);
+            _TextSourceCount_1.text = innItemCfg.ExpendList[1].Y.ToString();
         }
-        else if (innItemCfg.GetMaterialEntries().Count == 4)
+        else if (innItemCfg.ExpendList.Count == 4)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(true);
@@ -219,11 +219,11 @@ public partial class SelectProductItem : MonoBehaviour {
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(false);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetIngredientList()[1].X);
-            _TextSourceCount_1.text = innItemCfg.GetIngredients()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[1].X);
+            _TextSourceCount_1.text = innItemCfg.ExpendList[1].Y.ToString();
 
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetSourceList()[0].X);
-            _TextSourceCount_2.text = innItemCfg.GetSourceEntries()[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[0].X);
+            _TextSourceCount_2.text = innItemCfg.ExpendList[1].Y.ToString();
         }
         else
         {
@@ -235,14 +235,14 @@ public partial class SelectProductItem : MonoBehaviour {
             _TextSourceCount_2.gameObject.SetActive(false);
             _TextSourceCount_3.gameObject.SetActive(true);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetRecipeParts()[0].X);
-            _TextSourceCount_1.text = innItemCfg.GetRecipeEntries()[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[0].X);
+            _TextSourceCount_1.text = innItemCfg.ExpendList[1].Y.ToString();
 
-            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetMaterials()[1].X);
-            _TextSourceCount_2.text = innItemCfg.GetMaterials()[1].Y.ToString();
+            _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[1].X);
+            _TextSourceCount_2.text = innItemCfg.ExpendList[1].Y.ToString();
 
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.GetMaterialList()[2].X);
-            _TextSourceCount_3.text = innItemCfg.GetMaterials()[2].Y.ToString();
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[2].X);
+            _TextSourceCount_3.text = innItemCfg.ExpendList[2].Y.ToString();
         }
 
         // A flag of 0 under the unlock id selects the owned layout, with Sell, Unlock and Select
@@ -257,7 +257,7 @@ public partial class SelectProductItem : MonoBehaviour {
             _TransformBtnSelect.gameObject.SetActive(true);
             _ImageMask.gameObject.SetActive(true);
 
-            var sellNeedGelb = new BigNumber((double)innItemCfg.GetSellPrice(), innItemCfg.GetSellPriceExponent());
+            var sellNeedGelb = new BigNumber((double)innItemCfg.PriceSell, innItemCfg.PriceSellUnit);
             _TextBtnSellCount.text = sellNeedGelb.ToString();
             _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
 
@@ -328,7 +328,7 @@ public partial class SelectProductItem : MonoBehaviour {
 
                 // The sell text here is built from the sale price pair, not the sell price pair
                 // used in the owned layout above.
-                var sellNeedGelbTwo = new BigNumber((double)innItemCfg.GetSalePrice(), innItemCfg.GetSalePriceExponent());
+                var sellNeedGelbTwo = new BigNumber((double)innItemCfg.PriceSell, innItemCfg.PriceSellUnit);
 
                 _TextBtnSellCount.text = sellNeedGelbTwo.ToString();
                 _TextBtnSellName.text = ApplicationLanguage.Text_label_sell;
