@@ -121,9 +121,9 @@ public partial class SelectProductItem : MonoBehaviour
                     // Only the first unfinished step in this chain pushes a state. Reordering the
                     // checks changes which hint appears.
                     if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.ClickTransporter))
-                        TutorialGuide.PushState(this, TutorialSteps.TutorialStep.UnlockWorkbench, _TransformBtnBuy, 4);
+                        TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UnlockWorkbench, _TransformBtnBuy, 4);
                     else if (!TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.None))
-                        TutorialGuide.PushState(this, TutorialSteps.TutorialStep.ClickSeller, _TransformBtnBuy, 0);
+                        TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.ClickSeller, _TransformBtnBuy, 0);
 
                 }
             }

@@ -78,16 +78,6 @@ public static class TutorialGuide
         ShowStep(sender, step, target, index);
     }
 
-    public static void RegisterAction(MonoBehaviour sender, TutorialStep step, Transform target, int index)
-    {
-        ShowStep(sender, step, target, index);
-    }
-
-    public static void PushState(MonoBehaviour sender, TutorialStep step, Transform target, int index)
-    {
-        ShowStep(sender, step, target, index);
-    }
-
     public static void Play(MonoBehaviour sender, TutorialStep step, Transform target, int index)
     {
         ShowStep(sender, step, target, index);

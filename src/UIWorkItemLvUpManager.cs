@@ -251,7 +251,7 @@ public class UIWorkItemLvUpManager : MonoBehaviour
         if (TutorialGuide.IsTutorialDone(this, TutorialSteps.TutorialStep.UpgradeWorkbench) == false)
         {
 
-            TutorialGuide.RegisterAction(this, TutorialSteps.TutorialStep.UpgradeWorkbench, _LabBtnUpgrade.transform.parent, 2); //ui check
+            TutorialGuide.ShowStep(this, TutorialSteps.TutorialStep.UpgradeWorkbench, _LabBtnUpgrade.transform.parent, 2); //ui check
 
         }
     }
