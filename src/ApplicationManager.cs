@@ -241,9 +241,7 @@ public class ApplicationManager : Singleton<ApplicationManager>
 	public string GetPlayerCocaText(double value, int unit)
 	{
 		DebugLogger.Log("GetPlayerCocaText=> value:" + value + " unit:" + unit);
-		// Compares only the truncated integer parts, so 12.3 and then 12.9 with the same unit
-		// still return "12.3".
-		if (_cocaUnit == unit && (int)_cocaValue == (int)value)
+		if (_cocaUnit == unit && _cocaValue == value)
 		{
 			return _cocaText;
 		}

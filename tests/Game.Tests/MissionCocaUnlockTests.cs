@@ -39,6 +39,14 @@ public class MissionCocaUnlockTests
 		Assert.Equal("100", PlayerPrefs.GetString("PlayerCoins"));
 		Assert.Equal("900", PlayerPrefs.GetString("PlayerCoca"));
 		Assert.Contains("_TextCoca: 900", GameHost.ScreenText());
+		// The label follows a change within one whole number too: 12.4 shows 12, 12.6 shows 13.
+		UIGameManager hud = Singleton<UIGameManager>.Instance;
+		PlayerData.Coca = 12.4;
+		hud.UpdateTextCoca();
+		Assert.Equal("12", GameHost.TextOf(hud, "_TextCoca"));
+		PlayerData.Coca = 12.6;
+		hud.UpdateTextCoca();
+		Assert.Equal("13", GameHost.TextOf(hud, "_TextCoca"));
 		GameHost.Do("CocaManager[0].DisableHud");
 		Assert.False(GameHost.Shown(Engine.FindActive<UICocaManager>()[0], "_TransformHud"));
 
