@@ -480,7 +480,7 @@ internal class MultiNetworkAdManager : IAdController
 
 	/// <summary>
 	/// An existing instance that is not loaded is not asked to load again here. A new load follows
-	/// only once the field has been cleared.
+	/// only once the field has been cleared (on close or on a failed load).
 	/// </summary>
 	public void LoadAd(AdEventArgs location)
 	{
@@ -538,6 +538,11 @@ internal class MultiNetworkAdManager : IAdController
 	private void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
 	{
 		UnityEngine.Debug.Log("AdMob interstitial ad failed to load. " + args.Message);
+		if (sender == interstitialAd)
+		{
+			interstitialAd.Destroy();
+			interstitialAd = null;
+		}
 	}
 
 	private void HandleFallbackRewardedAdOpening(object sender, EventArgs args)
@@ -647,6 +652,14 @@ internal class MultiNetworkAdManager : IAdController
 	private void HandleRewardedAdFailedToLoad(object sender, AdErrorEventArgs args)
 	{
 		UnityEngine.Debug.Log("AdMob rewardedAd video ad failed to load.");
+		if (sender == rewardedAd)
+		{
+			rewardedAd = null;
+		}
+		else if (sender == backupRewardedAd)
+		{
+			backupRewardedAd = null;
+		}
 	}
 
 	private void HandleRewardedAdLoaded(object sender, EventArgs args)

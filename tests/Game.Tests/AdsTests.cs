@@ -45,6 +45,19 @@ public class AdsTests
 			Assert.Contains("RecordEvent[ key:show_interstitial count:1]", GameHost.Log);
 			Assert.True(Advertising.IsInterstitialAdReady());
 
+			// The network drops: the next interstitial shown is not replaced until it is back.
+			AdStandIn.FailToLoad = true;
+			before = InterstitialsShown();
+			for (int i = 0; i < 1000 && InterstitialsShown() == before; i++)
+			{
+				TapSettings(1);
+			}
+			Engine.Run(20);
+			Assert.False(Advertising.IsInterstitialAdReady());
+			AdStandIn.FailToLoad = false;
+			Engine.Run(20);
+			Assert.True(Advertising.IsInterstitialAdReady());
+
 			// Remove-ads bought (the store told to answer paid): no interstitial any more.
 			InAppPurchasing.SetStandInAnswerPaid(true);
 			GameHost.Do("UIGameManager[0].OpenDiamondsShop");
