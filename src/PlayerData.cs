@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -140,7 +141,7 @@ public static class PlayerData
 		// written; at 13.1 the value is written.
 		if ((int)PlayerData.lastCoinsSaved != (int)PlayerData.Coins)
 		{
-			PlayerPrefs.SetString(PlayerData.CoinsKey, PlayerData.Coins.ToString());
+			PlayerPrefs.SetString(PlayerData.CoinsKey, PlayerData.Coins.ToString(CultureInfo.InvariantCulture));
 			PlayerData.lastCoinsSaved = PlayerData.Coins;
 		}
 		if (PlayerData.lastCoinsUnitSaved != PlayerData.CoinsUnit)
@@ -156,7 +157,7 @@ public static class PlayerData
 		// written. Example: saved 12.9 and current 12.2 differ by 0.7, so the value is written.
 		if (Math.Abs(PlayerData.lastCoinsSaved - PlayerData.Coins) >= 0.001)
 		{
-			PlayerPrefs.SetString(PlayerData.CoinsKey, PlayerData.Coins.ToString());
+			PlayerPrefs.SetString(PlayerData.CoinsKey, PlayerData.Coins.ToString(CultureInfo.InvariantCulture));
 			PlayerData.lastCoinsSaved = PlayerData.Coins;
 		}
 		if (PlayerData.lastCoinsUnitSaved != PlayerData.CoinsUnit)
@@ -170,7 +171,7 @@ public static class PlayerData
 	{
 		if ((int)PlayerData.lastCocaSaved != (int)PlayerData.Coca)
 		{
-			PlayerPrefs.SetString(PlayerData.CocaKey, PlayerData.Coca.ToString());
+			PlayerPrefs.SetString(PlayerData.CocaKey, PlayerData.Coca.ToString(CultureInfo.InvariantCulture));
 			PlayerData.lastCocaSaved = PlayerData.Coca;
 		}
 		if (PlayerData.lastCocaUnitSaved != PlayerData.CocaUnit)
@@ -642,15 +643,16 @@ public static class PlayerData
 	public static void									Load()
 	{
 		// The value is stored as a string so the full double survives, since PlayerPrefs has no
-		// double. ToString and double.Parse both use the current culture. A stored string that
-		// does not parse throws FormatException here.
-		PlayerData.Coins = double.Parse(PlayerPrefs.GetString(PlayerData.CoinsKey, "0"));
+		// double. ToString and double.Parse both use the invariant culture, so a save reads the same
+		// whatever the device's locale. A stored string that does not parse throws FormatException
+		// here.
+		PlayerData.Coins = double.Parse(PlayerPrefs.GetString(PlayerData.CoinsKey, "0"), CultureInfo.InvariantCulture);
 		PlayerData.CoinsUnit = PlayerPrefs.GetInt(PlayerData.CoinsUnitKey, 0);
 		// Level and LevelUnlocked start at 1 on a fresh install. Currencies and counters start at
 		// 0.
 		PlayerData.LevelUnlocked = PlayerPrefs.GetInt(PlayerData.LevelUnlockedKey, 1);
 		PlayerData.Diamonds = PlayerPrefs.GetInt(PlayerData.DiamondsKey, 0);
-		PlayerData.Coca = double.Parse(PlayerPrefs.GetString(PlayerData.CocaKey, "0"));
+		PlayerData.Coca = double.Parse(PlayerPrefs.GetString(PlayerData.CocaKey, "0"), CultureInfo.InvariantCulture);
 		PlayerData.CocaUnit = PlayerPrefs.GetInt(PlayerData.CocaUnitKey, 0);
 		PlayerData.Level = PlayerPrefs.GetInt(PlayerData.LevelKey, 1);
 		PlayerData.PlayTime = PlayerPrefs.GetInt(PlayerData.TimeKey, 0);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -41,9 +42,16 @@ public class ProductionTests
 
 		// The next start restores it all: cash, stations, the pass-on choice and station 1's stock.
 		BigNumber saved = new BigNumber(PlayerData.Cash.Mantissa, PlayerData.Cash.Exponent);
+		// Coins saved on a German device read the same after the device's locale changes.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		PlayerData.Coins = 12.5;
+		PlayerData.SaveCoins();
+		CultureInfo.CurrentCulture = culture;
 		GameHost.QuitAndRestart();
 		Engine.Run(3);
 		Assert.Empty(Engine.Exceptions);
+		Assert.Equal(12.5, PlayerData.Coins);
 		Assert.True(PlayerData.Cash.IsGreaterOrEqualApprox(saved));
 		Assert.Equal(2, PlayerData.WorkMaxLayer);
 		Assert.Equal(unsold, PlayerData.GetWorkItemCash(1).Mantissa);
