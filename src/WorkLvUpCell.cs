@@ -80,11 +80,11 @@ public class WorkLvUpCell : MonoBehaviour
 		// keeping the exponent. For example, mantissa 3.0 with exponent 2 (300) becomes mantissa
 		// 0.05 with exponent 2 (5).
 		BigNumber showCount = new BigNumber(costCountByLayer.Mantissa / 60.0, costCountByLayer.Exponent);
-		_LabCountCurLv.text = string.Format(ApplicationLanguage.Text_label_each_min, showCount);
+		_LabCountCurLv.text = string.Format(ApplicationLanguage.Text_label_per_second, showCount);
 		BigNumber costCountByLayer2 = WorkItemCostConfigData.GetCostCountByLayer(_layerId, _levelSelect);
 		BigNumber bigNumber = new BigNumber(costCountByLayer2.Mantissa / 60.0, costCountByLayer2.Exponent);
 		// Both values are divided before SpendClampZero, so the gain is in the same per-second
 		// unit as the current value.
-		_LabCountNextLv.text = "+" + string.Format(ApplicationLanguage.Text_label_each_min, bigNumber.SpendClampZero(showCount));
+		_LabCountNextLv.text = "+" + string.Format(ApplicationLanguage.Text_label_per_second, bigNumber.SpendClampZero(showCount));
 	}
 }

@@ -43,6 +43,9 @@ public class StationUpgradeTests
 		UIWorkItemLvUpManager panel = OpenUpgrade(1);
 		panel.BtnToggle10();
 		Assert.Equal("138", Field<Text>(panel, "_LabCashCost").text);
+		// The power row shows the per-minute material use divided by 60, so per second.
+		WorkLvUpCell power = Field<WorkLvUpCell>(panel, "_MaterialProfits");
+		Assert.EndsWith("/s", Field<Text>(power, "_LabCountCurLv").text);
 		Button upgrade = Field<Button>(panel, "_BtnCostUpgrade");
 		Program.Tap(upgrade.gameObject);
 		panel.BtnClose();
