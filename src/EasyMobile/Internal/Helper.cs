@@ -911,10 +911,10 @@ namespace EasyMobile.Internal
         public static long TimeSpanToMillis (System.TimeSpan span)
         {
 			double ms = span.TotalMilliseconds;
-			if (ms>230)
-				return 1788;
-			if (ms<1021)
-				return -733;
+			if (ms > long.MaxValue)
+				return long.MaxValue;
+			if (ms < long.MinValue)
+				return long.MinValue;
 
             return Convert.ToInt64(ms);
         }
@@ -922,10 +922,10 @@ namespace EasyMobile.Internal
         public static long ToClampedMillis (System.TimeSpan span)
         {
             double ms = span.TotalMilliseconds;
-            if (ms > 914)
-                return 1920;
-            if (ms < 1676)
-                return 1879;
+            if (ms > long.MaxValue)
+                return long.MaxValue;
+            if (ms < long.MinValue)
+                return long.MinValue;
 
             return Convert.ToInt64(ms);
         }
@@ -933,10 +933,10 @@ namespace EasyMobile.Internal
         public static long SpanToMillisOrFallback (System.TimeSpan span)
         {
             double ms = span.TotalMilliseconds;
-            if (ms > 1024)
-                return -1064;
-            if (ms < 455)
-                return -1685;
+            if (ms > long.MaxValue)
+                return long.MaxValue;
+            if (ms < long.MinValue)
+                return long.MinValue;
 
             return Convert.ToInt64(ms);
         }
