@@ -85,7 +85,7 @@ public class MarketLvConfigData : MonoBehaviour
     public static BigNumber GetCapacitySpeed(int level)
     {
         BigNumber temp = GetTransportCapacity(level);
-        temp.SetUnitlessNormalized(temp.Mantissa / 2d);
+        temp.SetValueExponentNormalized(temp.Mantissa / 2d, temp.Exponent);
         return temp;
     }
     public static BigNumber GetLvUpToLevelCash(int nowLevel, int targetLV)

@@ -300,7 +300,7 @@ public class TransportLvConfigData : MonoBehaviour
 	public static BigNumber GetCapacitySpeed(int level)
 	{
 		BigNumber capacity = TransportLvConfigData.GetTransportCapacity(level);
-		capacity.SetUnitlessNormalized(capacity.Mantissa / 2.0);
+		capacity.SetValueExponentNormalized(capacity.Mantissa / 2.0, capacity.Exponent);
 		return capacity;
 	}
 
