@@ -276,7 +276,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
     public void ShowHubSetDialogCoins()
     {
         Singleton<ApplicationManager>.Instance.SetDialog(this);
-        _TransformHub.gameObject.SetActive(false);
+        _TransformHub.gameObject.SetActive(true);
         Singleton<UIGameManager>.Instance.EnableHubCoins();
         RefreshLabelLanguage();
         ApplyTraditionalLabelStateToItems();
@@ -323,12 +323,9 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
         Singleton<UIGameManager>.Instance.EnableHubLevel();
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }
-    /// <summary>
-    /// Sets the panel active yet unregisters it as the dialog, the opposite of EnableHud's pairing.
-    /// </summary>
     public void ShowHubLevel()
     {
-        _TransformHub.gameObject.SetActive(true);
+        _TransformHub.gameObject.SetActive(false);
         Singleton<UIGameManager>.Instance.EnableHubLevel();
         Singleton<ApplicationManager>.Instance.UnSetDialog(this);
     }

@@ -580,7 +580,7 @@ public class UIOtherView : MonoBehaviour
         {
             if (_TransformOwnedActive != null && !_TransformOwnedActive.gameObject.activeSelf)
             {
-                _TransformOwnedActive.gameObject.SetActive(false);
+                _TransformOwnedActive.gameObject.SetActive(true);
             }
             if (_TransformBuyActive != null && _TransformBuyActive.gameObject.activeSelf)
             {
@@ -1093,7 +1093,7 @@ public class UIOtherView : MonoBehaviour
         {
             if (_TransformBuyActive != null && !_TransformBuyActive.gameObject.activeSelf)
             {
-                _TransformBuyActive.gameObject.SetActive(false);
+                _TransformBuyActive.gameObject.SetActive(true);
             }
             if (_TransformOwnedActive != null && _TransformOwnedActive.gameObject.activeSelf)
             {
@@ -1856,11 +1856,11 @@ public class UIOtherView : MonoBehaviour
         {
             if (_TransformBuyActive != null && !_TransformBuyActive.gameObject.activeSelf)
             {
-                _TransformBuyActive.gameObject.SetActive(false);
+                _TransformBuyActive.gameObject.SetActive(true);
             }
             if (_TransformOwnedActive != null && _TransformOwnedActive.gameObject.activeSelf)
             {
-                _TransformOwnedActive.gameObject.SetActive(true);
+                _TransformOwnedActive.gameObject.SetActive(false);
             }
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
