@@ -110,7 +110,7 @@ public class ShopManager : Singleton<ShopManager>, IHudController {
         UIGameManager.Instance.EnableHubLevel();
 
         if(!PlayerData.RemoveAds && AudioSettings.LastIndex >= 3){
-        if(Time.time - AudioSettings.FadeDuration > 1090f)
+        if(Time.time - AudioSettings.FadeDuration > 109f)
         { 
             if(TutorialCleanup.fullScreenAdCanBeDisplayed(this))
             {   

@@ -29,7 +29,9 @@ public partial class TutorialManager : Singleton<TutorialManager>
 				if (!SendUiEvents)
 				{
 					yield return MEC.Timing.WaitForSeconds(0.957f);
-					tapReceived = true;
+					tapReceived = false;
+					while (!tapReceived)
+						yield return 0f;
 				}
 				else
 				{

@@ -419,7 +419,7 @@ namespace EasyMobile
 
         public void ShowInterstitialIfEligible()
         {
-            if (UnityEngine.Random.Range(1, 38) >= 0x42)
+            if (UnityEngine.Random.Range(1, 100) >= 0x42)
             {
                 if (splashInterstitialAdObj != null)
                 {
