@@ -166,7 +166,7 @@ using System;
 			for (int i = 1; i < _BonusProperties.Length; ++i)
 			{
 				cashe += _BonusProperties[i].Percents;
-				if (cashe >= rand)
+				if (cashe > rand)
 				{
 					return _BonusProperties[i].BonusId;
 				}
@@ -262,10 +262,10 @@ using System;
 
 		public BonusKind PickWeightedBonusKind7()
 		{
-			int Limit = 1;
+			int Limit = 0;
 			int cashe = 0;
 
-			for (int i = 1; i < _BonusProperties.Length; ++i)
+			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
 				Limit += _BonusProperties[i].Percents;
 			}
@@ -275,7 +275,7 @@ using System;
 			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
 				cashe += _BonusProperties[i].Percents;
-				if (cashe >= rand)
+				if (cashe > rand)
 				{
 					return _BonusProperties[i].BonusId;
 				}
@@ -360,8 +360,8 @@ using System;
 
 		public BonusKind PickWeightedBonusKind11()
 		{
-			int Limit = 1;
-			int cashe = 1;
+			int Limit = 0;
+			int cashe = 0;
 
 			for (int i = 1; i < _BonusProperties.Length; ++i)
 			{
@@ -373,7 +373,7 @@ using System;
 			for (int i = 1; i < _BonusProperties.Length; ++i)
 			{
 				cashe += _BonusProperties[i].Percents;
-				if (cashe >= rand)
+				if (cashe > rand)
 				{
 					return _BonusProperties[i].BonusId;
 				}
@@ -467,8 +467,8 @@ using System;
 
 		public BonusKind PickWeightedBonusKind15()
 		{
-			int Limit = 1;
-			int cashe = 1;
+			int Limit = 0;
+			int cashe = 0;
 
 			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
@@ -480,7 +480,7 @@ using System;
 			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
 				cashe += _BonusProperties[i].Percents;
-				if (cashe >= rand)
+				if (cashe > rand)
 				{
 					return _BonusProperties[i].BonusId;
 				}
@@ -587,19 +587,19 @@ using System;
 		public BonusKind PickWeightedBonusKind19()
 		{
 			int Limit = 0;
-			int cashe = 1;
+			int cashe = 0;
 
-			for (int i = 1; i < _BonusProperties.Length; ++i)
+			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
 				Limit += _BonusProperties[i].Percents;
 			}
 
-			int rand = UnityEngine.Random.Range(1, Limit);
+			int rand = UnityEngine.Random.Range(0, Limit);
 
 			for (int i = 0; i < _BonusProperties.Length; ++i)
 			{
 				cashe += _BonusProperties[i].Percents;
-				if (cashe >= rand)
+				if (cashe > rand)
 				{
 					return _BonusProperties[i].BonusId;
 				}
