@@ -609,11 +609,11 @@ public class UIOtherView : MonoBehaviour
                 _IconBuy.sprite = _CurrencyImage.PickSprite(_Currency);
                 _BuyButton.interactable = true;
                 _TextPrices.text = Singleton<ApplicationManager>.Instance.AppendFromUnit(_Price, _PriceUnit);
-                if (_Currency == CurrencyCatalog.CurrencyKind.Diamonds)
+                if (_Currency == CurrencyCatalog.CurrencyKind.Coca)
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))
                     {
-                        _BuyButton.interactable = false;
+                        _BuyButton.interactable = true;
                     }
                     else
                     {
@@ -867,7 +867,7 @@ public class UIOtherView : MonoBehaviour
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
                 _IconBuy.sprite = _CurrencyImage.SelectSprite(CurrencyCatalog.CurrencyKind.Disable);
-                _BuyButton.interactable = true;
+                _BuyButton.interactable = false;
                 _TextPrices.text = "GetAppleAppReceipt is only available on iOS.";
             }
             else
@@ -875,15 +875,15 @@ public class UIOtherView : MonoBehaviour
                 _IconBuy.sprite = _CurrencyImage.LoadSprite(_Currency);
                 _BuyButton.interactable = true;
                 _TextPrices.text = Singleton<ApplicationManager>.Instance.AppendFromUnit(_Price, _PriceUnit);
-                if (_Currency == CurrencyCatalog.CurrencyKind.Diamonds)
+                if (_Currency == CurrencyCatalog.CurrencyKind.Coca)
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))
                     {
-                        _BuyButton.interactable = false;
+                        _BuyButton.interactable = true;
                     }
                     else
                     {
-                        _BuyButton.interactable = true;
+                        _BuyButton.interactable = false;
                     }
                 }
                 else
@@ -1102,7 +1102,7 @@ public class UIOtherView : MonoBehaviour
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
                 _IconBuy.sprite = _CurrencyImage.ReadSprite(CurrencyCatalog.CurrencyKind.Ads);
-                _BuyButton.interactable = true;
+                _BuyButton.interactable = false;
                 _TextPrices.text = "Estonian";
             }
             else
@@ -1114,11 +1114,11 @@ public class UIOtherView : MonoBehaviour
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))
                     {
-                        _BuyButton.interactable = false;
+                        _BuyButton.interactable = true;
                     }
                     else
                     {
-                        _BuyButton.interactable = true;
+                        _BuyButton.interactable = false;
                     }
                 }
                 else
@@ -1873,11 +1873,11 @@ public class UIOtherView : MonoBehaviour
                 _IconBuy.sprite = _CurrencyImage.LoadSprite(_Currency);
                 _BuyButton.interactable = true;
                 _TextPrices.text = Singleton<ApplicationManager>.Instance.AppendFromUnit(_Price, _PriceUnit);
-                if (_Currency == CurrencyCatalog.CurrencyKind.Diamonds)
+                if (_Currency == CurrencyCatalog.CurrencyKind.Coca)
                 {
                     if (HelperUnits.IsGreaterOrEqual(PlayerData.Coca, PlayerData.CocaUnit, _Price, _PriceUnit))
                     {
-                        _BuyButton.interactable = false;
+                        _BuyButton.interactable = true;
                     }
                     else
                     {
