@@ -137,7 +137,7 @@ public partial class SelectProductItem : MonoBehaviour {
 			// For an item that is not owned, the previous item's unlock state decides between the
 			// buyable layout and the locked layout.
 			if (PlayerData.GetUnlockItem(currentItem.UnlockConditionId) == 0) {
-				_TransformBtnBuy.gameObject.SetActive(false);
+				_TransformBtnBuy.gameObject.SetActive(true);
 				_TransformBtnMoneyBuy.gameObject.SetActive(false);
 				_TransformBtnUnlock.gameObject.SetActive(true);
 				_TransformBtnSell.gameObject.SetActive(false);

@@ -28,11 +28,11 @@ public partial class SelectProductItem : MonoBehaviour
             _ImageSourceItem_1.gameObject.SetActive(true);
             _ImageSourceItem_2.gameObject.SetActive(false);
             _ImageSourceItem_3.gameObject.SetActive(false);
-            _TextSourceCount_1.gameObject.SetActive(false);
+            _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(false);
-            _TextSourceCount_3.gameObject.SetActive(true);
+            _TextSourceCount_3.gameObject.SetActive(false);
             _ImageSourceItem_1.sprite = MainGameManager.Instance.GetIcon(recipe.ExpendList[0].X);
-            _TextSourceCount_1.text = recipe.ExpendList[1].Y.ToString();
+            _TextSourceCount_1.text = recipe.ExpendList[0].Y.ToString();
             
         }
         else if (recipe.ExpendList.Count == 4)

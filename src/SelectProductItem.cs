@@ -199,15 +199,15 @@ public partial class SelectProductItem : MonoBehaviour {
         if (innItemCfg.ExpendList.Count == 1)
         {
             _ImageSourceItem_1.gameObject.SetActive(true);
-            _ImageSourceItem_2.gameObject.SetActive(true);
-            _ImageSourceItem_3.gameObject.SetActive(true);
+            _ImageSourceItem_2.gameObject.SetActive(false);
+            _ImageSourceItem_3.gameObject.SetActive(false);
 
-            _TextSourceCount_1.gameObject.SetActive(false);
-            _TextSourceCount_2.gameObject.SetActive(true);
-            _TextSourceCount_3.gameObject.SetActive(true);
+            _TextSourceCount_1.gameObject.SetActive(true);
+            _TextSourceCount_2.gameObject.SetActive(false);
+            _TextSourceCount_3.gameObject.SetActive(false);
 
-            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[1].X);
-            _TextSourceCount_1.text = innItemCfg.ExpendList[1].Y.ToString();
+            _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(innItemCfg.ExpendList[0].X);
+            _TextSourceCount_1.text = innItemCfg.ExpendList[0].Y.ToString();
         }
         else if (innItemCfg.ExpendList.Count == 4)
         {
