@@ -163,8 +163,7 @@ public class UILanguageManager : Singleton<UILanguageManager>, IHudController
         _ListLanguageItem = new List<LanguageItem>();
 
         List<SmartCultureInfo> outputLanguages = Singleton<ApplicationLanguage>.Instance.GetSupportLanguage();
-        // Starts at 1, so the first culture in this list never gets a button.
-        for (int i = 1; i < outputLanguages.Count; i++)
+        for (int i = 0; i < outputLanguages.Count; i++)
         {
             var data = outputLanguages[i];
             var obj = Instantiate(_TransformButtonLanguage.gameObject, _GroupButtonLanguage);
