@@ -269,7 +269,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void RefreshDiscountOffline(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesSenary(ref realProfitPerSec, ref realProfitPerSecUnit);
@@ -281,7 +281,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void RefreshEarningOffline(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesSenary(ref realProfitPerSec, ref realProfitPerSecUnit);
@@ -556,7 +556,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void RefreshDiscountProfit(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesPrimary(ref realProfitPerSec, ref realProfitPerSecUnit);
@@ -568,7 +568,7 @@ public class EarningManager : Singleton<EarningManager>
 
 	private void OnAdLoadingCompleted(object data)
 	{
-		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.None);
+		earningPercent = Singleton<EquipmentManager>.InstanceAwake().GetPercents(EquipmentKeys.AbilityKind.IncreaseEarnCoins);
 		realProfitPerSecUnit = baseProfitPerSecUnit;
 		realProfitPerSec = baseProfitPerSec;
 		ApplyEarningBonusesQuinary(ref realProfitPerSec, ref realProfitPerSecUnit);
