@@ -600,9 +600,9 @@ public class UIOtherView : MonoBehaviour
             }
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
-                _IconBuy.sprite = _CurrencyImage.FetchSprite(CurrencyCatalog.CurrencyKind.Cash);
+                _IconBuy.sprite = _CurrencyImage.FetchSprite(CurrencyCatalog.CurrencyKind.Lock);
                 _BuyButton.interactable = false;
-                _TextPrices.text = "ad_loading_completed";
+                _TextPrices.text = "????";
             }
             else
             {
@@ -628,14 +628,14 @@ public class UIOtherView : MonoBehaviour
         }
         switch (_Ability)
         {
-            case EquipmentKeys.AbilityKind.OfflineEarning:
+            case EquipmentKeys.AbilityKind.DiscountBuy:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 826f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 100f).ToString());
                 break;
             }
-            case EquipmentKeys.AbilityKind.None:
+            case EquipmentKeys.AbilityKind.IncreaseEarnCoins:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 161f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 100f).ToString());
                 break;
             }
         }
@@ -866,9 +866,9 @@ public class UIOtherView : MonoBehaviour
             }
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
-                _IconBuy.sprite = _CurrencyImage.SelectSprite(CurrencyCatalog.CurrencyKind.Disable);
+                _IconBuy.sprite = _CurrencyImage.SelectSprite(CurrencyCatalog.CurrencyKind.Lock);
                 _BuyButton.interactable = false;
-                _TextPrices.text = "GetAppleAppReceipt is only available on iOS.";
+                _TextPrices.text = "????";
             }
             else
             {
@@ -894,14 +894,14 @@ public class UIOtherView : MonoBehaviour
         }
         switch (_Ability)
         {
-            case EquipmentKeys.AbilityKind.AutoCollect:
+            case EquipmentKeys.AbilityKind.DiscountBuy:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 1855f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 100f).ToString());
                 break;
             }
-            case EquipmentKeys.AbilityKind.None:
+            case EquipmentKeys.AbilityKind.IncreaseEarnCoins:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 1838f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 100f).ToString());
                 break;
             }
         }
@@ -1101,9 +1101,9 @@ public class UIOtherView : MonoBehaviour
             }
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
-                _IconBuy.sprite = _CurrencyImage.ReadSprite(CurrencyCatalog.CurrencyKind.Ads);
+                _IconBuy.sprite = _CurrencyImage.ReadSprite(CurrencyCatalog.CurrencyKind.Lock);
                 _BuyButton.interactable = false;
-                _TextPrices.text = "Estonian";
+                _TextPrices.text = "????";
             }
             else
             {
@@ -1129,14 +1129,14 @@ public class UIOtherView : MonoBehaviour
         }
         switch (_Ability)
         {
-            case EquipmentKeys.AbilityKind.MagneticCollect:
+            case EquipmentKeys.AbilityKind.DiscountBuy:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 1142f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 100f).ToString());
                 break;
             }
             case EquipmentKeys.AbilityKind.IncreaseEarnCoins:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 925f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 100f).ToString());
                 break;
             }
         }
@@ -1864,9 +1864,9 @@ public class UIOtherView : MonoBehaviour
             }
             if (!Singleton<EquipmentManager>.Instance.IsUnlockedToBuy(_Ability, _Level))
             {
-                _IconBuy.sprite = _CurrencyImage.FindSprite(CurrencyCatalog.CurrencyKind.Coca);
+                _IconBuy.sprite = _CurrencyImage.FindSprite(CurrencyCatalog.CurrencyKind.Lock);
                 _BuyButton.interactable = false;
-                _TextPrices.text = "</color>";
+                _TextPrices.text = "????";
             }
             else
             {
@@ -1894,12 +1894,12 @@ public class UIOtherView : MonoBehaviour
         {
             case EquipmentKeys.AbilityKind.DiscountBuy:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 1395f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_discount_shop, (_Percent * 100f).ToString());
                 break;
             }
             case EquipmentKeys.AbilityKind.IncreaseEarnCoins:
             {
-                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 981f).ToString());
+                _TextDescriptions.text = string.Format(ApplicationLanguage.Text_description_earning_shop, (_Percent * 100f).ToString());
                 break;
             }
         }
