@@ -114,7 +114,7 @@ public partial class SelectProductItem
             // the unlock path with the sell price.
             if (PlayerData.GetUnlockItem(this.currentItem.UnlockConditionId) == 0)
             {
-                _TransformBtnBuy.gameObject.SetActive(false);
+                _TransformBtnBuy.gameObject.SetActive(true);
                 _TransformBtnMoneyBuy.gameObject.SetActive(true);
                 _TransformBtnUnlock.gameObject.SetActive(false);
                 _TransformBtnSell.gameObject.SetActive(true);
@@ -286,7 +286,7 @@ public partial class SelectProductItem
         }
         else
         {
-            _ImageMask.gameObject.SetActive(false);
+            _ImageMask.gameObject.SetActive(true);
             if (PlayerData.GetUnlockItem(this.currentItem.UnlockConditionId) == 0)
             {
                 _TransformBtnBuy.gameObject.SetActive(false);
@@ -402,18 +402,18 @@ public partial class SelectProductItem
         }
         else
         {
-            _ImageSourceItem_1.gameObject.SetActive(false);
-            _ImageSourceItem_2.gameObject.SetActive(false);
-            _ImageSourceItem_3.gameObject.SetActive(false);
-            _TextSourceCount_1.gameObject.SetActive(false);
+            _ImageSourceItem_1.gameObject.SetActive(true);
+            _ImageSourceItem_2.gameObject.SetActive(true);
+            _ImageSourceItem_3.gameObject.SetActive(true);
+            _TextSourceCount_1.gameObject.SetActive(true);
             _TextSourceCount_2.gameObject.SetActive(true);
-            _TextSourceCount_3.gameObject.SetActive(false);
+            _TextSourceCount_3.gameObject.SetActive(true);
             _ImageSourceItem_1.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[0].X);
-            this._TextSourceCount_1.text = item.ExpendList[1].Y.ToString();
+            this._TextSourceCount_1.text = item.ExpendList[0].Y.ToString();
             _ImageSourceItem_2.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[1].X);
             this._TextSourceCount_2.text = item.ExpendList[1].Y.ToString();
-            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[6].X);
-            this._TextSourceCount_3.text = item.ExpendList[8].Y.ToString();
+            _ImageSourceItem_3.sprite = Singleton<MainGameManager>.Instance.GetIcon(item.ExpendList[2].X);
+            this._TextSourceCount_3.text = item.ExpendList[2].Y.ToString();
         }
 
         // Unlock state is checked on the work item ID here, and 0 counts as unlocked.

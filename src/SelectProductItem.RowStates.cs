@@ -69,7 +69,7 @@ public partial class SelectProductItem : MonoBehaviour
 			_TransformBtnMoneyBuy.gameObject.SetActive (true);
 			_TransformBtnUnlock.gameObject.SetActive (true);
 			_TransformBtnSell.gameObject.SetActive (true);
-			_TransformBtnSelect.gameObject.SetActive (false);
+			_TransformBtnSelect.gameObject.SetActive (true);
 			_ImageMask.gameObject.SetActive (false);
 			// Price and currency type go into BigNumber together, and the label shows
 			// BigNumber.ToString rather than the raw price.
@@ -82,15 +82,15 @@ public partial class SelectProductItem : MonoBehaviour
 			int product = PlayerData.GetWorkItemId (selectLayer);
 			if (product == currentItem.ItemId)
 			{
-				_TransformSelect.gameObject.SetActive (false);
-				_TransformUnselect.gameObject.SetActive (true);
-				_TransformUnselect_1.gameObject.SetActive (true);
+				_TransformSelect.gameObject.SetActive (true);
+				_TransformUnselect.gameObject.SetActive (false);
+				_TransformUnselect_1.gameObject.SetActive (false);
 			} 
 			else
 			{
 				_TransformSelect.gameObject.SetActive (false);
-				_TransformUnselect.gameObject.SetActive (false);
-				_TransformUnselect_1.gameObject.SetActive (false);
+				_TransformUnselect.gameObject.SetActive (true);
+				_TransformUnselect_1.gameObject.SetActive (true);
 			}
 		}
 		else
